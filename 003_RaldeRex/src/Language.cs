@@ -1,0 +1,8 @@
+namespace RaldeRex {
+    
+    internal class Language {
+        
+        public Language() {
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Windows.Forms;
+using EmitCF;
+using Mono.CecilCF;
+
+using NCTlib;
+using RalbeNix;
+
+using MelbeDor.PlcInterpreter;
+using MelbeDor.Elements;
+
+namespace MelbeDor.Commands
+{
+	// ########################################################################################################################################
+    public sealed class FPSqrtCmd : MovTypeButNotRightHandCmd, InsertDrainIfNoTailCmd
+    {
+		public FPSqrtCmd(bool iTail,PlcArg addr,PlcArg arg1,int nrLine) : 
+								base(iTail,addr,arg1,nrLine)
+		{
+			fDeltaSp = 0;
+		}
+		// -----------------------------------
+		public override string MnemonicCommandName { get {return "SQRT"; }}
+		// -----------------------------------
+		public override void InterpreterCode(CommandArg ca)
+		{
+			CreateCode(ca,SQRT);
+		}
+    }
+}

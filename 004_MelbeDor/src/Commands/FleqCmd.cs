@@ -1,0 +1,11 @@
+using MelbeDor.Elements;
+using MelbeDor.PlcInterpreter;
+
+namespace MelbeDor.Commands {
+  public class FleqCmd : FloatingCompareRelayBaseCommand {
+    public FleqCmd(bool iTail, PlcArg addr, PlcArg arg1, int nrLine) 
+      : base(iTail, addr, arg1, nrLine) { fDeltaSp=1; }
+    public override void InterpreterCode(CommandArg ca) { int command = FLEQ; CreateCode(ca, command); }
+    public override string MnemonicCommandName { get {return "FLEQ";} }
+    }
+  }

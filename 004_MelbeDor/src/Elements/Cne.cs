@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using RaldeRex;
+using Tecnomatix.Engineering;
+using Machine;
+using MelbeDor.PlcInterpreter;
+using MelbeDor.Commands;
+using MelbeDor.Elements;
+using MelbeDor.View;
+
+namespace MelbeDor.Elements
+{
+    class Cne : CompareRelayBase
+    {
+        #region Private Methods
+        public override bool Active
+        {
+            get
+            {
+                int value1 = 0;
+                int value2 = 0;
+                if (!ActiveArguments(out value1, out value2))
+                    return false;
+                return (value1 != value2);
+            }
+        }
+        #endregion
+        public override List<PlcCommand> CommandList
+        {
+            get
+            {
+                List<PlcCommand> Commands = new List<PlcCommand>();
+                Commands.Add(new CneCmd(Tail.Value, fName, SV, LineNumber));
+                return Commands;
+            }
+        }
+
+        public Cne(LadderDiagramCtrl par)
+            : base(par)
+        {
+            ArgumentNames.Clear();
+            ArgumentNames.Add("Address of Value");
+            ArgumentNames.Add("Data");
+        }
+
+        #region Clone
+        protected override object CloneImpl(object clone)
+        {
+            if (clone != null)
+                throw new System.ApplicationException("clone != null");
+            clone = new Cne(ParentDiagram);
+
+            return base.CloneImpl(clone);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using MelbeDor.PlcInterpreter;
+using MelbeDor.Commands;
+using NCTlib;
+using ApplicationCF = NCTlib.ApplicationCF;
+
+namespace MelbeDor.Elements
+{
+    [Serializable]
+    public abstract class CounterBase : Feet2Arg2
+    {
+        public CounterBase(LadderDiagramCtrl par) : base(par) { fIsFlowSource = true; }
+    }
+}

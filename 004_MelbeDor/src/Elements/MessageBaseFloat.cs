@@ -1,0 +1,30 @@
+namespace MelbeDor.Elements
+{
+    /// <summary>
+    /// Oberklasse fuer Definitionen fuer Messages
+    /// </summary>
+    public abstract class MessageBaseFloat : InsertDrainF1A4
+    {
+        #region Konstruktor
+        public MessageBaseFloat(LadderDiagramCtrl par)
+            : base(par)
+        {
+            fName.TypeEnable.Constant               = true;
+			fName.TypeEnable.Register               = true;
+			fName.TypeEnable.RegisterAndOffset      = true;
+
+            SV.TypeEnable.Constant = true;
+			SV.TypeEnable.Register                  = true;
+			SV.TypeEnable.RegisterAndOffset         = true;
+
+			SV2.TypeEnable.Constant                 = true;
+			SV2.TypeEnable.Register                 = true;
+			SV2.TypeEnable.RegisterAndOffset        = true;
+
+            SV3.TypeEnable.DoubleConstant           = true;
+			SV3.TypeEnable.Register                 = true;
+			SV3.TypeEnable.RegisterAndOffset        = true;
+        }
+        #endregion
+    } // MessageBaseFloat
+}

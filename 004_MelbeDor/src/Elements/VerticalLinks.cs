@@ -1,0 +1,5 @@
+using MelbeDor.PlcInterpreter;
+
+namespace MelbeDor.Elements {
+   internal enum VerticalLinks { Large, UpLink, DownLink }
+}

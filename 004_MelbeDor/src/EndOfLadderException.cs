@@ -1,0 +1,12 @@
+using System;
+
+namespace MelbeDor
+{
+	public class EndOfLadderException : System.ApplicationException 
+	{
+		public EndOfLadderException()
+			: base()
+		{
+		}
+	}
+}

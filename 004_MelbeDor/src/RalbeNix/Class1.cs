@@ -1,0 +1,7 @@
+namespace RalbeNix
+{
+	public class Class1 {
+		// --------------
+		public Class1() {}
+	}
+}

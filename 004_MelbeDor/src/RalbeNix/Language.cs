@@ -1,0 +1,9 @@
+namespace RalbeNix
+{
+    internal class Language
+    {
+        public Language()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+public class ScopeListItem
+{
+    public string text;
+    public int id;
+    public ScopeListItem()
+    { }
+}

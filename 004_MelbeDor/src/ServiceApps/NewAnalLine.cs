@@ -1,0 +1,6 @@
+namespace ServiceApps
+{
+    class NewAnalLine
+    {
+    }
+}
