@@ -60,7 +60,7 @@ namespace AlnoTo
                 AlnoTo.Common.State.GetRtStatusData();
                 PLCButtons.RefreshPLCButton();
                 PLCStates.PlcMemoryRefresh();
-                SwMachineKeyb.RefreshKeyLed();
+                AlnoTo.Common.SwMachineKeyb.RefreshKeyLed();
                 Axes.RefreshAx();
                 Spindles.RefreshSp();
                 Positions.RefreshPos();

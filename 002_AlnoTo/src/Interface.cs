@@ -107,7 +107,7 @@ namespace AlnoTo
 
             Boolean ret;
             ret = BradeTro.Interface.TransferData(ref b);
-            oPath = (string) b.oData.Clone();
+            if (ret) oPath = (string) b.oData.Clone();
             return ret;
         }
         public static Boolean GetRemoteServerName(ref string oName)
@@ -130,7 +130,7 @@ namespace AlnoTo
             }
             Boolean ret;
             ret = BradeTro.Interface.TransferData(ref b);
-            oName = (string)b.oData.Clone();
+            if (ret) oName = (string)b.oData.Clone();
             return ret;
         }
     }

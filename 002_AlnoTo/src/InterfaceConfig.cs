@@ -100,6 +100,15 @@ namespace AlnoTo
         public const string CallbackSEvName = "Local\\VELRETOR_CallbackS_";
         public const string CallbackREvName = "Local\\VELRETOR_CallbackR_";
         public const string CallbackMemName = "Local\\VELRETOR_Callback_Mem";
+        /// <summary>
+        /// Internal requests of the interface (below the first method ID of the run time)
+        /// </summary>
+        public enum eInternalMethodId : uint
+        {
+            RegProc = 1,       // register the process for callbacks
+            UnregProc = 2      // unregister the process
+        }
+
         public const int M_GetPathRootOnCE = 5;             //GetPathRootOnCE    
         public const int M_GetRemotePathCE = 6;             //GetRemotePathCE    
         public const int M_GetRemoteServerName = 7;         //GetRemoteServerName

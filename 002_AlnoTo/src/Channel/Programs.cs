@@ -132,7 +132,7 @@ namespace AlnoTo.Channel
                     {
                         if (State.ChMemState[iChannel].Sbex == 0) // si č nel singolo blocco
                         {
-                            if (BlockSearch.ChProgSearchState[iChannel].SearchState == BlockSearch.Exist.Nothing)
+                            if (BlockSearch.ChProgSearchState[iChannel].SearchState == AlnoTo.Direct.Channel.BlockSearch.BlockSearchState.NoSearch)
                             {
                                 if (System.Convert.ToBoolean(AlnoTo.Direct.Channel.Programs.SetBlock(iChannel, sblock)))
                                 {

@@ -1,5 +1,5 @@
 using AlnoTo.Direct;
-using AlnoTo.Direct.Math;
+using static AlnoTo.Direct.Math;
 using AlnoTo.Parameters;
 using System;
 using System.Windows.Forms;

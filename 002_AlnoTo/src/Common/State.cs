@@ -1,5 +1,5 @@
 using System;
-using AlnoTo.Direct.Math;
+using static AlnoTo.Direct.Math;
 
 
 namespace AlnoTo.Common
@@ -41,6 +41,14 @@ namespace AlnoTo.Common
 
         public delegate void EventEmgDelegate(int type, EventArgs e);
 
+        /// <summary>
+        /// Codes of EventEmg: 0 machine on, 1 NC ready, 2 NC keyboard ready, 3 EtherCAT ready
+        /// </summary>
+        public static class EStopCode
+        {
+            public const int PROG5Error = 4;   // program level error
+        }
+
 
 
 
@@ -57,10 +65,10 @@ namespace AlnoTo.Common
         {
             if (_rEmg != null)
             {
-                if (AlnoTo.Common.AutoRefresh.MainControl != null)
+                if (AlnoTo.AutoRefresh.MainControl != null)
                 {
 
-                    AlnoTo.Common.AutoRefresh.MainControl.Invoke(_rEmg, type, new EventArgs());
+                    AlnoTo.AutoRefresh.MainControl.Invoke(_rEmg, type, new EventArgs());
                 }
                 else
                 {
@@ -97,9 +105,9 @@ namespace AlnoTo.Common
         {
             if (_rKeyLed != null)
             {
-                if (AlnoTo.Common.AutoRefresh.MainControl != null)
+                if (AlnoTo.AutoRefresh.MainControl != null)
                 {
-                    AlnoTo.Common.AutoRefresh.MainControl.Invoke(_rKeyLed, index, lowled, highled, yaxley, spindle);
+                    AlnoTo.AutoRefresh.MainControl.Invoke(_rKeyLed, index, lowled, highled, yaxley, spindle);
                 }
                 else
                 {
@@ -130,10 +138,10 @@ namespace AlnoTo.Common
         {
             if (_rChSel != null)
             {
-                if (AlnoTo.Common.AutoRefresh.MainControl != null)
+                if (AlnoTo.AutoRefresh.MainControl != null)
                 {
 
-                    AlnoTo.Common.AutoRefresh.MainControl.Invoke(_rChSel, new EventArgs());
+                    AlnoTo.AutoRefresh.MainControl.Invoke(_rChSel, new EventArgs());
                 }
                 else
                 {
@@ -164,10 +172,10 @@ namespace AlnoTo.Common
         {
             if (_rAccess != null)
             {
-                if (AlnoTo.Common.AutoRefresh.MainControl != null)
+                if (AlnoTo.AutoRefresh.MainControl != null)
                 {
 
-                    AlnoTo.Common.AutoRefresh.MainControl.Invoke(_rAccess, new EventArgs());
+                    AlnoTo.AutoRefresh.MainControl.Invoke(_rAccess, new EventArgs());
                 }
                 else
                 {
@@ -199,10 +207,10 @@ namespace AlnoTo.Common
         {
             if (_rRTInit != null)
             {
-                if (AlnoTo.Common.AutoRefresh.MainControl != null)
+                if (AlnoTo.AutoRefresh.MainControl != null)
                 {
 
-                    AlnoTo.Common.AutoRefresh.MainControl.Invoke(_rRTInit, new EventArgs());
+                    AlnoTo.AutoRefresh.MainControl.Invoke(_rRTInit, new EventArgs());
                 }
                 else
                 {
@@ -244,10 +252,10 @@ namespace AlnoTo.Common
                     {
                         if(_pWROffevent!=null)
                         {
-                            if (AlnoTo.Common.AutoRefresh.MainControl != null)
+                            if (AlnoTo.AutoRefresh.MainControl != null)
                             {
 
-                                AlnoTo.Common.AutoRefresh.MainControl.Invoke(_pWROffevent);
+                                AlnoTo.AutoRefresh.MainControl.Invoke(_pWROffevent);
                             }
                             else
                             {

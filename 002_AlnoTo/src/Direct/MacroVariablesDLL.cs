@@ -1,7 +1,6 @@
 using System ;
 using System.Runtime.InteropServices ;
 
-using BradeTro ;
 using AlnoTo ;
 
 namespace AlnoTo.Direct  

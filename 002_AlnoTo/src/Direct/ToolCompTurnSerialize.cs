@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using BradeTro;
 
 namespace AlnoTo.Direct
 {
@@ -86,7 +85,7 @@ namespace AlnoTo.Direct
             PackData.iWear_Data = iWear;
             PackData.iSecondTbl_Data = iSecondTbl;
 
-            if (!Interface.TransferData(ref PackData))
+            if (!BradeTro.Interface.TransferData(ref PackData))
             {
                 return -1;
             }
@@ -166,7 +165,7 @@ namespace AlnoTo.Direct
             PackData.iWear_Data = iWear;
             PackData.iSecondTbl_Data = iSecondTbl;
 
-            if (!Interface.TransferData(ref PackData))
+            if (!BradeTro.Interface.TransferData(ref PackData))
             {
                 return -1;
             }
@@ -229,7 +228,7 @@ namespace AlnoTo.Direct
             PackData.Value_Data = Value;
             PackData.iWear_Data = iWear;
 
-            if (!Interface.TransferData(ref PackData))
+            if (!BradeTro.Interface.TransferData(ref PackData))
             {
                 return -1;
             }
@@ -294,7 +293,7 @@ namespace AlnoTo.Direct
             PackData.Value_Data = Value;
             PackData.iWear_Data = iWear;
 
-            if (!Interface.TransferData(ref PackData))
+            if (!BradeTro.Interface.TransferData(ref PackData))
             {
                 return -1;
             }
@@ -350,7 +349,7 @@ namespace AlnoTo.Direct
             PackData.offsetIndex_Data = offsetIndex;
             PackData.Value_Data = Value;
 
-            if (!Interface.TransferData(ref PackData))
+            if (!BradeTro.Interface.TransferData(ref PackData))
             {
                 return -1;
             }
@@ -408,7 +407,7 @@ namespace AlnoTo.Direct
             PackData.offsetIndex_Data = offsetIndex;
             PackData.Value_Data = Value;
 
-            if (!Interface.TransferData(ref PackData))
+            if (!BradeTro.Interface.TransferData(ref PackData))
             {
                 return -1;
             }
@@ -468,7 +467,7 @@ namespace AlnoTo.Direct
             PackData.chIndex_Data = chIndex;
             PackData.offsetIndex_Data = offsetIndex;
 
-            if (!Interface.TransferData(ref PackData))
+            if (!BradeTro.Interface.TransferData(ref PackData))
             {
                 return -1;
             }
@@ -531,7 +530,7 @@ namespace AlnoTo.Direct
             PackData.offsetIndex_Data = offsetIndex;
             PackData.Value_Data = Value;
 
-            if (!Interface.TransferData(ref PackData))
+            if (!BradeTro.Interface.TransferData(ref PackData))
             {
                 return -1;
             }
@@ -574,7 +573,7 @@ namespace AlnoTo.Direct
             iArrayLen = PacketData.iArrayLen_Data;
 
             //transfer data to / from main process                
-            if (!Interface.TransferData(ref PacketData))
+            if (!BradeTro.Interface.TransferData(ref PacketData))
             {
                 return 0;
             }

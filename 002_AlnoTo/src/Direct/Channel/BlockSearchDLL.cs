@@ -1,8 +1,6 @@
-using VELRETOR;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using BradeTro;
 
 namespace AlnoTo.Direct.Channel
 {

@@ -1,4 +1,3 @@
-using VELRETOR;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
 

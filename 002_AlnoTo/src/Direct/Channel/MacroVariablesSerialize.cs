@@ -1,4 +1,3 @@
-using BradeTro;
 using System;
 using System.Runtime.InteropServices;
 
@@ -35,7 +34,7 @@ namespace AlnoTo.Direct.Channel
             data.Index_Data = Index;
             data.ChIndex_Data = ChIndex;
 
-            if (!Interface.TransferData(ref data))
+            if (!BradeTro.Interface.TransferData(ref data))
                 return (byte)0;
 
             Value = Marshal.StringToBSTR(data.Value_Data);
@@ -57,7 +56,7 @@ namespace AlnoTo.Direct.Channel
             data.ChIndex_Data = ChIndex;
             data.Value_Data = Value;
 
-            if (!Interface.TransferData(ref data))
+            if (!BradeTro.Interface.TransferData(ref data))
                 return (byte)0;
 
             return data.Return_Data;
@@ -76,7 +75,7 @@ namespace AlnoTo.Direct.Channel
             data.ChIndex_Data = ChIndex;
             data.Value_Data = Value;
 
-            if (!Interface.TransferData(ref data))
+            if (!BradeTro.Interface.TransferData(ref data))
                 return (byte)0;
 
             Value = data.Value_Data;
@@ -97,7 +96,7 @@ namespace AlnoTo.Direct.Channel
             data.ChIndex_Data = ChIndex;
             data.Value_Data = Value;
 
-            if (!Interface.TransferData(ref data))
+            if (!BradeTro.Interface.TransferData(ref data))
                 return (byte)0;
 
             return data.Return_Data;
@@ -116,7 +115,7 @@ namespace AlnoTo.Direct.Channel
             data.ChIndex_Data = ChIndex;
             data.Null_Data = Null;
 
-            if (!Interface.TransferData(ref data))
+            if (!BradeTro.Interface.TransferData(ref data))
                 return (byte)0;
 
             Null = data.Null_Data;
@@ -137,7 +136,7 @@ namespace AlnoTo.Direct.Channel
             data.ChIndex_Data = ChIndex;
             data.Null_Data = Null;
 
-            if (!Interface.TransferData(ref data))
+            if (!BradeTro.Interface.TransferData(ref data))
                 return (byte)0;
 
             return data.Return_Data;
@@ -158,7 +157,7 @@ namespace AlnoTo.Direct.Channel
             data.ChIndex_Data = ChIndex;
             data.Value_Data = Value;
 
-            if (!Interface.TransferData(ref data))
+            if (!BradeTro.Interface.TransferData(ref data))
                 return (byte)0;
 
             Value = data.Value_Data;
@@ -181,7 +180,7 @@ namespace AlnoTo.Direct.Channel
             data.ChIndex_Data = ChIndex;
             data.Value_Data = Value;
 
-            if (!Interface.TransferData(ref data))
+            if (!BradeTro.Interface.TransferData(ref data))
                 return (byte)0;
 
             return data.Return_Data;
@@ -202,7 +201,7 @@ namespace AlnoTo.Direct.Channel
             data.ChIndex_Data = ChIndex;
             data.Null_Data = Null;
 
-            if (!Interface.TransferData(ref data))
+            if (!BradeTro.Interface.TransferData(ref data))
                 return (byte)0;
 
             Null = data.Null_Data;
@@ -225,7 +224,7 @@ namespace AlnoTo.Direct.Channel
             data.ChIndex_Data = ChIndex;
             data.Null_Data = Null;
 
-            if (!Interface.TransferData(ref data))
+            if (!BradeTro.Interface.TransferData(ref data))
                 return (byte)0;
 
             return data.Return_Data;

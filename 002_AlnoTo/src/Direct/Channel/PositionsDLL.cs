@@ -1,7 +1,6 @@
 namespace AlnoTo.Direct.Channel
 {
     using System.Runtime.InteropServices;
-    using BradeTro;
 
     class PositionsDLL
     {

@@ -1,6 +1,5 @@
 namespace AlnoTo.Direct.Channel
 {
-    using BradeTro;
     using System.Runtime.InteropServices;
     using static AlnoTo.Direct.Channel.Positions;
 

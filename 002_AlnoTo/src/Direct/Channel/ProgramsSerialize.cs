@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using BradeTro;
 
 namespace AlnoTo.Direct.Channel
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 
-using BradeTro;
 
 namespace AlnoTo.Direct.Channel
 {
@@ -21,7 +20,7 @@ namespace AlnoTo.Direct.Channel
 		    iData.Init();
             oData.Init();
 		    iData.ChNr_Data = ChNr;
-		    if (!Interface.TransferData( iData, ref oData )){
+		    if (!BradeTro.Interface.TransferData( iData, ref oData )){
 			    return	0;
             }
 		    p	=	oData.p_Data;
@@ -35,7 +34,7 @@ namespace AlnoTo.Direct.Channel
             Data.ch_Data = ch;
             Data.gr_Data = gr;
             Data.gcode_Data = gcode;
-            if (!Interface.TransferData(ref Data))
+            if (!BradeTro.Interface.TransferData(ref Data))
             {
                 return 0;
             }
@@ -47,7 +46,7 @@ namespace AlnoTo.Direct.Channel
             s_70303 Data = new s_70303();
             Data.Init();
             Data.ch_Data = ch;
-            if (!Interface.TransferData(ref Data))
+            if (!BradeTro.Interface.TransferData(ref Data))
             {
                 return 0;
             }
@@ -60,7 +59,7 @@ namespace AlnoTo.Direct.Channel
             Data.Init();
             Data.ChNr_Data = ChNr;
             Data.p_Data = p;
-            if (!Interface.TransferData(ref Data))
+            if (!BradeTro.Interface.TransferData(ref Data))
             {
                 return 0;
             }

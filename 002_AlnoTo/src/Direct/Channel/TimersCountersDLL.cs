@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using AlnoTo.EtherCAT;
 using System.Timers;
 using AlnoTo.Common;
-using AlnoTo.HardEinAus;
 
 namespace AlnoTo.Direct.Channel
 {

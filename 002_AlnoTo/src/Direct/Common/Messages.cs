@@ -23,6 +23,7 @@ namespace AlnoTo.Direct.Common
             RstAlr = 4,     // clear alarm
             WlgStart = 5,   // start logging
             WlgEnd = 6,     // stop logging
+            tDraw = SetMsg, // message drawn on the screen
         }
 
         /// <summary>

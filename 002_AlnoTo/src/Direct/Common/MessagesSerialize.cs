@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using BradeTro;
 
 namespace AlnoTo.Direct.Common
 {
@@ -12,7 +11,7 @@ namespace AlnoTo.Direct.Common
     public static int GetNumberOfRtMsg()
     {
       s_10403 s = new s_10403(); s.Init();
-      if (!Interface.TransferData<s_10403>(ref s)) return 0;
+      if (!BradeTro.Interface.TransferData<s_10403>(ref s)) return 0;
       return s.Return_Data;
     }
 
@@ -21,7 +20,7 @@ namespace AlnoTo.Direct.Common
     {
       s_10404 s = new s_10404(); s.Init();
       s.Index_Data = iIndex;
-      if (!Interface.TransferData<s_10404>(ref s))
+      if (!BradeTro.Interface.TransferData<s_10404>(ref s))
         return -1;
       oMessage = s.Message_Data;
       return s.Return_Data;
@@ -32,7 +31,7 @@ namespace AlnoTo.Direct.Common
     {
       s_10405 s = new s_10405(); s.Init();
       s.Message_Data = iMessage;
-      if (!Interface.TransferData<s_10405>(ref s))
+      if (!BradeTro.Interface.TransferData<s_10405>(ref s))
         return -1;
       return s.Return_Data;
     }
@@ -43,7 +42,7 @@ namespace AlnoTo.Direct.Common
       s_10406 s = new s_10406(); s.Init();
       s.Index_Data = iIndex;
       s.Ch_Data = Ch; s.Gr_Data = Gr; s.Nr_Data = Nr; s.Ind_Data = Ind; s.Cancel_Data = Cancel;
-      if (!Interface.TransferData<s_10406>(ref s))
+      if (!BradeTro.Interface.TransferData<s_10406>(ref s))
         return -1;
       return s.Return_Data;
     }
@@ -52,7 +51,7 @@ namespace AlnoTo.Direct.Common
     public static int GetCurrentLogFile(ref string oName)
     {
       s_10407 s = new s_10407(); s.Init();
-      if (!Interface.TransferData<s_10407>(ref s))
+      if (!BradeTro.Interface.TransferData<s_10407>(ref s))
         return -1;
 
       //Convert path

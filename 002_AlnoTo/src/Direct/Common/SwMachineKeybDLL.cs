@@ -16,7 +16,7 @@ namespace AlnoTo.Direct.Common
     /// <param name="yaxley">leds for feed rate override switch</param>
     /// <param name="spindle">spindle speed led</param>
     [DllImport("NCTrtlib.dll", SetLastError = true)]
-    public static extern Byte GetDispLed(int index, ref int keybLow, ref int keybHigh, ref Int16 yaxley, ref Int16 spindle);
+    public static extern Byte GetDispLed(int index, out int keybLow, out int keybHigh, out Int16 yaxley, out Int16 spindle);
 
     //------------------------------------------------------------ SetDispBtn
     /// <summary>

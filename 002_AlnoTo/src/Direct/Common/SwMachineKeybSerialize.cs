@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using BradeTro;
 
 namespace AlnoTo.Direct.Common
 {
@@ -221,7 +220,7 @@ namespace AlnoTo.Direct.Common
 			TransferData.Init();
 			TransferData.index_Data = index;
 
-			if (!Interface.TransferData<s_11501>(ref TransferData))
+			if (!BradeTro.Interface.TransferData<s_11501>(ref TransferData))
 			{
 				keybLow = 0;
 				keybHigh = 0;
@@ -249,7 +248,7 @@ namespace AlnoTo.Direct.Common
 			TransferData.yaxley_Data = yaxley;
 			TransferData.spindle_Data = spindle;
 
-			if (!Interface.TransferData<s_11502>(ref TransferData))
+			if (!BradeTro.Interface.TransferData<s_11502>(ref TransferData))
 				return 0;
 
 			return TransferData.Return_Data;
@@ -264,7 +263,7 @@ namespace AlnoTo.Direct.Common
 			TransferData.index_Data = index;
 			TransferData.enable_Data = enable;
 
-			if (!Interface.TransferData<s_11503>(ref TransferData))
+			if (!BradeTro.Interface.TransferData<s_11503>(ref TransferData))
 				return 0;
 
 			return TransferData.Return_Data;
@@ -279,7 +278,7 @@ namespace AlnoTo.Direct.Common
 			TransferData.index_Data = index;
 			TransferData.tp_Data = tp;
 
-			if (!Interface.TransferData<s_11504>(ref TransferData))
+			if (!BradeTro.Interface.TransferData<s_11504>(ref TransferData))
 				return 0;
 
 			return TransferData.Return_Data;
@@ -293,7 +292,7 @@ namespace AlnoTo.Direct.Common
 			TransferData.Init();
 			TransferData.yaxley_Data = yaxley;
 
-			if (!Interface.TransferData<s_11505>(ref TransferData))
+			if (!BradeTro.Interface.TransferData<s_11505>(ref TransferData))
 				return 0;
 
 			return TransferData.Return_Data;
@@ -310,7 +309,7 @@ namespace AlnoTo.Direct.Common
 			TransferData.yaxley_Data = yaxley;
 			TransferData.spindle_Data = spindle;
 
-			if (!Interface.TransferData<s_11506>(ref TransferData))
+			if (!BradeTro.Interface.TransferData<s_11506>(ref TransferData))
 				return 0;
 
 			return TransferData.Return_Data;

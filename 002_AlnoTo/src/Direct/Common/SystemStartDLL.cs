@@ -8,7 +8,7 @@ namespace AlnoTo.Direct.Common {
         public static extern int GetConfigRtParam(int index);
         [DllImport("NCTrtlib.dll", SetLastError=true)]
         [return: MarshalAs(UnmanagedType.U1)]
-        public static extern bool GetDirName([MarshalAs(UnmanagedType.LPWStr)] string oServerPath, [MarshalAs(UnmanagedType.LPWStr)] string oClientPath);
+        public static extern bool GetDirName([MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder oServerPath, [MarshalAs(UnmanagedType.LPWStr)] System.Text.StringBuilder oClientPath);
         [DllImport("NCTrt.dll", SetLastError=true)]
         public static extern void PingPongOn();
         [DllImport("NCTrt.dll", SetLastError=true)]

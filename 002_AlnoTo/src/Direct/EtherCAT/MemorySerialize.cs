@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 
-using BradeTro;
 
 namespace AlnoTo.Direct.EtherCAT
 {
@@ -29,7 +28,7 @@ namespace AlnoTo.Direct.EtherCAT
                 Data.data_Data = data;
             }
 
-            if (!Interface.TransferData(ref Data))
+            if (!BradeTro.Interface.TransferData(ref Data))
             {
                 return 255;
             }
@@ -64,7 +63,7 @@ namespace AlnoTo.Direct.EtherCAT
                 Data.data_Data = data;
             }
 
-            if (!Interface.TransferData(ref Data))
+            if (!BradeTro.Interface.TransferData(ref Data))
             {
                 return 255;
             }
@@ -84,7 +83,7 @@ namespace AlnoTo.Direct.EtherCAT
         {
             s_50403 Data = new s_50403();
             Data.Init();
-            Interface.TransferData(ref Data);
+            BradeTro.Interface.TransferData(ref Data);
             return;
 
         }

@@ -1,5 +1,4 @@
 namespace AlnoTo.Direct.EtherCAT {
-    using BradeTro;
     using System.Runtime.InteropServices;
 
     internal class SlaveSettingsSerialize {
@@ -22,7 +21,7 @@ namespace AlnoTo.Direct.EtherCAT {
             call.data_Data = data;
             call.fmid_Data = fmid;
             call.slidx_Data = slidx;
-            if (!Interface.TransferData<s_50301>(ref call)) {
+            if (!BradeTro.Interface.TransferData<s_50301>(ref call)) {
                 return 0;
             }
             data = call.data_Data;
@@ -36,7 +35,7 @@ namespace AlnoTo.Direct.EtherCAT {
             call.smid_Data = smid;
             call.fmmu_Data = fmmu;
             call.slidx_Data = slidx;
-            if (!Interface.TransferData<s_50302>(ref call)) {
+            if (!BradeTro.Interface.TransferData<s_50302>(ref call)) {
                 return 0;
             }
             data = call.data_Data;
@@ -52,7 +51,7 @@ namespace AlnoTo.Direct.EtherCAT {
             call.smNum_Data = smNum;
             call.addr_Data = addr;
             call.slave_Data = slave;
-            return (!Interface.TransferData<s_50303>(ref call) ? ((byte)0) : call.Return_Data);
+            return (!BradeTro.Interface.TransferData<s_50303>(ref call) ? ((byte)0) : call.Return_Data);
         }
 
         public static void SetTime(int slave, int idx, int value) {
@@ -61,7 +60,7 @@ namespace AlnoTo.Direct.EtherCAT {
             call.slave_Data = slave;
             call.idx_Data = idx;
             call.value_Data = value;
-            Interface.TransferData<s_50304>(ref call);
+            BradeTro.Interface.TransferData<s_50304>(ref call);
         }
 
         public static void SetSlaveMode(int idx, byte data) {
@@ -69,7 +68,7 @@ namespace AlnoTo.Direct.EtherCAT {
             call.Init();
             call.idx_Data = idx;
             call.data_Data = data;
-            Interface.TransferData<s_50305>(ref call);
+            BradeTro.Interface.TransferData<s_50305>(ref call);
         }
 
         public static void SetDcSync(int slid, int idx, int data) {
@@ -78,7 +77,7 @@ namespace AlnoTo.Direct.EtherCAT {
             call.slid_Data = slid;
             call.idx_Data = idx;
             call.data_Data = data;
-            Interface.TransferData<s_50306>(ref call);
+            BradeTro.Interface.TransferData<s_50306>(ref call);
         }
 
         public static byte SetSM(int iSlaveIdx, int iSMIdx, ushort iStartAddr, ushort iDefSize, byte iControlByte, byte iType) {
@@ -90,7 +89,7 @@ namespace AlnoTo.Direct.EtherCAT {
             call.iDefSize_Data = iDefSize;
             call.iControlByte_Data = iControlByte;
             call.iType_Data = iType;
-            return (!Interface.TransferData<s_50307>(ref call) ? ((byte)0) : call.Return_Data);
+            return (!BradeTro.Interface.TransferData<s_50307>(ref call) ? ((byte)0) : call.Return_Data);
         }
 
         public static byte GetSM(int iSlaveIdx, int iSMIdx, ref ushort oStartAddr, ref ushort oDefSize, ref byte oControlByte, ref byte ioType) {
@@ -102,7 +101,7 @@ namespace AlnoTo.Direct.EtherCAT {
             call.oDefSize_Data = oDefSize;
             call.oControlByte_Data = oControlByte;
             call.ioType_Data = ioType;
-            if (!Interface.TransferData<s_50308>(ref call)) {
+            if (!BradeTro.Interface.TransferData<s_50308>(ref call)) {
                 return 0;
             }
             oStartAddr = call.oStartAddr_Data;
@@ -118,7 +117,7 @@ namespace AlnoTo.Direct.EtherCAT {
             call.iSlaveIdx_Data = iSlaveIdx;
             call.iPDOIdx_Data = iPDOIdx;
             call.iPDO_Data = iPDO;
-            return (!Interface.TransferData<s_50309>(ref call) ? ((byte)0) : call.Return_Data);
+            return (!BradeTro.Interface.TransferData<s_50309>(ref call) ? ((byte)0) : call.Return_Data);
         }
 
         public static byte GetPDO(int iSlaveIdx, int iPDOIdx, ref SlaveSettings.SlavePDO oPDO) {
@@ -127,7 +126,7 @@ namespace AlnoTo.Direct.EtherCAT {
             call.iSlaveIdx_Data = iSlaveIdx;
             call.iPDOIdx_Data = iPDOIdx;
             call.oPDO_Data = oPDO;
-            if (!Interface.TransferData<s_50310>(ref call)) {
+            if (!BradeTro.Interface.TransferData<s_50310>(ref call)) {
                 return 0;
             }
             oPDO = call.oPDO_Data;
@@ -140,7 +139,7 @@ namespace AlnoTo.Direct.EtherCAT {
             call.iSlaveIdx_Data = iSlaveIdx;
             call.iEnIdx = iEnIdx;
             call.iEntry = iEntry;
-            return (!Interface.TransferData<s_50311>(ref call) ? ((byte)0) : call.Return_Data);
+            return (!BradeTro.Interface.TransferData<s_50311>(ref call) ? ((byte)0) : call.Return_Data);
         }
 
         public static byte GetPDOEntry(int iSlaveIdx, int iEnIdx, ref SlaveSettings.SlaveEntry oEntry) {
@@ -149,7 +148,7 @@ namespace AlnoTo.Direct.EtherCAT {
             call.iSlaveIdx_Data = iSlaveIdx;
             call.iEnIdx = iEnIdx;
             call.oEntry = oEntry;
-            if (!Interface.TransferData<s_50312>(ref call)) {
+            if (!BradeTro.Interface.TransferData<s_50312>(ref call)) {
                 return 0;
             }
             oEntry = call.oEntry;

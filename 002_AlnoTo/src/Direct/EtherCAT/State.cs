@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using BradeTro;
 
 namespace AlnoTo.Direct.EtherCAT
 {

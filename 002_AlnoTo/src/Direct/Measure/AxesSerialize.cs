@@ -3,7 +3,6 @@ using System.Runtime.InteropServices ;
 using System.Windows.Forms ;
 
 using AlnoTo ;
-using BradeTro ;
 
 namespace AlnoTo.Direct.Measure
 {
@@ -330,7 +329,7 @@ tStruct.Init () ;
 tStruct.pos_Data = pos ;
 tStruct.idx_Data = idx ;
 
-if (!Interface.TransferData<s_60101>(ref tStruct))
+if (!BradeTro.Interface.TransferData<s_60101>(ref tStruct))
 {
 	return (byte) 0 ;
 }
@@ -346,7 +345,7 @@ tStruct.Init () ;
 tStruct.p_Data = p ;
 tStruct.AxNr_Data = AxNr ;
 
-if (!Interface.TransferData<s_60102>(ref tStruct))
+if (!BradeTro.Interface.TransferData<s_60102>(ref tStruct))
 {
 	return (byte) 0 ;
 }
@@ -361,7 +360,7 @@ s_60103 tStruct = new s_60103 () ;
 tStruct.Init () ;
 tStruct.AxNr_Data = AxNr ;
 
-if (!Interface.TransferData<s_60103>(ref tStruct))
+if (!BradeTro.Interface.TransferData<s_60103>(ref tStruct))
 {
 	return (byte) 0 ;
 }
@@ -377,7 +376,7 @@ tStruct.AxNr_Data = AxNr ;
 tStruct.pos_Data = pos ;
 tStruct.imp_Data = imp ;
 
-if (!Interface.TransferData<s_60104>(ref tStruct))
+if (!BradeTro.Interface.TransferData<s_60104>(ref tStruct))
 {
 	return (Axes.GridTestStat) Axes.GridTestStat.TestEnd ;
 }
@@ -393,7 +392,7 @@ s_60105 tStruct = new s_60105 () ;
 tStruct.Init () ;
 tStruct.AxNr_Data = AxNr ;
 
-if (!Interface.TransferData<s_60105>(ref tStruct))
+if (!BradeTro.Interface.TransferData<s_60105>(ref tStruct))
 {
 	return (byte) 0 ;
 }
@@ -410,7 +409,7 @@ tStruct.valuel_Data = valuel ;
 tStruct.value3_Data = value3 ;
 tStruct.id_Data = id ;
 
-if (!Interface.TransferData<s_60106>(ref tStruct))
+if (!BradeTro.Interface.TransferData<s_60106>(ref tStruct))
 {
 	return ;
 }
@@ -427,7 +426,7 @@ tStruct.Init () ;
 tStruct.p_Data = p ;
 tStruct.AxNr_Data = AxNr ;
 
-if (!Interface.TransferData<s_60107>(ref tStruct))
+if (!BradeTro.Interface.TransferData<s_60107>(ref tStruct))
 {
 	return (char) 0 ;
 }

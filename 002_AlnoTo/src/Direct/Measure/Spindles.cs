@@ -274,12 +274,12 @@ namespace AlnoTo.Direct.Measure
         /// <param name="p">spindle data</param>
         /// <param name="SpNr">physical Number of (current) spindel</param>
         /// <returns>1 ok, 0 fail</returns>
-        public static byte GetSpData(out tSpData p, int SpNr)
+        public static byte GetSpData(ref tSpData p, int SpNr)
         {
             if (Config.HMIClientMode)
-                return AlnoTo.Direct.Measure.SpindlesSerialize.GetSpData(out p, SpNr);
+                return AlnoTo.Direct.Measure.SpindlesSerialize.GetSpData(ref p, SpNr);
 
-            return SpindlesDLL.GetSpData(out p, SpNr);
+            return SpindlesDLL.GetSpData(ref p, SpNr);
         }
         
         /// <summary>
@@ -302,12 +302,12 @@ namespace AlnoTo.Direct.Measure
         /// <param name="pos">position of grid tolerance from axis ref-mark (rad or mm dependant on parameter)</param>
         /// <param name="imp">pulses per rotation</param>
         /// <returns>ok = &gt; 0, error &lt; 0, undone = 0 (only in this case, AskSpGridT neds to be called again!)</returns>
-        public static Axes.GridTestStat GetSpGridT(int AxNr, out double pos, out double imp)
+        public static Axes.GridTestStat GetSpGridT(int AxNr, ref double pos, ref double imp)
         {
             if (Config.HMIClientMode)
-                return AlnoTo.Direct.Measure.SpindlesSerialize.GetSpGridT(AxNr, out pos, out imp);
+                return AlnoTo.Direct.Measure.SpindlesSerialize.GetSpGridT(AxNr, ref pos, ref imp);
 
-            return SpindlesDLL.GetSpGridT(AxNr, out pos, out imp);
+            return SpindlesDLL.GetSpGridT(AxNr, ref pos, ref imp);
         }
 
         /// <summary>

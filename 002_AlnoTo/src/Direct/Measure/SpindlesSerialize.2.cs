@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using BradeTro;
 
 namespace AlnoTo.Direct.Measure
 {
@@ -131,7 +130,7 @@ namespace AlnoTo.Direct.Measure
             TransferData.Init();
             TransferData.SpNr_Data = SpNr;
 
-            if (!Interface.TransferData<s_10101>(ref TransferData))
+            if (!BradeTro.Interface.TransferData<s_10101>(ref TransferData))
             {
                 p = new Spindles.tSpData();
                 return 0;
@@ -149,7 +148,7 @@ namespace AlnoTo.Direct.Measure
             TransferData.Init();
             TransferData.AxNr_Data = AxNr;
 
-            if (!Interface.TransferData<s_10102>(ref TransferData))
+            if (!BradeTro.Interface.TransferData<s_10102>(ref TransferData))
                 return 0;
 
             return TransferData.Return_Data;
@@ -163,7 +162,7 @@ namespace AlnoTo.Direct.Measure
             TransferData.Init();
             TransferData.AxNr_Data = AxNr;
 
-            if (!Interface.TransferData<s_10103>(ref TransferData))
+            if (!BradeTro.Interface.TransferData<s_10103>(ref TransferData))
             {
                 pos = 0.0;
                 imp = 0.0;
@@ -183,7 +182,7 @@ namespace AlnoTo.Direct.Measure
             TransferData.Init();
             TransferData.AxNr_Data = AxNr;
 
-            if (!Interface.TransferData<s_10104>(ref TransferData))
+            if (!BradeTro.Interface.TransferData<s_10104>(ref TransferData))
                 return 0;
 
             return TransferData.Return_Data;

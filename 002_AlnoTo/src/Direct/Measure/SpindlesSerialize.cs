@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 
 using AlnoTo.Direct.Measure;
-using BradeTro;
 
 namespace AlnoTo.Direct.Measure
 {

@@ -1,8 +1,6 @@
 using System;
-using VELRETOR;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
-using BradeTro;
 
 namespace AlnoTo.Direct.PLC
 {

@@ -22,7 +22,7 @@ namespace AlnoTo.Direct.PLC
             if (Config.HMIClientMode)
                 return AlnoTo.Direct.PLC.PLCStatesSerialize.GetPlcSymb(i, ref name, ref index, ref type, ref comment);
 
-            return PLCStatesDLL.GetPlcSymb(i, out name, out index, out type, out comment);
+            return PLCStatesDLL.GetPlcSymb(i, ref name, ref index, ref type, ref comment);
         }
 
         /// <summary>

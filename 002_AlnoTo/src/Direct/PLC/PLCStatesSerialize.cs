@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using BradeTro;
 
 namespace AlnoTo.Direct.PLC
 {
@@ -220,7 +219,7 @@ namespace AlnoTo.Direct.PLC
             TransferData.index_Data = index;
             TransferData.type_Data = type;
 
-            if (!Interface.TransferData<s_30101>(ref TransferData))
+            if (!BradeTro.Interface.TransferData<s_30101>(ref TransferData))
                 return 0;
 
             name = Marshal.StringToBSTR(TransferData.name_Data);
@@ -238,7 +237,7 @@ namespace AlnoTo.Direct.PLC
 
             TransferData.Init();
 
-            if (!Interface.TransferData<s_30102>(ref TransferData))
+            if (!BradeTro.Interface.TransferData<s_30102>(ref TransferData))
                 return 0;
 
             return TransferData.Return_Data;
@@ -252,7 +251,7 @@ namespace AlnoTo.Direct.PLC
             TransferData.Init();
             TransferData.NVRamFileName_Data = NVRamFileName;
 
-            if (!Interface.TransferData<s_30103>(ref TransferData))
+            if (!BradeTro.Interface.TransferData<s_30103>(ref TransferData))
                 return 0;
 
             return TransferData.Return_Data;
@@ -266,7 +265,7 @@ namespace AlnoTo.Direct.PLC
             TransferData.Init();
             TransferData.NVRamFileName_Data = NVRamFileName;
 
-            if (!Interface.TransferData<s_30104>(ref TransferData))
+            if (!BradeTro.Interface.TransferData<s_30104>(ref TransferData))
                 return 0;
 
             return TransferData.Return_Data;
@@ -278,10 +277,10 @@ namespace AlnoTo.Direct.PLC
             s_30105 TransferData = new s_30105();
 
             TransferData.Init();
-            if (!Config.Conv_ClientToServer(PlcName, out TransferData.PlcName_Data))
+            if (!Config.Conv_ClientToServer(PlcName, ref TransferData.PlcName_Data))
                 TransferData.PlcName_Data = PlcName;
 
-            if (!Interface.TransferData<s_30105>(ref TransferData))
+            if (!BradeTro.Interface.TransferData<s_30105>(ref TransferData))
                 return 0;
 
             return TransferData.Return_Data;
@@ -294,7 +293,7 @@ namespace AlnoTo.Direct.PLC
 
             TransferData.Init();
 
-            if (!Interface.TransferData<s_30106>(ref TransferData))
+            if (!BradeTro.Interface.TransferData<s_30106>(ref TransferData))
                 return 0;
 
             return TransferData.Return_Data;
@@ -307,7 +306,7 @@ namespace AlnoTo.Direct.PLC
 
             TransferData.Init();
 
-            if (!Interface.TransferData<s_30107>(ref TransferData))
+            if (!BradeTro.Interface.TransferData<s_30107>(ref TransferData))
                 return PLCStates.PlcStates.Stopped;
 
             return TransferData.Return_Data;
@@ -322,7 +321,7 @@ namespace AlnoTo.Direct.PLC
             TransferData.ch_Data = ch;
             TransferData.commandNumber_Data = commandNumber;
 
-            if (!Interface.TransferData<s_30108>(ref TransferData))
+            if (!BradeTro.Interface.TransferData<s_30108>(ref TransferData))
                 return 0;
 
             return TransferData.Return_Data;

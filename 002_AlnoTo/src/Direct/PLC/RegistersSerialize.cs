@@ -1,5 +1,4 @@
 using System;
-using BradeTro;
 using System.Runtime.InteropServices;
 
 namespace AlnoTo.Direct.PLC

@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using BradeTro;
 
 namespace AlnoTo.Direct.Parameters
 {
@@ -44,7 +43,7 @@ namespace AlnoTo.Direct.Parameters
             PackData.Index_Data = Index;
             PackData.Value_Data = Value;
 
-            if (!Interface.TransferData(ref PackData))
+            if (!BradeTro.Interface.TransferData(ref PackData))
             {
                 return 0;
             }
@@ -106,7 +105,7 @@ namespace AlnoTo.Direct.Parameters
             PackData.Z_Data = Z;
             PackData.Value_Data = Value;
 
-            if (!Interface.TransferData(ref PackData))
+            if (!BradeTro.Interface.TransferData(ref PackData))
             {
                 return 0;
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using BradeTro;
 
 namespace AlnoTo.Direct.Service
 {
@@ -53,7 +52,7 @@ namespace AlnoTo.Direct.Service
 			var data = new s_90301();
 
 			data.Init();
-			if (!Interface.TransferData(ref data)) return 0;
+			if (!BradeTro.Interface.TransferData(ref data)) return 0;
 			return data.Return_Data;
 		}
 
@@ -62,7 +61,7 @@ namespace AlnoTo.Direct.Service
 			var data = new s_90302();
 
 			data.Init();
-			if (!Interface.TransferData(ref data)) return 0;
+			if (!BradeTro.Interface.TransferData(ref data)) return 0;
 			return data.Return_Data;
 		}
 
@@ -75,7 +74,7 @@ namespace AlnoTo.Direct.Service
 			data.ch_Data = ch;
 			data.index_Data = index;
 			data.ret_Data = ret;
-			if (!Interface.TransferData(ref data)) return false;
+			if (!BradeTro.Interface.TransferData(ref data)) return false;
 			ret = data.ret_Data;
 			return data.Return_Data;
 		}
@@ -86,7 +85,7 @@ namespace AlnoTo.Direct.Service
 
 			ret = (double)(0);
 			data.Init();
-			if (!Interface.TransferData(ref data)) return;
+			if (!BradeTro.Interface.TransferData(ref data)) return;
 			ret = data.ret_Data;
 		}
 
@@ -97,7 +96,7 @@ namespace AlnoTo.Direct.Service
 
 			data.Init();
 			data.value_Data = value;
-			if (!Interface.TransferData(ref data)) return false;
+			if (!BradeTro.Interface.TransferData(ref data)) return false;
 			return data.Return_Data;
 		}
 
@@ -107,7 +106,7 @@ namespace AlnoTo.Direct.Service
 
 			ret = (double)(0);
 			data.Init();
-			if (!Interface.TransferData(ref data)) return;
+			if (!BradeTro.Interface.TransferData(ref data)) return;
 			ret = data.ret_Data;
 		}
 
@@ -117,7 +116,7 @@ namespace AlnoTo.Direct.Service
 
 			ret = (double)(0);
 			data.Init();
-			if (!Interface.TransferData(ref data)) return;
+			if (!BradeTro.Interface.TransferData(ref data)) return;
 			ret = data.ret_Data;
 		}
 
@@ -127,7 +126,7 @@ namespace AlnoTo.Direct.Service
 
 			data.Init();
 			data.value_Data = value;
-			Interface.TransferData(ref data);
+			BradeTro.Interface.TransferData(ref data);
 		}
 
 		public static int GetCounter()
@@ -135,7 +134,7 @@ namespace AlnoTo.Direct.Service
 			var data = new s_90309();
 
 			data.Init();
-			if (!Interface.TransferData(ref data)) return 0;
+			if (!BradeTro.Interface.TransferData(ref data)) return 0;
 			return data.Return_Data;
 		}
 
@@ -144,7 +143,7 @@ namespace AlnoTo.Direct.Service
 			var data = new s_90310();
 
 			data.Init();
-			if (!Interface.TransferData(ref data)) return 0;
+			if (!BradeTro.Interface.TransferData(ref data)) return 0;
 			return data.Return_Data;
 		}
 
@@ -154,7 +153,7 @@ namespace AlnoTo.Direct.Service
 
 			ret = (double)(0);
 			data.Init();
-			if (!Interface.TransferData(ref data)) return;
+			if (!BradeTro.Interface.TransferData(ref data)) return;
 			ret = data.ret_Data;
 		}
 
@@ -167,7 +166,7 @@ namespace AlnoTo.Direct.Service
 			data.reg_Data = reg;
 			data.param1_Data = param1;
 			data.param2_Data = param2;
-			Interface.TransferData(ref data);
+			BradeTro.Interface.TransferData(ref data);
 		}
 
 		public static void Start()
@@ -175,7 +174,7 @@ namespace AlnoTo.Direct.Service
 			var data = new s_90313();
 
 			data.Init();
-			Interface.TransferData(ref data);
+			BradeTro.Interface.TransferData(ref data);
 		}
 
 		public static void Stop()
@@ -183,7 +182,7 @@ namespace AlnoTo.Direct.Service
 			var data = new s_90314();
 
 			data.Init();
-			Interface.TransferData(ref data);
+			BradeTro.Interface.TransferData(ref data);
 		}
 
 		public static void SetTrig(int ch)
@@ -192,7 +191,7 @@ namespace AlnoTo.Direct.Service
 
 			data.Init();
 			data.ch_Data = ch;
-			Interface.TransferData(ref data);
+			BradeTro.Interface.TransferData(ref data);
 		}
 
 		public static int GetTrig()
@@ -200,7 +199,7 @@ namespace AlnoTo.Direct.Service
 			var data = new s_90316();
 
 			data.Init();
-			if (!Interface.TransferData(ref data)) return 0;
+			if (!BradeTro.Interface.TransferData(ref data)) return 0;
 			return data.Return_Data;
 		}
 
@@ -210,7 +209,7 @@ namespace AlnoTo.Direct.Service
 
 			data.Init();
 			data.level_Data = level;
-			Interface.TransferData(ref data);
+			BradeTro.Interface.TransferData(ref data);
 		}
 
 		public static int GetNumberOfChannels()
@@ -218,7 +217,7 @@ namespace AlnoTo.Direct.Service
 			var data = new s_90318();
 
 			data.Init();
-			if (!Interface.TransferData(ref data)) return 0;
+			if (!BradeTro.Interface.TransferData(ref data)) return 0;
 			return data.Return_Data;
 		}
 
@@ -227,7 +226,7 @@ namespace AlnoTo.Direct.Service
 			var data = new s_90319();
 
 			data.Init();
-			Interface.TransferData(ref data);
+			BradeTro.Interface.TransferData(ref data);
 		}
 
 		public static void ResetParameters()
@@ -235,7 +234,7 @@ namespace AlnoTo.Direct.Service
 			var data = new s_90320();
 
 			data.Init();
-			Interface.TransferData(ref data);
+			BradeTro.Interface.TransferData(ref data);
 		}
 
 		public static void SetCtrlWidth(int value)
@@ -244,7 +243,7 @@ namespace AlnoTo.Direct.Service
 
 			data.Init();
 			data.value_Data = value;
-			Interface.TransferData(ref data);
+			BradeTro.Interface.TransferData(ref data);
 		}
 
 		public static void SetTriggerValueUp(bool value)
@@ -253,7 +252,7 @@ namespace AlnoTo.Direct.Service
 
 			data.Init();
 			data.value_Data = value;
-			Interface.TransferData(ref data);
+			BradeTro.Interface.TransferData(ref data);
 		}
 
 		[return: MarshalAsAttribute(UnmanagedType.U1)]
@@ -262,7 +261,7 @@ namespace AlnoTo.Direct.Service
 			var data = new s_90323();
 
 			data.Init();
-			if (!Interface.TransferData(ref data)) return false;
+			if (!BradeTro.Interface.TransferData(ref data)) return false;
 			return data.Return_Data;
 		}
 
@@ -272,7 +271,7 @@ namespace AlnoTo.Direct.Service
 
 			data.Init();
 			data.value_Data = value;
-			Interface.TransferData(ref data);
+			BradeTro.Interface.TransferData(ref data);
 		}
 
 		public static int GetTrigPosition()
@@ -280,7 +279,7 @@ namespace AlnoTo.Direct.Service
 			var data = new s_90325();
 
 			data.Init();
-			if (!Interface.TransferData(ref data)) return 0;
+			if (!BradeTro.Interface.TransferData(ref data)) return 0;
 			return data.Return_Data;
 		}
 
@@ -290,7 +289,7 @@ namespace AlnoTo.Direct.Service
 			var data = new s_90326();
 
 			data.Init();
-			if (!Interface.TransferData(ref data)) return false;
+			if (!BradeTro.Interface.TransferData(ref data)) return false;
 			return data.Return_Data;
 		}
 
@@ -300,7 +299,7 @@ namespace AlnoTo.Direct.Service
 			var data = new s_90327();
 
 			data.Init();
-			if (!Interface.TransferData(ref data)) return false;
+			if (!BradeTro.Interface.TransferData(ref data)) return false;
 			return data.Return_Data;
 		}
 
@@ -310,7 +309,7 @@ namespace AlnoTo.Direct.Service
 
 			data.Init();
 			data.symbName_Data = symbName;
-			if (!Interface.TransferData(ref data)) return 0;
+			if (!BradeTro.Interface.TransferData(ref data)) return 0;
 			return data.Return_Data;
 		}
 
@@ -319,7 +318,7 @@ namespace AlnoTo.Direct.Service
 			var data = new s_90329();
 
 			data.Init();
-			if (!Interface.TransferData(ref data)) return 0;
+			if (!BradeTro.Interface.TransferData(ref data)) return 0;
 			return data.Return_Data;
 		}
 
@@ -330,7 +329,7 @@ namespace AlnoTo.Direct.Service
 			pSymb = new IntPtr();
 			data.Init();
 			data.id_Data = id;
-			if (!Interface.TransferData(ref data)) return;
+			if (!BradeTro.Interface.TransferData(ref data)) return;
 			pSymb = Marshal.StringToBSTR(data.symb_Data);
 		}
 
@@ -343,7 +342,7 @@ namespace AlnoTo.Direct.Service
 			data.param1_Data = param1;
 			data.param2_Data = param2;
 			data.ret_Data = ret;
-			if (!Interface.TransferData(ref data)) return;
+			if (!BradeTro.Interface.TransferData(ref data)) return;
 			ret = data.ret_Data;
 		}
 
@@ -354,7 +353,7 @@ namespace AlnoTo.Direct.Service
 
 			data.Init();
 			data.ch_Data = ch;
-			if (!Interface.TransferData(ref data)) return false;
+			if (!BradeTro.Interface.TransferData(ref data)) return false;
 			return data.Return_Data;
 		}
 
@@ -365,7 +364,7 @@ namespace AlnoTo.Direct.Service
 			data.Init();
 			data.ch_Data = ch;
 			data.value_Data = value;
-			if (!Interface.TransferData(ref data)) return;
+			if (!BradeTro.Interface.TransferData(ref data)) return;
 			value = data.value_Data;
 		}
 
@@ -375,7 +374,7 @@ namespace AlnoTo.Direct.Service
 
 			data.Init();
 			data.id_Data = id;
-			if (!Interface.TransferData(ref data)) return (byte)0;
+			if (!BradeTro.Interface.TransferData(ref data)) return (byte)0;
 			symbname = Marshal.StringToBSTR(data.symbname_Data);
 			param1name = Marshal.StringToBSTR(data.param1name_Data);
 			param2name = Marshal.StringToBSTR(data.param2name_Data);
@@ -388,7 +387,7 @@ namespace AlnoTo.Direct.Service
 			var data = new s_90335();
 
 			data.Init();
-			if (!Interface.TransferData(ref data)) return 0;
+			if (!BradeTro.Interface.TransferData(ref data)) return 0;
 			return data.Return_Data;
 		}
 
@@ -407,9 +406,9 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetNumberOfData;
-				MethodID.NumOfParams = (uint)1;
+				MethodID.NumOfParams = (byte)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)4;
+				Return_Head.Length = (int)4;
 				Return_Data = (int)0;
 			}
 		}
@@ -425,9 +424,9 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetInitNumberOfData;
-				MethodID.NumOfParams = (uint)1;
+				MethodID.NumOfParams = (byte)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)4;
+				Return_Head.Length = (int)4;
 				Return_Data = (int)0;
 			}
 		}
@@ -453,15 +452,15 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetData;
-				MethodID.NumOfParams = (uint)4;
+				MethodID.NumOfParams = (byte)4;
 				ch_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				ch_Head.Length = (uint)4;
+				ch_Head.Length = (int)4;
 				index_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				index_Head.Length = (uint)4;
+				index_Head.Length = (int)4;
 				ret_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				ret_Head.Length = (uint)8;
+				ret_Head.Length = (int)8;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Boolean)false;
 			}
 		}
@@ -480,11 +479,11 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetSamplingRate;
-				MethodID.NumOfParams = (uint)2;
+				MethodID.NumOfParams = (byte)2;
 				ret_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				ret_Head.Length = (uint)8;
+				ret_Head.Length = (int)8;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -504,11 +503,11 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_SetSamplingRate;
-				MethodID.NumOfParams = (uint)2;
+				MethodID.NumOfParams = (byte)2;
 				value_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				value_Head.Length = (uint)8;
+				value_Head.Length = (int)8;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Boolean)false;
 			}
 		}
@@ -527,11 +526,11 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetBaseSamplingRate;
-				MethodID.NumOfParams = (uint)2;
+				MethodID.NumOfParams = (byte)2;
 				ret_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				ret_Head.Length = (uint)8;
+				ret_Head.Length = (int)8;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -550,11 +549,11 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetSecPerDivX;
-				MethodID.NumOfParams = (uint)2;
+				MethodID.NumOfParams = (byte)2;
 				ret_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				ret_Head.Length = (uint)8;
+				ret_Head.Length = (int)8;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -573,11 +572,11 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_SetSecPerDivX;
-				MethodID.NumOfParams = (uint)2;
+				MethodID.NumOfParams = (byte)2;
 				value_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				value_Head.Length = (uint)8;
+				value_Head.Length = (int)8;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -593,9 +592,9 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetCounter;
-				MethodID.NumOfParams = (uint)1;
+				MethodID.NumOfParams = (byte)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)4;
+				Return_Head.Length = (int)4;
 				Return_Data = (int)0;
 			}
 		}
@@ -611,9 +610,9 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetCountCikl;
-				MethodID.NumOfParams = (uint)1;
+				MethodID.NumOfParams = (byte)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)4;
+				Return_Head.Length = (int)4;
 				Return_Data = (int)0;
 			}
 		}
@@ -632,11 +631,11 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetPixelPerDiv;
-				MethodID.NumOfParams = (uint)2;
+				MethodID.NumOfParams = (byte)2;
 				ret_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				ret_Head.Length = (uint)8;
+				ret_Head.Length = (int)8;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -664,17 +663,17 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_SetSource;
-				MethodID.NumOfParams = (uint)5;
+				MethodID.NumOfParams = (byte)5;
 				ch_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				ch_Head.Length = (uint)4;
+				ch_Head.Length = (int)4;
 				reg_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				reg_Head.Length = (uint)4;
+				reg_Head.Length = (int)4;
 				param1_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				param1_Head.Length = (uint)4;
+				param1_Head.Length = (int)4;
 				param2_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				param2_Head.Length = (uint)4;
+				param2_Head.Length = (int)4;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -690,9 +689,9 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_Start;
-				MethodID.NumOfParams = (uint)1;
+				MethodID.NumOfParams = (byte)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -708,9 +707,9 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_Stop;
-				MethodID.NumOfParams = (uint)1;
+				MethodID.NumOfParams = (byte)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -729,11 +728,11 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_SetTrig;
-				MethodID.NumOfParams = (uint)2;
+				MethodID.NumOfParams = (byte)2;
 				ch_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				ch_Head.Length = (uint)4;
+				ch_Head.Length = (int)4;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -749,9 +748,9 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetTrig;
-				MethodID.NumOfParams = (uint)1;
+				MethodID.NumOfParams = (byte)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)4;
+				Return_Head.Length = (int)4;
 				Return_Data = (int)0;
 			}
 		}
@@ -770,11 +769,11 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_SetTriggerLevel;
-				MethodID.NumOfParams = (uint)2;
+				MethodID.NumOfParams = (byte)2;
 				level_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				level_Head.Length = (uint)8;
+				level_Head.Length = (int)8;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -790,9 +789,9 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetNumberOfChannels;
-				MethodID.NumOfParams = (uint)1;
+				MethodID.NumOfParams = (byte)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)4;
+				Return_Head.Length = (int)4;
 				Return_Data = (int)0;
 			}
 		}
@@ -808,9 +807,9 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_Init;
-				MethodID.NumOfParams = (uint)1;
+				MethodID.NumOfParams = (byte)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -826,9 +825,9 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_ResetParameters;
-				MethodID.NumOfParams = (uint)1;
+				MethodID.NumOfParams = (byte)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -847,11 +846,11 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_SetCtrlWidth;
-				MethodID.NumOfParams = (uint)2;
+				MethodID.NumOfParams = (byte)2;
 				value_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				value_Head.Length = (uint)4;
+				value_Head.Length = (int)4;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -871,11 +870,11 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_SetTriggerValueUp;
-				MethodID.NumOfParams = (uint)2;
+				MethodID.NumOfParams = (byte)2;
 				value_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				value_Head.Length = (uint)1;
+				value_Head.Length = (int)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -892,9 +891,9 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetTriggerManual;
-				MethodID.NumOfParams = (uint)1;
+				MethodID.NumOfParams = (byte)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Boolean)false;
 			}
 		}
@@ -914,11 +913,11 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_SetTriggerManual;
-				MethodID.NumOfParams = (uint)2;
+				MethodID.NumOfParams = (byte)2;
 				value_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				value_Head.Length = (uint)1;
+				value_Head.Length = (int)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -934,9 +933,9 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetTrigPosition;
-				MethodID.NumOfParams = (uint)1;
+				MethodID.NumOfParams = (byte)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)4;
+				Return_Head.Length = (int)4;
 				Return_Data = (int)0;
 			}
 		}
@@ -953,9 +952,9 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetReady;
-				MethodID.NumOfParams = (uint)1;
+				MethodID.NumOfParams = (byte)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Boolean)false;
 			}
 		}
@@ -972,9 +971,9 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetTrigged;
-				MethodID.NumOfParams = (uint)1;
+				MethodID.NumOfParams = (byte)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Boolean)false;
 			}
 		}
@@ -994,11 +993,11 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetScopeId;
-				MethodID.NumOfParams = (uint)2;
+				MethodID.NumOfParams = (byte)2;
 				symbName_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				symbName_Head.Length = (uint)1024;
+				symbName_Head.Length = (int)1024;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)4;
+				Return_Head.Length = (int)4;
 				Return_Data = (int)0;
 			}
 		}
@@ -1014,9 +1013,9 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetNumberOfScopeSymb;
-				MethodID.NumOfParams = (uint)1;
+				MethodID.NumOfParams = (byte)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)4;
+				Return_Head.Length = (int)4;
 				Return_Data = (int)0;
 			}
 		}
@@ -1039,13 +1038,13 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetSymbNameRtScope;
-				MethodID.NumOfParams = (uint)3;
+				MethodID.NumOfParams = (byte)3;
 				id_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				id_Head.Length = (uint)4;
+				id_Head.Length = (int)4;
 				symb_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				symb_Head.Length = (uint)1024;
+				symb_Head.Length = (int)1024;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -1073,17 +1072,17 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetScopeValRtPlc;
-				MethodID.NumOfParams = (uint)5;
+				MethodID.NumOfParams = (byte)5;
 				id_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				id_Head.Length = (uint)4;
+				id_Head.Length = (int)4;
 				param1_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				param1_Head.Length = (uint)4;
+				param1_Head.Length = (int)4;
 				param2_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				param2_Head.Length = (uint)4;
+				param2_Head.Length = (int)4;
 				ret_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				ret_Head.Length = (uint)8;
+				ret_Head.Length = (int)8;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -1103,11 +1102,11 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetChUsed;
-				MethodID.NumOfParams = (uint)2;
+				MethodID.NumOfParams = (byte)2;
 				ch_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				ch_Head.Length = (uint)4;
+				ch_Head.Length = (int)4;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Boolean)false;
 			}
 		}
@@ -1129,13 +1128,13 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetDAvg;
-				MethodID.NumOfParams = (uint)3;
+				MethodID.NumOfParams = (byte)3;
 				ch_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				ch_Head.Length = (uint)4;
+				ch_Head.Length = (int)4;
 				value_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				value_Head.Length = (uint)8;
+				value_Head.Length = (int)8;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -1170,19 +1169,19 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetScopeSymb;
-				MethodID.NumOfParams = (uint)6;
+				MethodID.NumOfParams = (byte)6;
 				id_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				id_Head.Length = (uint)4;
+				id_Head.Length = (int)4;
 				symbname_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				symbname_Head.Length = (uint)1024;
+				symbname_Head.Length = (int)1024;
 				param1name_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				param1name_Head.Length = (uint)1024;
+				param1name_Head.Length = (int)1024;
 				param2name_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				param2name_Head.Length = (uint)1024;
+				param2name_Head.Length = (int)1024;
 				comment_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				comment_Head.Length = (uint)1024;
+				comment_Head.Length = (int)1024;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)1;
+				Return_Head.Length = (int)1;
 				Return_Data = (Byte)0;
 			}
 		}
@@ -1198,9 +1197,9 @@ namespace AlnoTo.Direct.Service
 			public void Init()
 			{
 				MethodID.MethodID = M_GetEndPos;
-				MethodID.NumOfParams = (uint)1;
+				MethodID.NumOfParams = (byte)1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = (uint)4;
+				Return_Head.Length = (int)4;
 				Return_Data = (int)0;
 			}
 		}

@@ -1,7 +1,5 @@
-using VELRETOR;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
-using BradeTro;
 
 namespace AlnoTo.Direct.ToolManagement
 {

@@ -88,11 +88,11 @@ namespace AlnoTo.Direct.ToolManagement
                 this.MethodID.MethodID = SingleEditToolSerialize.M_testToolRow_dataInt;
                 this.MethodID.NumOfParams = 3;
                 this.dataId_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                this.dataId_Head.Length = (uint) Marshal.SizeOf((int) this.dataId_Data);
+                this.dataId_Head.Length = (int) Marshal.SizeOf((int) this.dataId_Data);
                 this.data_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                this.data_Head.Length = (uint) Marshal.SizeOf((int) this.data_Data);
+                this.data_Head.Length = (int) Marshal.SizeOf((int) this.data_Data);
                 this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-                this.Return_Head.Length = (uint) Marshal.SizeOf((int) this.Return_Data);
+                this.Return_Head.Length = (int) Marshal.SizeOf((int) this.Return_Data);
                 this.Return_Data = 0;
             }
         }
@@ -112,11 +112,11 @@ namespace AlnoTo.Direct.ToolManagement
                 this.MethodID.MethodID = SingleEditToolSerialize.M_testToolRow_dataUInt;
                 this.MethodID.NumOfParams = 3;
                 this.dataId_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                this.dataId_Head.Length = (uint) Marshal.SizeOf((int) this.dataId_Data);
+                this.dataId_Head.Length = (int) Marshal.SizeOf((int) this.dataId_Data);
                 this.data_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                this.data_Head.Length = (uint) Marshal.SizeOf(this.data_Data);
+                this.data_Head.Length = (int) Marshal.SizeOf(this.data_Data);
                 this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-                this.Return_Head.Length = (uint) Marshal.SizeOf((int) this.Return_Data);
+                this.Return_Head.Length = (int) Marshal.SizeOf((int) this.Return_Data);
                 this.Return_Data = 0;
             }
         }
@@ -134,9 +134,9 @@ namespace AlnoTo.Direct.ToolManagement
                 this.MethodID.MethodID = SingleEditToolSerialize.M_gettestToolRow_dataInt;
                 this.MethodID.NumOfParams = 2;
                 this.dataId_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                this.dataId_Head.Length = (uint) Marshal.SizeOf((int) this.dataId_Data);
+                this.dataId_Head.Length = (int) Marshal.SizeOf((int) this.dataId_Data);
                 this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-                this.Return_Head.Length = (uint) Marshal.SizeOf((int) this.Return_Data);
+                this.Return_Head.Length = (int) Marshal.SizeOf((int) this.Return_Data);
                 this.Return_Data = 0;
             }
         }
@@ -156,11 +156,11 @@ namespace AlnoTo.Direct.ToolManagement
                 this.MethodID.MethodID = SingleEditToolSerialize.M_testToolRow_dataDouble;
                 this.MethodID.NumOfParams = 3;
                 this.dataId_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                this.dataId_Head.Length = (uint) Marshal.SizeOf((int) this.dataId_Data);
+                this.dataId_Head.Length = (int) Marshal.SizeOf((int) this.dataId_Data);
                 this.data_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                this.data_Head.Length = (uint) Marshal.SizeOf(this.data_Data);
+                this.data_Head.Length = (int) Marshal.SizeOf(this.data_Data);
                 this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-                this.Return_Head.Length = (uint) Marshal.SizeOf((int) this.Return_Data);
+                this.Return_Head.Length = (int) Marshal.SizeOf((int) this.Return_Data);
                 this.Return_Data = 0;
             }
         }
@@ -181,7 +181,7 @@ namespace AlnoTo.Direct.ToolManagement
                 this.data_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.data_Head.Length = 1024;
                 this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-                this.Return_Head.Length = (uint) Marshal.SizeOf((int) this.Return_Data);
+                this.Return_Head.Length = (int) Marshal.SizeOf((int) this.Return_Data);
                 this.Return_Data = 0;
             }
         }
