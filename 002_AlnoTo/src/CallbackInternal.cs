@@ -34,13 +34,13 @@ namespace AlnoTo
             switch (iMethodID)
             {
                 case MC_MessageListChange:
-                    callingNumber = Marshal.ReadInt32((System.IntPtr)(ioData.ToInt32() +
+                    callingNumber = Marshal.ReadInt32((System.IntPtr)(ioData.ToInt64() +
                                         Marshal.SizeOf(oHead)));
                     ((Callback.tMessageListChange)iFunction).Invoke(callingNumber);
                     return true;
                 case MC_MsgToScreenTest:
                     message = (Callback.tMessage)Marshal.PtrToStructure(
-                                    (System.IntPtr)(ioData.ToInt32() + Marshal.SizeOf(oHead)),
+                                    (System.IntPtr)(ioData.ToInt64() + Marshal.SizeOf(oHead)),
                                     typeof(Callback.tMessage));
                     ((Callback.tMsgToScreenTest)iFunction).Invoke(ref message);
                     return true;

@@ -303,7 +303,7 @@ namespace AlnoTo
             Header.DataLen = (ushort)iStructSize;
             Marshal.StructureToPtr(Header, pQuerySharedMemory, false);      // Copy the header into the shared memory...
             // Copy the external structure into the shared memory...
-            Win32API.CopyMemory((IntPtr)(pQuerySharedMemory.ToInt32() + QueryHeadSize), iStructData, (uint)iStructSize);
+            Win32API.CopyMemory((IntPtr)(pQuerySharedMemory.ToInt64() + QueryHeadSize), iStructData, (uint)iStructSize);
 
             // Signal server to process request..
             bool ret = Win32API.SetEvent(hQuerySendEvent);
@@ -345,7 +345,7 @@ namespace AlnoTo
                 StopMeasure(); 
                 return false;
             }
-            Win32API.CopyMemory(oStructData, (IntPtr)(pQuerySharedMemory.ToInt32() + QueryHeadSize), Header.DataLen);
+            Win32API.CopyMemory(oStructData, (IntPtr)(pQuerySharedMemory.ToInt64() + QueryHeadSize), Header.DataLen);
 
             ret = Win32API.ReleaseMutex(hQueryMutex);
             StopMeasure();
@@ -396,9 +396,9 @@ namespace AlnoTo
 
                 Header.DataLen = (ushort)(iDataSize + IDHeadSize);
                 Marshal.StructureToPtr(Header, pQuerySharedMemory, false);      // Copy the header into the shared memory...
-                Marshal.StructureToPtr(IDHeader, (IntPtr)(pQuerySharedMemory.ToInt32() + HeadSize), false);      // Copy the header into the shared memory...
+                Marshal.StructureToPtr(IDHeader, (IntPtr)(pQuerySharedMemory.ToInt64() + HeadSize), false);      // Copy the header into the shared memory...
                 // Copy the external structure into the shared memory...
-                Marshal.StructureToPtr(iStructData, (IntPtr)(pQuerySharedMemory.ToInt32() + HeadSize + IDHeadSize), false);
+                Marshal.StructureToPtr(iStructData, (IntPtr)(pQuerySharedMemory.ToInt64() + HeadSize + IDHeadSize), false);
 
                 // Signal server to process request..
                 ret = Win32API.SetEvent(hQuerySendEvent);
@@ -433,9 +433,9 @@ namespace AlnoTo
                     StopMeasure();
                     return false;
                 }
-                oStructData = (To)Marshal.PtrToStructure((IntPtr)(pQuerySharedMemory.ToInt32() + HeadSize + IDHeadSize), typeof(To));
+                oStructData = (To)Marshal.PtrToStructure((IntPtr)(pQuerySharedMemory.ToInt64() + HeadSize + IDHeadSize), typeof(To));
 
-                InterfaceConfig.sIDHead RetIDHeader = (InterfaceConfig.sIDHead)Marshal.PtrToStructure((IntPtr)(pQuerySharedMemory.ToInt32() + HeadSize), typeof(InterfaceConfig.sIDHead));
+                InterfaceConfig.sIDHead RetIDHeader = (InterfaceConfig.sIDHead)Marshal.PtrToStructure((IntPtr)(pQuerySharedMemory.ToInt64() + HeadSize), typeof(InterfaceConfig.sIDHead));
                 if ((IDHeader.HMISubID != RetIDHeader.HMISubID) ||
                         (IDHeader.ReqID0 != RetIDHeader.ReqID0))
                 {
@@ -525,7 +525,7 @@ namespace AlnoTo
         {
             if (pStatusSharedMemory != IntPtr.Zero)
             {
-                Win32API.CopyMemory((IntPtr)(pStatusSharedMemory.ToInt32() + iStartAddress), oData, (uint)iDataLen);
+                Win32API.CopyMemory((IntPtr)(pStatusSharedMemory.ToInt64() + iStartAddress), oData, (uint)iDataLen);
                 return 0;
             }
             else
@@ -550,7 +550,7 @@ namespace AlnoTo
         {
             double retval = 1;
             retval = (double)(stopTime - startTime);
-            return retval / (double)(freq / 1000000);   // Convert to Microseconds..
+            return retval / ((double)freq / 1000000);   // Convert to Microseconds..
         }
 
         public double TimMin { set { min = value; } get { return min; } }
@@ -574,7 +574,7 @@ namespace AlnoTo
         private void DecodeAndCallback()
         {
             InterfaceConfig.sBuffData BuffData = (InterfaceConfig.sBuffData)Marshal.PtrToStructure(pCallbackSharedMem, typeof(InterfaceConfig.sBuffData));
-            IntPtr DataPtr = (IntPtr)(pCallbackSharedMem.ToInt32() + Marshal.SizeOf(BuffData));
+            IntPtr DataPtr = (IntPtr)(pCallbackSharedMem.ToInt64() + Marshal.SizeOf(BuffData));
             // Check main callbacks...
             lock (CallbackSect)
             {

@@ -182,7 +182,7 @@ namespace AlnoTo.Direct.Measure
 
 				//initialize Return-Parameter 
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret ;
-				Return_Head.Length = Marshal.SizeOf(Return_Data) ;//Axes.GridTestStat
+				Return_Head.Length = sizeof(Axes.GridTestStat) ;//Axes.GridTestStat
 			}
 		}
 		#endregion

@@ -85,7 +85,7 @@ namespace AlnoTo.Direct.Measure
                 this.AxNr_Head.Dir = InterfaceConfig.eDataDir.d_in; this.AxNr_Head.Length = 4;
                 this.pos_Head.Dir = InterfaceConfig.eDataDir.d_out; this.pos_Head.Length = 8;
                 this.imp_Head.Dir = InterfaceConfig.eDataDir.d_out; this.imp_Head.Length = 8;
-                this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret; this.Return_Head.Length = System.Runtime.InteropServices.Marshal.SizeOf(this.Return_Data);
+                this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret; this.Return_Head.Length = sizeof(Axes.GridTestStat);
             }
         }
         public static Axes.GridTestStat GetSpGridT(int AxNr, ref double pos, ref double imp)

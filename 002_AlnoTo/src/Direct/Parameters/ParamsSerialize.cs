@@ -684,7 +684,7 @@ namespace AlnoTo.Direct.Parameters
                 Index_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 Index_Head.Length = Marshal.SizeOf(Index);
                 Source_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                Source_Head.Length = Marshal.SizeOf(Source);
+                Source_Head.Length = sizeof(Params.ePrmSrc);
                 Data_Head.Dir = InterfaceConfig.eDataDir.d_out;
                 Data_Head.Length = Marshal.SizeOf(Data);
                 Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
@@ -761,7 +761,7 @@ namespace AlnoTo.Direct.Parameters
                 Type_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 Type_Head.Length = 4;
                 Caller_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                Caller_Head.Length = Marshal.SizeOf(Caller);
+                Caller_Head.Length = sizeof(Params.ePrmCaller);
                 Data_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 Data_Head.Length = Marshal.SizeOf(Data);
                 Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
@@ -797,7 +797,7 @@ namespace AlnoTo.Direct.Parameters
                 Index_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 Index_Head.Length = Marshal.SizeOf(Index);
                 Caller_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                Caller_Head.Length = Marshal.SizeOf(Caller);
+                Caller_Head.Length = sizeof(Params.ePrmCaller);
                 Data_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 Data_Head.Length = Marshal.SizeOf(Data);
                 Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;

@@ -1,0 +1,44 @@
+using AlnoTo;
+using AlnoTo.Direct;
+using AlnoTo.Direct.Parameters;
+using Xunit;
+
+// Direct.Config.HMIClientMode is one switch for the whole program: tests must not flip it under each other
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Hmi.Tests
+{
+    public class ClientModeTests
+    {
+        [Fact]
+        public void ParameterCallsGoThroughCommInterfaceToTheServer()
+        {
+            CommServer.Start();
+            Config.HMIClientMode = true;
+            try
+            {
+                Assert.True(Interface.Init());   // ConnStatus waits for the server and maps its share
+
+                // d_out and d_ret come back zeroed: -1 would mean the request or its ID did not come back
+                Params.symbolNew head = new Params.symbolNew();
+                head.Number = 99;
+                head.DblMaxVal = 1.5;
+                System.IntPtr name = System.IntPtr.Zero;
+                Assert.Equal(0, Params.GetHead(12, ref head, ref name));
+                Assert.Equal(0u, head.Number);
+                Assert.Equal(0.0, head.DblMaxVal);
+
+                // d_in data comes back as it went
+                double value = 12.5;
+                Params.GetPrmd(7, ref value);
+                Assert.Equal(12.5, value);
+            }
+            finally
+            {
+                Interface.Close();
+                CommServer.Stop();
+                Config.HMIClientMode = false;
+            }
+        }
+    }
+}
