@@ -203,6 +203,7 @@ namespace AlnoTo.Parameters
             for (uint j = 0; j < AlnoTo.Direct.Config.NumberOfSpindles; j++)
             {
                 SpindleNew[j] = new Ax();
+                Spindle[j] = new Ax();
                 str2 = string.Empty;
                 int num9 = 0;
                 int encoder = 0;
