@@ -17,6 +17,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using NCTlib;
+using NCTlib.Properties;
 using AlnoTo;
 using AlnoTo.Parameters;
 
@@ -1420,7 +1421,7 @@ namespace CalraDor
                 {
                     if (enableSave)
                     {
-                        if (Common.State.NCAccessProtect[1])   // если запись в директорию PRG запрещена с ПЛК
+                        if (AlnoTo.Common.State.NCAccessProtect[1])   // если запись в директорию PRG запрещена с ПЛК
                         {
                             VELRETORMessageBox.Show(this, CommonText.TextAccessPlc + "\r\n" + CommonText.TextAccessPlcPRGE);
                             return;
@@ -1472,7 +1473,7 @@ namespace CalraDor
                                     VELRETORMessageBox.Show(this, ResourceMain.EditorOnlyRead);
                                     return;
                                 }
-                                if (Common.State.NCAccessProtect[0])   // если запись в файл DIR запрещена с ПЛК
+                                if (AlnoTo.Common.State.NCAccessProtect[0])   // если запись в файл DIR запрещена с ПЛК
                                 {
                                     VELRETORMessageBox.Show(this, CommonText.TextAccessPlc + "\r\n" + CommonText.TextAccessPlcDIR);
                                     return;
@@ -1533,7 +1534,7 @@ namespace CalraDor
             {
                 if (enableSave)
                 {
-                    if (Common.State.NCAccessProtect[1])   // если запись в директорию PRG запрещена с ПЛК
+                    if (AlnoTo.Common.State.NCAccessProtect[1])   // если запись в директорию PRG запрещена с ПЛК
                     {
                         VELRETORMessageBox.Show(this, CommonText.TextAccessPlc + "\r\n" + CommonText.TextAccessPlcPRGE);
                         return;
@@ -1574,7 +1575,7 @@ namespace CalraDor
                                 VELRETORMessageBox.Show(this, ResourceMain.EditorOnlyRead);
                                 return;
                             }
-                            if (Common.State.NCAccessProtect[0])   // если запись в файл DIR запрещена с ПЛК
+                            if (AlnoTo.Common.State.NCAccessProtect[0])   // если запись в файл DIR запрещена с ПЛК
                             {
                                 VELRETORMessageBox.Show(this, CommonText.TextAccessPlc + "\r\n" + CommonText.TextAccessPlcDIR);
                                 return;
@@ -1752,7 +1753,7 @@ namespace CalraDor
 		private void miInsDate_Command()
 		{
 			// Current local time, formatted with the language's date and time format.
-			velretorEditor.TextInsert(DateTime.Now.ToString(Language.GetDateTimeFormat));
+			velretorEditor.TextInsert(DateTime.Now.ToString(NCTlib.Language.GetDateTimeFormat));
 		}
 
 		private void miInsWhile_Command()
@@ -2182,7 +2183,7 @@ namespace CalraDor
 		private bool GetIsPasteText()
 		{
 			System.Windows.Forms.IDataObject iData = System.Windows.Forms.Clipboard.GetDataObject();
-			return iData.GetDataPresent(System.Windows.Forms.DataFormats.Text);
+			return iData != null && iData.GetDataPresent(System.Windows.Forms.DataFormats.Text);
 		}
 
         /// <summary>

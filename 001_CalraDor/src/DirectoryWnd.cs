@@ -11,6 +11,7 @@ namespace CalraDor
   using System.Security.Principal;
 
   using NCTlib;
+  using NCTlib.Properties;
   using AlnoTo;
 
   public class DirectoryWnd : TouchForm
@@ -603,7 +604,7 @@ namespace CalraDor
               result = true;
               item.SubItems.Add(" ");
               item.SubItems.Add(dirstring);
-              item.SubItems.Add(d.LastWriteTime.ToString(Language.GetDateTimeFormat));
+              item.SubItems.Add(d.LastWriteTime.ToString(NCTlib.Language.GetDateTimeFormat));
               tempAttrString = "";
               CreateAttrStr(d.Attributes, ref tempAttrString);
               item.SubItems.Add(tempAttrString);
@@ -647,7 +648,7 @@ namespace CalraDor
             result = true;
             item.SubItems.Add(f.Extension);
             item.SubItems.Add((f.Length).ToString("N0", Config.DirNumberFormat));
-            item.SubItems.Add(f.LastWriteTime.ToString(Language.GetDateTimeFormat));
+            item.SubItems.Add(f.LastWriteTime.ToString(NCTlib.Language.GetDateTimeFormat));
             tempAttrString = "";
             CreateAttrStr(f.Attributes, ref tempAttrString);
             item.SubItems.Add(tempAttrString);
@@ -1348,7 +1349,7 @@ namespace CalraDor
                   }
                 }
                 theListView.Items[i].SubItems[2] = fi.Length.ToString();
-                theListView.Items[i].SubItems[3] = fi.LastWriteTime.ToString(Language.GetDateTimeFormat);
+                theListView.Items[i].SubItems[3] = fi.LastWriteTime.ToString(NCTlib.Language.GetDateTimeFormat);
                 string info = "";
                 CreateAttrStr(fi.Attributes, ref info);
                 theListView.Items[i].SubItems[4] = info;

@@ -10,6 +10,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using NCTlib.Properties;
 
 namespace CalraDor
 {
@@ -26,11 +27,11 @@ namespace CalraDor
 		/// </summary>
 		static Display()
 		{
-			ResourceMain.Culture = TelmeDor.Language.Culture;
+			ResourceMain.Culture = NCTlib.Language.Culture;
 			fFullScreen = Screen.PrimaryScreen.Bounds;
 			// Bounds covers the whole primary screen. On platforms other than CE it is replaced by
 			// WorkingArea, which leaves out areas such as the taskbar.
-			if ( !TelmeDor.Config.GetPlatformCE )
+			if ( !NCTlib.Config.GetPlatformCE )
 			{
 				fFullScreen = Screen.PrimaryScreen.WorkingArea;
 			}
@@ -193,10 +194,10 @@ namespace CalraDor
                     fFullScreen.Width - fSideBarWidth, 
                     fFullScreen.Height - fTopScreen.Height - fBottomScreen.Height );
              }
-			// Passes the new user area and the full screen to TelmeDor.DisplayScreen on every
+			// Passes the new user area and the full screen to NCTlib.DisplayScreen on every
 			// recompute, which keeps the two in step.
-			TelmeDor.DisplayScreen.ClientRectangle = fUserScreen;
-            TelmeDor.DisplayScreen.SetScreenSize(fFullScreen);
+			NCTlib.DisplayScreen.ClientRectangle = fUserScreen;
+            NCTlib.DisplayScreen.SetScreenSize(fFullScreen);
          }
         #endregion method
 

@@ -9,6 +9,7 @@ namespace CalraDor
     using System.Threading;
     using System.Windows.Forms;
     using NCTlib;
+    using NCTlib.Properties;
 
     public class EditorWnd : TouchForm
     {
@@ -2357,7 +2358,7 @@ namespace CalraDor
         private bool GetIsPasteText()
         {
             System.Windows.Forms.IDataObject iData = System.Windows.Forms.Clipboard.GetDataObject();
-            return iData.GetDataPresent(System.Windows.Forms.DataFormats.Text);
+            return iData != null && iData.GetDataPresent(System.Windows.Forms.DataFormats.Text);
         }
 
         /// <summary>

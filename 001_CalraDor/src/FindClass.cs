@@ -11,6 +11,7 @@ namespace CalraDor
 	using System.IO;
 	using System.Text.RegularExpressions;
 	using NCTlib;
+	using NCTlib.Properties;
 
 	/// <summary>
 	/// Description  FindClass.

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using NCTlib;
+using NCTlib.Properties;
 
 namespace CalraDor
 {
@@ -340,6 +341,7 @@ namespace CalraDor
 
 		private void miOk_Command()
 		{
+			textBoxStart_LostFocus(null,null); textBoxStep_LostFocus(null,null);
 			string space="";
 			if (checkBoxSpace.Checked) space=" ";
 			if (parentForm!=null)

@@ -170,10 +170,10 @@ namespace CalraDor
                 if (fEditor.DisposedForm)
                     return;
 
-                // This finds the prefix character from the current line start, and the match need
-                // not sit at that start.
+                // This finds the prefix character from the current line start; only a match at
+                // that start is an old number.
                 iIndex = (int)fEditor.Invoke(fEditor.GetIndexOfPrev, StartChar.ToString(), selStartLine);
-                if (iIndex != -1)
+                if (iIndex == selStartLine)
                 {
                     int length = iIndex, tsymboli = 0;
                     char symbol = ' ';

@@ -11,6 +11,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using NCTlib;
+using NCTlib.Properties;
 using AlnoTo.Direct;
 
 namespace CalraDor
@@ -67,7 +68,7 @@ namespace CalraDor
 			// On success buf holds 18 characters. Hyphens go in after the 6th and 12th, and the
 			// (i-1) term skips the hyphen inserted before, so "AAAAAABBBBBBCCCCCC" becomes
 			// "AAAAAA-BBBBBB-CCCCCC". On failure the label keeps its designer text.
-			if( AlnoTo.Direct.Common.State.ExtGen( ref buf, false, false) == INTERFACE_RESULT.SUCCESS )
+			if( AlnoTo.Direct.Common.State.ExtGen( ref buf, false, false) == 0 )
 			{
 				//ハイフン付きで表示
 				for(int i=1;i<3;i++)buf = buf.Insert(i*6+(i-1),"-");
@@ -148,7 +149,7 @@ namespace CalraDor
 					string input_pass = numericTextBox1.Text+numericTextBox2.Text+numericTextBox3.Text;
 					// Any exception from reading the boxes or from ExtGen also counts as
 					// rejection, through the catch below.
-					if( AlnoTo.Direct.Common.State.ExtGen( ref input_pass, true, true ) == INTERFACE_RESULT.SUCCESS )
+					if( AlnoTo.Direct.Common.State.ExtGen( ref input_pass, true, true ) == 0 )
 						//認証完了
 						return true;
 					else 
@@ -174,7 +175,7 @@ namespace CalraDor
 				string input_pass = numericTextBox1.Text+numericTextBox2.Text+numericTextBox3.Text;
 				// Passes false as the third argument, unlike Check. A failure disables OK again
 				// until some box's text changes.
-				if( AlnoTo.Direct.Common.State.ExtGen( ref input_pass, true, false ) == INTERFACE_RESULT.SUCCESS )
+				if( AlnoTo.Direct.Common.State.ExtGen( ref input_pass, true, false ) == 0 )
 				{
 					//認証完了
 					this.DialogResult = DialogResult.OK;

@@ -572,7 +572,7 @@ namespace CalraDor
                 try
                 {
                     string tmpStrNew = "";
-                    bool bRes = this.GetLanguage(out tmpStrNew);
+                    bool bRes = this.GetLanguage(ref tmpStrNew);
                     if (bRes)
                     {
                         int indexLang = -1;

@@ -1,4 +1,5 @@
 using NCTlib;
+using NCTlib.Properties;
 using System;
 using System.IO;
 using System.Net;

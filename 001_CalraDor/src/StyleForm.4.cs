@@ -8,6 +8,7 @@
 using System;
 using System.Windows.Forms;
 using NCTlib;
+using NCTlib.Properties;
 using AlnoTo;
 
 namespace CalraDor
@@ -70,7 +71,7 @@ namespace CalraDor
             if (this.Security_Cmd == eSecurCmd.NONE)
             {
                 eBBOXCmdSt eStatus = eBBOXCmdSt.BuffFull;
-                eStatus = (eBBOXCmdSt)Direct.Common.State.SetDatHMI((int)iCmd, iFileName, false);
+                eStatus = (eBBOXCmdSt)AlnoTo.Direct.Common.State.SetDatHMI((int)iCmd, iFileName, false);
 
                 // Only a status other than BuffFull or FNameErr records the command as pending,
                 // which then blocks further saves.

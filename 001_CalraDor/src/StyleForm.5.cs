@@ -5,7 +5,6 @@ using System.IO;
 using System.Resources;
 using System.Windows.Forms;
 
-using VELRETOR; 
 using NCTlib;
 
 
@@ -42,10 +41,10 @@ namespace CalraDor
             this.trackErrorSound = new System.Windows.Forms.TrackBar();
             this.checkBoxErrorSound = new System.Windows.Forms.CheckBox();
             this.label5 = new System.Windows.Forms.Label();
-            this.btnCancel = new NCTlib.Btn(this.components);
-            this.btnApply = new NCTlib.Btn(this.components);
+            this.btnCancel = new CalraDor.Btn(this.components);
+            this.btnApply = new CalraDor.Btn(this.components);
             this.panelMOP = new NCTlib.VELRETORPanel(this.components);
-            this.btnSelInactiv = new NCTlib.Btn(this.components);
+            this.btnSelInactiv = new CalraDor.Btn(this.components);
             this.checkBoxSound = new System.Windows.Forms.CheckBox();
             this.checkBoxLogButtons = new System.Windows.Forms.CheckBox();
             this.panel4 = new System.Windows.Forms.Panel();
@@ -75,7 +74,7 @@ namespace CalraDor
             this.comboHelp = new System.Windows.Forms.ComboBox();
             this.labelHelp = new System.Windows.Forms.Label();
             this.panelCal = new NCTlib.VELRETORPanel(this.components);
-            this.btnCal = new NCTlib.Btn(this.components);
+            this.btnCal = new CalraDor.Btn(this.components);
             this.comboCalib = new System.Windows.Forms.ComboBox();
             this.panelScreen = new NCTlib.VELRETORPanel(this.components);
             this.checkBoxFreezSaved = new System.Windows.Forms.CheckBox();
@@ -87,10 +86,10 @@ namespace CalraDor
             this.checkBoxEditor = new System.Windows.Forms.CheckBox();
             this.labelIcons = new System.Windows.Forms.Label();
             this.labelVis = new System.Windows.Forms.Label();
-            this.btnCancel1 = new NCTlib.Btn(this.components);
-            this.btnDispl = new NCTlib.Btn(this.components);
+            this.btnCancel1 = new CalraDor.Btn(this.components);
+            this.btnDispl = new CalraDor.Btn(this.components);
             this.panelRes = new NCTlib.VELRETORPanel(this.components);
-            this.btnScreenSaver = new NCTlib.Btn(this.components);
+            this.btnScreenSaver = new CalraDor.Btn(this.components);
             this.labelRes = new System.Windows.Forms.Label();
             this.checkSize3 = new System.Windows.Forms.CheckBox();
             this.checkSize2 = new System.Windows.Forms.CheckBox();
@@ -104,9 +103,9 @@ namespace CalraDor
             this.panelReg = new NCTlib.VELRETORPanel(this.components);
             this.labelReg = new System.Windows.Forms.Label();
             this.checkBoxRegKeys = new System.Windows.Forms.CheckBox();
-            this.btnRegSave = new NCTlib.Btn(this.components);
-            this.btnRegAllSave = new NCTlib.Btn(this.components);
-            this.btnRegLoad = new NCTlib.Btn(this.components);
+            this.btnRegSave = new CalraDor.Btn(this.components);
+            this.btnRegAllSave = new CalraDor.Btn(this.components);
+            this.btnRegLoad = new CalraDor.Btn(this.components);
             this.panelDate = new NCTlib.VELRETORPanel(this.components);
             this.labelYear = new System.Windows.Forms.Label();
             this.numericYear = new System.Windows.Forms.NumericUpDown();
@@ -114,8 +113,8 @@ namespace CalraDor
             this.labelTime = new System.Windows.Forms.Label();
             this.dateTimePicker = new System.Windows.Forms.DateTimePicker();
             this.labelOpTime = new NCTlib.VELRETORLabel();
-            this.btnCancel3 = new NCTlib.Btn(this.components);
-            this.btnDate = new NCTlib.Btn(this.components);
+            this.btnCancel3 = new CalraDor.Btn(this.components);
+            this.btnDate = new CalraDor.Btn(this.components);
             this.MemPage = new System.Windows.Forms.TabPage();
             this.panelMem = new NCTlib.VELRETORPanel(this.components);
             this.labelMemExtra = new System.Windows.Forms.Label();
@@ -130,10 +129,10 @@ namespace CalraDor
             this.IPPage = new System.Windows.Forms.TabPage();
             this.webBrowser = new System.Windows.Forms.WebBrowser();
             this.labelIPAddress = new System.Windows.Forms.Label();
-            this.btnGetIP = new NCTlib.Btn(this.components);
-            this.btnCPanel = new NCTlib.Btn(this.components);
-            this.btnCancel2 = new NCTlib.Btn(this.components);
-            this.btnIP = new NCTlib.Btn(this.components);
+            this.btnGetIP = new CalraDor.Btn(this.components);
+            this.btnCPanel = new CalraDor.Btn(this.components);
+            this.btnCancel2 = new CalraDor.Btn(this.components);
+            this.btnIP = new CalraDor.Btn(this.components);
             this.panelIP = new NCTlib.VELRETORPanel(this.components);
             this.labelCName = new System.Windows.Forms.Label();
             this.labelAdapter = new System.Windows.Forms.Label();
@@ -167,29 +166,29 @@ namespace CalraDor
             this.radio1day = new System.Windows.Forms.RadioButton();
             this.radio2week1 = new System.Windows.Forms.RadioButton();
             this.radio4week3 = new System.Windows.Forms.RadioButton();
-            this.btnBackupSave = new NCTlib.Btn(this.components);
+            this.btnBackupSave = new CalraDor.Btn(this.components);
             this.labelBackup = new System.Windows.Forms.Label();
             this.checkBoxLogs = new System.Windows.Forms.CheckBox();
             this.SecurityPage = new System.Windows.Forms.TabPage();
             this.panelSecurity = new NCTlib.VELRETORPanel(this.components);
             this.nPanel_TimMod = new NCTlib.VELRETORPanel(this.components);
             this.label_AddTime = new NCTlib.VELRETORLabel();
-            this.buttonDelay = new NCTlib.Btn(this.components);
+            this.buttonDelay = new CalraDor.Btn(this.components);
             this.nPanel_ESMod = new NCTlib.VELRETORPanel(this.components);
             this.labelOptMod = new NCTlib.VELRETORLabel();
-            this.buttonGenerate = new NCTlib.Btn(this.components);
+            this.buttonGenerate = new CalraDor.Btn(this.components);
             this.labelProgress = new NCTlib.VELRETORLabel();
             this.comboPermType = new System.Windows.Forms.ComboBox();
-            this.buttonOpen = new NCTlib.Btn(this.components);
+            this.buttonOpen = new CalraDor.Btn(this.components);
             this.textPermissions = new NCTlib.VELRETORLabel();
-            this.velretorOpenFileDialog = new NCTlib.FileDialogOpenNew(this.components);
-            this.velretorSaveFileDialog = new NCTlib.FileDialogSaveNew(this.components);
+            this.velretorOpenFileDialog = new CalraDor.FileDialogOpenNew(this.components);
+            this.velretorSaveFileDialog = new CalraDor.FileDialogSaveNew(this.components);
             this.textBoxDescr = new NCTlib.NumericTextBox();
             this.labelDescr = new System.Windows.Forms.Label();
             this.panelSysLang = new NCTlib.VELRETORPanel(this.components);
             this.comboSysLang = new System.Windows.Forms.ComboBox();
             this.labelSysLang = new System.Windows.Forms.Label();
-            this.btnRegDelAdmin = new NCTlib.Btn(this.components);
+            this.btnRegDelAdmin = new CalraDor.Btn(this.components);
             this.ClientPanel.SuspendLayout();
             this.SettingsTab.SuspendLayout();
             this.StylesPage.SuspendLayout();
@@ -622,7 +621,7 @@ namespace CalraDor
             // 
             this.btnCancel.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnCancel.BorderRounded = true;
-            this.btnCancel.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnCancel.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnCancel.ButtonImage = null;
             this.btnCancel.ButtonSecondImage = null;
             this.btnCancel.InactiveBackColor = System.Drawing.SystemColors.ControlLight;
@@ -643,7 +642,7 @@ namespace CalraDor
             // 
             this.btnApply.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnApply.BorderRounded = true;
-            this.btnApply.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnApply.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnApply.ButtonImage = null;
             this.btnApply.ButtonSecondImage = null;
             this.btnApply.InactiveBackColor = System.Drawing.SystemColors.ControlLight;
@@ -680,7 +679,7 @@ namespace CalraDor
             // 
             this.btnSelInactiv.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnSelInactiv.BorderRounded = true;
-            this.btnSelInactiv.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnSelInactiv.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnSelInactiv.ButtonImage = null;
             this.btnSelInactiv.ButtonSecondImage = null;
             this.btnSelInactiv.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Bold);
@@ -986,7 +985,7 @@ namespace CalraDor
             // 
             this.btnCal.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnCal.BorderRounded = true;
-            this.btnCal.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnCal.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnCal.ButtonImage = null;
             this.btnCal.ButtonSecondImage = null;
             this.btnCal.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Bold);
@@ -1125,7 +1124,7 @@ namespace CalraDor
             // 
             this.btnCancel1.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnCancel1.BorderRounded = true;
-            this.btnCancel1.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnCancel1.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnCancel1.ButtonImage = null;
             this.btnCancel1.ButtonSecondImage = null;
             this.btnCancel1.InactiveBackColor = System.Drawing.SystemColors.ControlLight;
@@ -1146,7 +1145,7 @@ namespace CalraDor
             // 
             this.btnDispl.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnDispl.BorderRounded = true;
-            this.btnDispl.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnDispl.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnDispl.ButtonImage = null;
             this.btnDispl.ButtonSecondImage = null;
             this.btnDispl.InactiveBackColor = System.Drawing.SystemColors.ControlLight;
@@ -1185,7 +1184,7 @@ namespace CalraDor
             // 
             this.btnScreenSaver.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnScreenSaver.BorderRounded = true;
-            this.btnScreenSaver.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnScreenSaver.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnScreenSaver.ButtonImage = null;
             this.btnScreenSaver.ButtonSecondImage = null;
             this.btnScreenSaver.InactiveBackColor = System.Drawing.SystemColors.ControlLight;
@@ -1337,7 +1336,7 @@ namespace CalraDor
             // 
             this.btnRegSave.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnRegSave.BorderRounded = true;
-            this.btnRegSave.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnRegSave.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnRegSave.ButtonImage = null;
             this.btnRegSave.ButtonSecondImage = null;
             this.btnRegSave.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Bold);
@@ -1359,7 +1358,7 @@ namespace CalraDor
             // 
             this.btnRegAllSave.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnRegAllSave.BorderRounded = true;
-            this.btnRegAllSave.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnRegAllSave.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnRegAllSave.ButtonImage = null;
             this.btnRegAllSave.ButtonSecondImage = null;
             this.btnRegAllSave.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Bold);
@@ -1381,7 +1380,7 @@ namespace CalraDor
             // 
             this.btnRegLoad.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnRegLoad.BorderRounded = true;
-            this.btnRegLoad.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnRegLoad.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnRegLoad.ButtonImage = null;
             this.btnRegLoad.ButtonSecondImage = null;
             this.btnRegLoad.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Bold);
@@ -1494,7 +1493,7 @@ namespace CalraDor
             // 
             this.btnCancel3.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnCancel3.BorderRounded = true;
-            this.btnCancel3.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnCancel3.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnCancel3.ButtonImage = null;
             this.btnCancel3.ButtonSecondImage = null;
             this.btnCancel3.InactiveBackColor = System.Drawing.SystemColors.ControlLight;
@@ -1515,7 +1514,7 @@ namespace CalraDor
             // 
             this.btnDate.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnDate.BorderRounded = true;
-            this.btnDate.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnDate.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnDate.ButtonImage = null;
             this.btnDate.ButtonSecondImage = null;
             this.btnDate.InactiveBackColor = System.Drawing.SystemColors.ControlLight;
@@ -1674,7 +1673,7 @@ namespace CalraDor
             // 
             this.btnGetIP.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnGetIP.BorderRounded = true;
-            this.btnGetIP.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnGetIP.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnGetIP.ButtonImage = null;
             this.btnGetIP.ButtonSecondImage = null;
             this.btnGetIP.InactiveBackColor = System.Drawing.SystemColors.ControlLight;
@@ -1695,7 +1694,7 @@ namespace CalraDor
             // 
             this.btnCPanel.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnCPanel.BorderRounded = true;
-            this.btnCPanel.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnCPanel.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnCPanel.ButtonImage = null;
             this.btnCPanel.ButtonSecondImage = null;
             this.btnCPanel.InactiveBackColor = System.Drawing.SystemColors.ControlLight;
@@ -1716,7 +1715,7 @@ namespace CalraDor
             // 
             this.btnCancel2.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnCancel2.BorderRounded = true;
-            this.btnCancel2.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnCancel2.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnCancel2.ButtonImage = null;
             this.btnCancel2.ButtonSecondImage = null;
             this.btnCancel2.InactiveBackColor = System.Drawing.SystemColors.ControlLight;
@@ -1737,7 +1736,7 @@ namespace CalraDor
             // 
             this.btnIP.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnIP.BorderRounded = true;
-            this.btnIP.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnIP.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnIP.ButtonImage = null;
             this.btnIP.ButtonSecondImage = null;
             this.btnIP.InactiveBackColor = System.Drawing.SystemColors.ControlLight;
@@ -2090,7 +2089,7 @@ namespace CalraDor
             // 
             this.btnBackupSave.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnBackupSave.BorderRounded = true;
-            this.btnBackupSave.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnBackupSave.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnBackupSave.ButtonImage = null;
             this.btnBackupSave.ButtonSecondImage = null;
             this.btnBackupSave.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Bold);
@@ -2174,7 +2173,7 @@ namespace CalraDor
             // 
             this.buttonDelay.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.buttonDelay.BorderRounded = true;
-            this.buttonDelay.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.buttonDelay.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.buttonDelay.ButtonImage = null;
             this.buttonDelay.ButtonSecondImage = null;
             this.buttonDelay.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
@@ -2225,7 +2224,7 @@ namespace CalraDor
             // 
             this.buttonGenerate.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.buttonGenerate.BorderRounded = true;
-            this.buttonGenerate.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.buttonGenerate.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.buttonGenerate.ButtonImage = null;
             this.buttonGenerate.ButtonSecondImage = null;
             this.buttonGenerate.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
@@ -2273,7 +2272,7 @@ namespace CalraDor
             // 
             this.buttonOpen.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.buttonOpen.BorderRounded = true;
-            this.buttonOpen.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.buttonOpen.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.buttonOpen.ButtonImage = null;
             this.buttonOpen.ButtonSecondImage = null;
             this.buttonOpen.Font = new System.Drawing.Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
@@ -2355,7 +2354,7 @@ namespace CalraDor
             // 
             this.btnRegDelAdmin.BorderColor = System.Drawing.SystemColors.ControlLight;
             this.btnRegDelAdmin.BorderRounded = true;
-            this.btnRegDelAdmin.BorderStyle = NCTlib.Btn.tBorderStyle.Double;
+            this.btnRegDelAdmin.BorderStyle = CalraDor.Btn.tBorderStyle.Double;
             this.btnRegDelAdmin.ButtonImage = null;
             this.btnRegDelAdmin.ButtonSecondImage = null;
             this.btnRegDelAdmin.Font = new System.Drawing.Font("Arial", 10F, System.Drawing.FontStyle.Bold);

@@ -16,7 +16,10 @@ namespace CalraDor
 
 		private enum eSecurCmd: int
 		{ ReadC = 0, WriteMast_R, WriteDist_R, WriteDKey_R,
-		 WriteMast_D, WriteDist_D, WriteDKey_D, ReadR, NONE = 0x7FFFFFFF  };
+		 WriteMast_D, WriteDist_D, WriteDKey_D, ReadR,
+		 // the file commands that StyleForm.cs's status display names, numbered after the codes above
+		 WriteOpt_F, WritePay_F, WriteMast_F, ReadOpt_F, ReadPay_F, ReadMast_F,
+		 NONE = 0x7FFFFFFF  };
 
 		public delegate void EventValueApplyDelegate(bool cancel);
 		private delegate void ProcExitedDelegate();

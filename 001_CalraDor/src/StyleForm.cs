@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using NCTlib;
+using NCTlib.Properties;
 using System.IO;
 using System.Globalization;
 using System.Security.Cryptography;
@@ -9,6 +10,7 @@ using System.Diagnostics;
 
 
 using AlnoTo.Direct;
+using Config = NCTlib.Config;
 using AlnoTo.Direct.Common;
 
 namespace CalraDor
@@ -58,7 +60,7 @@ namespace CalraDor
 
 
     /* EventValueApply */
-    public delegate void EventValueApplyDelegate(object sender, EventArgs e);
+    // EventValueApplyDelegate(bool cancel) stands in StyleForm.6.cs.
     private EventValueApplyDelegate _rApply;
     private bool bLoad=false;
 
@@ -129,19 +131,7 @@ namespace CalraDor
 	long Security_PayDat;
   long Security_PayOffset;
 
-  enum eSecurCmd
-  {
-    NONE,
-    WriteOpt_F,
-    WritePay_F,
-    WriteMast_F,
-    ReadOpt_F,
-    ReadPay_F,
-    ReadMast_F,
-    WriteDist_D,
-    WriteDKey_D,
-    WriteMast_D
-  };
+  // eSecurCmd stands in StyleForm.6.cs (the controller's command codes).
 
   eSecurCmd Security_Cmd = eSecurCmd.NONE;
 
@@ -378,7 +368,7 @@ namespace CalraDor
 
       checkBoxLogs.Checked = true;
 
-      if(!Config.NewEcatNVRAM && SettingsTab.Controls.Contains(SecurityPage)){
+      if(!AlnoTo.Direct.Config.NewEcatNVRAM && SettingsTab.Controls.Contains(SecurityPage)){
         SettingsTab.Controls.Remove(SecurityPage);
       }
 

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Threading;
 using NCTlib;
+using NCTlib.Properties;
 
 namespace CalraDor
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
 using NCTlib;
+using NCTlib.Properties;
 using AlnoTo;
 
 namespace CalraDor
@@ -169,7 +170,7 @@ namespace CalraDor
                         if (srcReply == VELRETORDialogResult.Yes)
                         {
                             bReWrite = true;
-                            if (Common.State.NCAccessProtect[0])
+                            if (AlnoTo.Common.State.NCAccessProtect[0])
                             {
                                 fCf.Invoke(fCf.SetMessage, new object[2] { CommonText.TextAccessPlc + "\r\n" + CommonText.TextAccessPlcDIR + " - " + ResourceMain.CopyOverwrite, null });
                             }
@@ -388,7 +389,7 @@ namespace CalraDor
                         if (bReady)
                         {
                             fCf.Invoke(fCf.SetLogModified, new object[] { bReWrite, src, dest });
-                            if (bMove && !Common.State.NCAccessProtect[0])
+                            if (bMove && !AlnoTo.Common.State.NCAccessProtect[0])
                             {
                                 srcInfo = new FileInfo(src);
                                 if (srcInfo.Exists && ((srcInfo.Attributes & fAttrib) == srcInfo.Attributes))

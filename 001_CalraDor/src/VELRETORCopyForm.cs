@@ -15,6 +15,7 @@ namespace CalraDor
   using System.IO;
   using System.ComponentModel;
   using NCTlib;
+  using NCTlib.Properties;
 
   public class VELRETORCopyForm : VELRETORFormBase
   {

@@ -6,6 +6,7 @@ using System.Threading;
 using System.ComponentModel;
 
 using NCTlib;
+using NCTlib.Properties;
 
 namespace CalraDor
 {
@@ -95,9 +96,9 @@ namespace CalraDor
             this.labelWhat.ForeColor = this.ForeColor;
             this.labelWhere.BackColor = this.BackColor;
             this.labelWhere.ForeColor = this.ForeColor;
-            this.textBoxFind.BackColor = NCTlib.Display.ColorEditBack;
-            this.textBoxFind.ForeColor = NCTlib.Display.ColorEditText;
-            this.listBoxResult.BackColor = NCTlib.Display.ColorEditBack;
+            this.textBoxFind.BackColor = CalraDor.Display.ColorEditBack;
+            this.textBoxFind.ForeColor = CalraDor.Display.ColorEditText;
+            this.listBoxResult.BackColor = CalraDor.Display.ColorEditBack;
             this.listBoxResult.ForeColor = ForeColor;
             this.skeyAllMenu.ButtonBackColor = Display.ColorActiveBack;
             this.skeyAllMenu.ButtonBorderColor = Display.ColorActiveBorder;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using NCTlib;
+using NCTlib.Properties;
 using System.Drawing;                               
 using System.Windows.Forms;
 using System.IO;

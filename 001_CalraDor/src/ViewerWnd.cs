@@ -16,6 +16,7 @@ using System.ComponentModel;
 
 
 using NCTlib;
+using NCTlib.Properties;
 
 namespace CalraDor
 {

@@ -347,7 +347,7 @@ namespace RaldeRex
             this.SuspendLayout();
             
             this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
-            MSG_Language.Culture = Language.Culture;
+            MSG_Language.Culture = NCTlib.Language.Culture;
             AllMCodeList = new SortedList<int, MCodeStruct>();
             this.AutoScroll = false;
             this.MainPanel.AutoScroll = true;
@@ -367,7 +367,7 @@ namespace RaldeRex
             this.CHSetButton.Resize += new EventHandler(CHAll_Resize);
             VScroll.ValueChanged += new EventHandler(VScroll_ValueChanged);
 
-            this.comboBox1.SelectedItem = Language.Culture.ToString();
+            this.comboBox1.SelectedItem = NCTlib.Language.Culture.ToString();
 
             this.ResumeLayout();
         }
@@ -789,9 +789,9 @@ namespace RaldeRex
             this.MainPanel.BackColor = VELRETORColors.ActiveBackColor;
             this.comboBox1.BackColor = VELRETORColors.EditBackColor;
 
-            if (comboBox1.Items.Contains(Language.Culture.ToString()))
+            if (comboBox1.Items.Contains(NCTlib.Language.Culture.ToString()))
             {
-                this.comboBox1.SelectedItem = Language.Culture.ToString();
+                this.comboBox1.SelectedItem = NCTlib.Language.Culture.ToString();
             }
             this.ResumeLayout(false);
         }

@@ -572,7 +572,7 @@ namespace RaldeRex
       InitializeComponent();
 
       SuspendLayout();
-      MSG_Language.Culture = Language.Culture;
+      MSG_Language.Culture = NCTlib.Language.Culture;
       comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
       AutoScroll = false;
       MainPanel.AutoScroll = true;
@@ -597,7 +597,7 @@ namespace RaldeRex
       CHVariable.Resize += new EventHandler(CHAll_Resize);
       VScroll.ValueChanged += new EventHandler(VScroll_ValueChanged);
 
-      comboBox1.SelectedItem = Language.Culture.ToString();
+      comboBox1.SelectedItem = NCTlib.Language.Culture.ToString();
       ResumeLayout();
       }
 
@@ -944,8 +944,8 @@ namespace RaldeRex
       CHVariable.Size = new Size(100, comboBox1.Height);
       CHMsgII.Size = new Size(250, comboBox1.Height);
 
-      if (comboBox1.Items.Contains(Language.Culture.ToString()))
-        comboBox1.SelectedItem = Language.Culture.ToString();
+      if (comboBox1.Items.Contains(NCTlib.Language.Culture.ToString()))
+        comboBox1.SelectedItem = NCTlib.Language.Culture.ToString();
 
       ResumeLayout(false);
       }

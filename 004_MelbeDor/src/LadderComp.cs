@@ -485,10 +485,10 @@ namespace MelbeDor
 
 			ChannelIndex = -1;
 
-			PLC_Language.Culture = Language.Culture;
+			PLC_Language.Culture = AlnoTo.Language.Culture;
 
 			this.ServiceWindow = true;
-            PLC_Language.Culture = Language.Culture;
+            PLC_Language.Culture = AlnoTo.Language.Culture;
 
             this.isTouchForm = false;
 			this.SetMultiChannel = false;

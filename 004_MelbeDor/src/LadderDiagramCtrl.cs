@@ -239,7 +239,7 @@ namespace MelbeDor {
         if (mX < 0) {//ha nem volt valós elem a ladderdiagram sorban
           ToolBarIcon tbi = new ToolBarIcon();
           tbi.MyImage = LadderImages.VerticalIcon;
-          tbi.Elem = (SystemCF.Type)typeof(MelbeDor.Elements.Vertical);
+          tbi.Elem = (System.Type)typeof(MelbeDor.Elements.Vertical);
           AddNewElem(
             new Point(0, k),
             tbi.Elem);
@@ -331,7 +331,7 @@ namespace MelbeDor {
           if (name != "NOP") {
             Assembly asmb = Assembly.GetExecutingAssembly();
             Type t = asmb.GetType(name);
-            MelbeDor.Elements.LadderElement newle = CreateLadderElement((SystemCF.Type)t);
+            MelbeDor.Elements.LadderElement newle = CreateLadderElement((System.Type)t);
             if (newle != null) {
               newle.Open(br);
               newle.myIndex = new Point(e, g);
@@ -485,14 +485,14 @@ namespace MelbeDor {
         if (SelectionMode) {
           bool wasModified = getModifiedHandler();
           if (Elements[index.X, index.Y] == null)
-            index = AddNewElem(index, (SystemCF.Type)typeof(EmptyElement));
+            index = AddNewElem(index, (System.Type)typeof(EmptyElement));
           if (!wasModified) resetModifiedHandler();
         } else if (Elements[index.X, index.Y] == null || Elements[index.X, index.Y] is EmptyElement) {
           if (SelectedForInsert.MyImage == LadderImages.CustomIcon) {
             NewCustomBox customBox = new NewCustomBox(this);
             customBox.ShowDialog();
             if (customBox.DialogResult == DialogResult.OK) {
-              SystemCF.Type newType = fPlcProgram.theCustomBuilder.CreateNewType(customBox.NameBox.Text, customBox.wireBox.Items);
+              System.Type newType = fPlcProgram.theCustomBuilder.CreateNewType(customBox.NameBox.Text, customBox.wireBox.Items);
               index = AddNewElem(index, newType);
               CustomIcon icon = new CustomIcon(fPlcProgram);
               icon.Name = customBox.NameBox.Text;
@@ -505,7 +505,7 @@ namespace MelbeDor {
       }
       base.OnMouseDown(e);
     }
-    Point AddNewElem(Point index, SystemCF.Type Elem) {
+    Point AddNewElem(Point index, System.Type Elem) {
       Modified = true;
       LadderElement newElem = CreateLadderElement(Elem);
       newElem.myIndex = index;
@@ -1256,10 +1256,10 @@ namespace MelbeDor {
     #endregion
 
     #region createladdelement
-    public LadderElement CreateLadderElement(SystemCF.Type type) {
+    public LadderElement CreateLadderElement(System.Type type) {
       LadderElement retval;
       try {
-        retval = (LadderElement)SystemCF.Activator.CreateInstance(type, new object[] { this });
+        retval = (LadderElement)System.Activator.CreateInstance(type, new object[] { this });
       } catch (Exception ex) {
         VELRETORMessageBox.Show((PlcForm)PlcProgram.ParentForm, "(30) " + PLC_Language.Err30 + "\r\n" + ex.Message);
         throw new ApplicationException(PLC_Language.Err30);
@@ -1278,9 +1278,9 @@ namespace MelbeDor {
           if (x != 0 || y != 0) {
             if (name != "NOP") {
               Assembly asmb = Assembly.GetExecutingAssembly();
-              SystemCF.Type t = (SystemCF.Type)asmb.GetType(name);
+              System.Type t = (System.Type)asmb.GetType(name);
               try {
-                if (t == null) t = ((SystemCF.Reflection.Module)fPlcProgram.theCustomBuilder.mb).GetType(name);
+                if (t == null) t = ((System.Reflection.Module)fPlcProgram.theCustomBuilder.mb).GetType(name);
                 LadderElement newle = CreateLadderElement(t);
                 if (newle != null) {
                   newle.myIndex = new Point(x, y);

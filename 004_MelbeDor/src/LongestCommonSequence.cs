@@ -1,7 +1,6 @@
 using System.Drawing;
 using System;
 using System.Windows.Forms;
-using Tecnomatix.Engineering;
 using MelbeDor.Elements;
 
 namespace MelbeDor

@@ -13,10 +13,7 @@ using System.Drawing.Design;
 using Microsoft.Win32;
 using MelbeDor.PlcInterpreter;
 using PlcSymb;
-using MelbeDor.PlcInterpreter.check;
 using System.Reflection.Emit;
-using EmitCF;
-using MonoCF;
 using CalraDor;
 
 namespace MelbeDor
@@ -25,7 +22,6 @@ namespace MelbeDor
 	{
 		#region Local Variables
         #region   Velretor
-        public delegate void EnableCallBack(bool Disable);
         #endregion
 
         #region    Grafcet

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using SystemCF;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -8,22 +7,16 @@ using System.Text;
 using Microsoft.Win32;
 using System.IO;
 using RaldeRex;
-using Mono.CecilCF;
-using MelbeDor.Applications;
 using NCTlib;
 using MelbeDor.Elements;
-using MelbeDor.Forms;
 using MelbeDor.Icons;
 using MelbeDor.PlcInterpreter;
 using MelbeDor.Undo;
-using MelbeDor.Xls;
 using CalraDor;
-using XlsPlcNc;
 using AlnoTo;
 
 
 
-using MelbeDor.Formatters;
 
 
 namespace MelbeDor

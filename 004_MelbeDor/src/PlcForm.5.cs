@@ -1,4 +1,3 @@
-using SystemCF;
 using System.Drawing;
 using System.Windows.Forms;
 using CalraDor;
@@ -8,6 +7,7 @@ using CalraDor;
 using NCTlib;
 using MelbeDor.Elements;
 using MelbeDor.Icons;
+using static MelbeDor.BaseLadderDiagramCtrl;
 
 namespace MelbeDor
 {

@@ -115,7 +115,7 @@ namespace MelbeDor
 
             if (AskForSave() == true) {
                 if (!PCVersion && State.NCAccessProtect[11]) {
-                    VELRETORMessageBox.Show(this, Language.AccessPlc + "\r\n" + Language.AccessPlc11_PLC);
+                    VELRETORMessageBox.Show(this, AlnoTo.Language.AccessPlc + "\r\n" + AlnoTo.Language.AccessPlc11_PLC);
                     return;
                 }
 
@@ -162,7 +162,7 @@ namespace MelbeDor
             {
                 if (!PCVersion && State.NCAccessProtect[11])
                 {
-                    VELRETORMessageBox.Show(this, Language.AccessPlc + "\r\n" + Language.AccessPlc11_PLC);
+                    VELRETORMessageBox.Show(this, AlnoTo.Language.AccessPlc + "\r\n" + AlnoTo.Language.AccessPlc11_PLC);
                     return;
                 }
 
@@ -394,7 +394,7 @@ namespace MelbeDor
                     {
                         if (fileExits && State.NCAccessProtect[0])
                         {
-                            VELRETORMessageBox.Show(this, Language.AccessPlc + "\r\n" + Language.AccessPlc00_DIR);
+                            VELRETORMessageBox.Show(this, AlnoTo.Language.AccessPlc + "\r\n" + AlnoTo.Language.AccessPlc00_DIR);
                             return false;
                         }
                     }
@@ -839,7 +839,7 @@ namespace MelbeDor
         {
             if (!PCVersion && State.NCAccessProtect[11])
             {
-                VELRETORMessageBox.Show(this, Language.AccessPlc + "\r\n" + Language.AccessPlc11_PLC);
+                VELRETORMessageBox.Show(this, AlnoTo.Language.AccessPlc + "\r\n" + AlnoTo.Language.AccessPlc11_PLC);
                 return;
             }
             if (!AlnoTo.Common.State.MchOn || !AlnoTo.Common.State.NcReady)

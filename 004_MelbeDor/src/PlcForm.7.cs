@@ -49,10 +49,10 @@ namespace MelbeDor
       AlnoTo.Direct.PLC.PLCStates.PlcStates state = AlnoTo.Direct.PLC.PLCStates.PlcGetStatus();
       switch (state)
       {
-        case (AlnoTo.Direct.PLC.PLCStates.PlcStates.Enabled):
+        case (AlnoTo.Direct.PLC.PLCStates.PlcStates.Running):
           // running
           break;
-        case (AlnoTo.Direct.PLC.PLCStates.PlcStates.Disabled):
+        case (AlnoTo.Direct.PLC.PLCStates.PlcStates.Stopped):
           stopDisplay();
           break;
         default:

@@ -242,7 +242,7 @@ namespace MelbeDor
 						if(createFlag && State.NCAccessProtect[0])
 						{
 							//fichero existe y esta protegido
-							VELRETORMessageBox.Show(this, Language.AccessPlc + "\r\n" + Language.AccessPlc00_DIR);
+							VELRETORMessageBox.Show(this, AlnoTo.Language.AccessPlc + "\r\n" + AlnoTo.Language.AccessPlc00_DIR);
 							return;
 						}
 					}

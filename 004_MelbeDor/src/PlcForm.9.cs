@@ -168,9 +168,9 @@ namespace MelbeDor
                         
                         if (!PCVersion)
                         {
-                            if (wasExist && Common.State.NCAccessProtect[0])
+                            if (wasExist && AlnoTo.Common.State.NCAccessProtect[0])
                             {
-                                VELRETORMessageBox.Show(this, Language.AccessPlc + "\r\n" + Language.AccessPlc00_DIR);
+                                VELRETORMessageBox.Show(this, AlnoTo.Language.AccessPlc + "\r\n" + AlnoTo.Language.AccessPlc00_DIR);
                                 fileExportOk=false;
                             }
                         }
@@ -248,7 +248,6 @@ namespace MelbeDor
 
         #region Refresh Interval
 
-        public delegate void PrintDelegate();
         private void miRefreshInterVal_Command()
         {
             SetRefresh sr = new SetRefresh();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using EmitCF;
 using System.Resources;
 using NCTlib;
 using AlnoTo;
@@ -188,7 +187,6 @@ namespace MelbeDor
 		private PlcProgram fPlcProgram;
 		private RaldeRex.PlcMessageView.ClassCallback CallBack;
 		private PerformLoadPlcDelegate fLoadPlcDelegate;
-		private bool fEditDisabled;
 		private EventReloadPLCDelegate _ReloadPlcEv;
 		private bool fModified;
 		private bool fCompiled;

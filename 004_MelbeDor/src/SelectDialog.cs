@@ -12,7 +12,7 @@ namespace MelbeDor
 	/// <summary>
 	/// Dialog zur Eingabe der Eckpunkte eines Auswahlrechtecks.
 	/// </summary>
-	public class SelectDialog : CalraDor.AcceptForm
+	public class SelectDialog : MelbeDor.AcceptForm
 	{
 		// Required designer variable.
 		private System.ComponentModel.IContainer components = null;

@@ -1,11 +1,5 @@
-using VelretorCompact;
-using VELRETORXmlDoc;
 using System.Windows.Forms;
-using LanguageSwitcher;
-using VELRETORLogging;
-using UtilityCF;
 using ScrollableControl;
-using ScrollableControlCF;
 
 namespace MelbeDor
 {

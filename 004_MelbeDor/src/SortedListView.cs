@@ -3,9 +3,6 @@ namespace MelbeDor
   using System;
   using System.Windows.Forms;
   using PlcSymb;
-  using VelretorAddress;
-  using RalbeNixExceptions;
-  using Utils;
 
   public class SortedListView : System.Windows.Forms.ListView
   {

@@ -606,7 +606,7 @@ namespace MelbeDor
 		public bool OpenAllSym(StreamReader strReader, ImportSymbolsForm.ImportResults iRes)
 		{ 
 			string tmp; 
-			if(iRes==ImportSymbolsForm.ImportResults.DeleteAndReplace)
+			if(iRes==ImportSymbolsForm.ImportResults.OverWrite)
 			{ 
 				base.Items.Clear(); 
 				PlcSymbTable.Clear(); 

@@ -34,11 +34,11 @@ namespace MelbeDor
 			}
             if (fValue)
             {
-                Parent.NeighBourEnabled[SimpleNeighbours.Right] = true;
+                Parent.NeighBourEnabled[(int)LadderElement.Direction.Right] = true;
             }
             else
             {
-                Parent.NeighBourEnabled[SimpleNeighbours.Right] = false;
+                Parent.NeighBourEnabled[(int)LadderElement.Direction.Right] = false;
             }
         }
 

@@ -8,6 +8,7 @@ using CalraDor;
 using NCTlib;
 using AlnoTo;
 using Oscilloscope = AlnoTo.Direct.Service.Oscilloscope;
+using Language = AlnoTo.Language;
 
 namespace MelbeDor
 {

@@ -16,6 +16,9 @@ using Excel = Microsoft.Office.Interop.Excel;
 
 namespace QuareLin
 {
+	/// <summary>Column layouts of the sheet, chosen by the radio buttons.</summary>
+	public enum eFormat { EPLAN_3, VELRETOR_3, VELRETOR_6 }
+
 	public class ImportSymbolxls : System.Windows.Forms.Form
 	{
 		private System.ComponentModel.IContainer components;
@@ -81,6 +84,55 @@ namespace QuareLin
 		private int nRowEnd;
 
 		private Point newLocation;
+
+		/// <summary>
+		/// Opens FileName in App, lists its sheets in comboBox1 and selects the active one, which
+		/// reads its used range. x, y is the point the dialog is centred on (PCForm passes its own
+		/// centre); SymbList is re-sorted after an import.
+		/// </summary>
+		public ImportSymbolxls(string FileName, Excel.Application App, MelbeDor.SymbolicListView SymbList, int x, int y)
+		{
+			InitializeComponent();
+
+			this.App = App;
+			this.SymbList = SymbList;
+			FullPath.Text = FileName;
+			newLocation = new Point(x - Width / 2, y - Height / 2);
+
+			WorkBook = App.Workbooks.Open(FileName);
+			WorkBook.NewSheet += new Excel.WorkbookEvents_NewSheetEventHandler(WorkBook_NewSheet);
+			WorkBook.BeforeClose += new Excel.WorkbookEvents_BeforeCloseEventHandler(WorkBook_BeforeClose);
+			App.SheetActivate += new Excel.AppEvents_SheetActivateEventHandler(App_SheetActivate);
+			App.SheetChange += new Excel.AppEvents_SheetChangeEventHandler(App_SheetChange);
+
+			// Default layout: EPLAN; its CheckedChanged sets Format and the preview columns.
+			radioButton1.Checked = true;
+
+			for (int i = 0; i < WorkBook.Sheets.Count; i++)
+			{
+				comboBox1.Items.Add(((Excel.Worksheet)WorkBook.Sheets[i + 1]).Name);
+			}
+			// Selecting the active sheet runs comboBox1_SelectedIndexChanged, which sets WorkSheet
+			// and reads its used range.
+			comboBox1.SelectedIndex = ((Excel.Worksheet)WorkBook.ActiveSheet).Index - 1;
+		}
+
+		/// <summary>
+		/// Unhooks the Excel events, so that they no longer reach this form once it is closed, and
+		/// closes the workbook the constructor opened, unsaved.
+		/// </summary>
+		protected override void OnClosed(EventArgs e)
+		{
+			base.OnClosed(e);
+			App.SheetActivate -= new Excel.AppEvents_SheetActivateEventHandler(App_SheetActivate);
+			App.SheetChange -= new Excel.AppEvents_SheetChangeEventHandler(App_SheetChange);
+			WorkBook.NewSheet -= new Excel.WorkbookEvents_NewSheetEventHandler(WorkBook_NewSheet);
+			WorkBook.BeforeClose -= new Excel.WorkbookEvents_BeforeCloseEventHandler(WorkBook_BeforeClose);
+			WorkBook.Close(false);
+			FreeObject(Range);
+			FreeObject(WorkSheet);
+			FreeObject(WorkBook);
+		}
 
 		/// <summary>
 		/// Clean up any resources being used.
@@ -510,9 +562,10 @@ namespace QuareLin
 			RowStart.Text = nRowStart.ToString();
 			RowEnd.Text = nRowEnd.ToString();
 
-			// The six-column layout is enabled only when nColEnd - nColStart is at least 6;
-			// otherwise the first layout is selected.
-			if ((nColEnd - nColStart) < 6)
+			// The six-column layout is enabled only when nColEnd - nColStart is at least 5 (six
+			// columns, as ColumnStart_Validating checks; it was < 6, which refused a sheet of exactly
+			// six columns); otherwise the first layout is selected.
+			if ((nColEnd - nColStart) < 5)
 			{
 				radioButton3.Enabled = false;
 				radioButton1.Select();

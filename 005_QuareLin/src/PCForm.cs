@@ -505,11 +505,11 @@ namespace QuareLin
 			}
 
 			PlcSymb.tPlcSymb symb = new PlcSymb.tPlcSymb(base.PlcProgram.SymbolicView.PlcSymbTable);
-			tPlcSymb.GroupEnum Group = tPlcSymb.GroupEnum.PLC;
+			tPlcSymb.GroupEnum Group = tPlcSymb.GroupEnum.Normal;
             if (ReadGroup && 3 < sNewSymb.Length)
 			{
-				if		(sNewSymb[3] == tPlcSymb.GroupEnum.PLC.ToString()) Group = tPlcSymb.GroupEnum.PLC;
-				else if (sNewSymb[3] == tPlcSymb.GroupEnum.CNC.ToString()) Group = tPlcSymb.GroupEnum.CNC;
+				if		(sNewSymb[3] == tPlcSymb.GroupEnum.Normal.ToString()) Group = tPlcSymb.GroupEnum.Normal;
+				else if (sNewSymb[3] == tPlcSymb.GroupEnum.Import.ToString()) Group = tPlcSymb.GroupEnum.Import;
 				else if (sNewSymb[3] == tPlcSymb.GroupEnum.NC .ToString()) 
 				{
 					if ((AskUser & eAskUsr.Show_NCSymbPasteErr) == 0)
@@ -518,7 +518,7 @@ namespace QuareLin
 					return false;
 				}
 				else if (sNewSymb[3] == null || sNewSymb[3] == "")
-					Group = tPlcSymb.GroupEnum.PLC;
+					Group = tPlcSymb.GroupEnum.Normal;
 				else
 					return false;
 			}

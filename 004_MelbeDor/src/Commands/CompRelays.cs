@@ -1,4 +1,3 @@
-using MelbeDor.Exceptions;
 using MelbeDor.PlcInterpreter;
 
 namespace MelbeDor.Commands

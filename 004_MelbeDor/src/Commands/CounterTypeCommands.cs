@@ -1,6 +1,5 @@
 using MelbeDor.PlcInterpreter;
 using MelbeDor.Undo;
-using VELRETORMatrixBoard;
 
 namespace MelbeDor.Commands
 {

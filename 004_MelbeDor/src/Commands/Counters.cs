@@ -34,7 +34,7 @@ namespace MelbeDor.Commands
                     case PlcArg.PlcArgTypeEnum.Register:
                         opcode = COUNTER_RV_REVERS;
                         break;
-                    case PlcArg.PlcArgTypeEnum.ConstantAndOffset:
+                    case PlcArg.PlcArgTypeEnum.OffsetConst:
                     case PlcArg.PlcArgTypeEnum.RegisterAndOffset:
                     case PlcArg.PlcArgTypeEnum.None:
                     default:

@@ -1,4 +1,3 @@
-using Mnemonics;
 using MelbeDor.PlcInterpreter;
 
 namespace MelbeDor.Commands

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using EmitCF;
-using Mono.CecilCF;
 
 using NCTlib;
 using RalbeNix;

@@ -16,7 +16,7 @@ namespace MelbeDor.Commands
         }
         public override void InterpreterCode(CommandArg ca)
         {
-            CreateCode(ca, this.LOG);
+            CreateCode(ca, LOG);
         }
     }
 }

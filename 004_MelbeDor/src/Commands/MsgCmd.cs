@@ -1,7 +1,6 @@
 namespace MelbeDor.Commands
 {
 	using MelbeDor;
-	using MelbeDor.Math;
 	using MelbeDor.PlcInterpreter;
 
 	public class MsgCmd : MsgBase4ArgCmd

@@ -1,4 +1,3 @@
-using EmitCF;
 using MelbeDor.PlcInterpreter;
 
 namespace MelbeDor.Commands

@@ -1,4 +1,3 @@
-using CNC.Core;
 using MelbeDor.PlcInterpreter;
 
 

@@ -1,5 +1,4 @@
 using System.Linq;
-using Mnemonics;
 using MelbeDor.PlcInterpreter;
 
 namespace MelbeDor.Commands

@@ -1,5 +1,4 @@
 using MelbeDor.PlcInterpreter;
-using MelbeDor.MatrixControls;
 
 namespace MelbeDor.Commands
 {

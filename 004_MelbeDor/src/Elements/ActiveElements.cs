@@ -1,10 +1,8 @@
 namespace MelbeDor.Elements
 {
-    using SystemCF;
     using System;
     using NCTlib;
 
-    using MelbeDor.Convert123;
     using MelbeDor.PlcInterpreter;
     using MelbeDor.Undo;
     using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using SystemCF;
 using NCTlib;
 using MelbeDor.Commands;
 using MelbeDor.PlcInterpreter;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SystemCF;
 
 using NCTlib;
 using MelbeDor.Commands;

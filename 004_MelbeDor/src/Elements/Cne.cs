@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using RaldeRex;
-using Tecnomatix.Engineering;
 using Machine;
 using MelbeDor.PlcInterpreter;
 using MelbeDor.Commands;
 using MelbeDor.Elements;
-using MelbeDor.View;
 
 namespace MelbeDor.Elements
 {

@@ -1,5 +1,4 @@
 using System;
-using MelbeDor.Exceptions;
 using MelbeDor.Commands;
 using System.Drawing;
 using MelbeDor.PlcInterpreter;

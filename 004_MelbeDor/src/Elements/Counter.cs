@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using MelbeDor.PlcInterpreter;
 using MelbeDor.Commands;
 using NCTlib;
-using ApplicationCF = NCTlib.ApplicationCF;
 
 namespace MelbeDor.Elements
 {

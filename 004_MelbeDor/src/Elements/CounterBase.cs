@@ -2,7 +2,6 @@ using System;
 using MelbeDor.PlcInterpreter;
 using MelbeDor.Commands;
 using NCTlib;
-using ApplicationCF = NCTlib.ApplicationCF;
 
 namespace MelbeDor.Elements
 {

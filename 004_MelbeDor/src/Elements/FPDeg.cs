@@ -5,7 +5,6 @@ using NCTlib;
 
 using MelbeDor.Commands;
 using MelbeDor.PlcInterpreter;
-using NCTlib.Graphic;
 
 namespace MelbeDor.Elements
 {

@@ -3,7 +3,6 @@ using MelbeDor.Commands;
 using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
-using ExceptionAppl;
 
 namespace MelbeDor.Elements
 {

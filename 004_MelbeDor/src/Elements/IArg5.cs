@@ -1,7 +1,6 @@
 using MelbeDor;
 using MelbeDor.PlcInterpreter;
 using MelbeDor.Elements;
-using NC_Configuration;
 using System.Windows.Forms;
 using MelbeDor.Undo;
 

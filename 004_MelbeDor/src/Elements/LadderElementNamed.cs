@@ -13,7 +13,6 @@ namespace MelbeDor.Elements
    using MelbeDor.PlcInterpreter;
    using MelbeDor.Undo;
 
-   using SystemCF;
 
    /** Questa classe permette una visualizzazione dei segni contenente l'indirizzo interno e lo stato delle variabili sotto l'elemento
     * Ad  esempio il tempo di un timer attivo, il valore di una variabile intera ovvero lo stato di una variabile booleans

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MelbeDor.Code;
 using MelbeDor.Commands;
 using MelbeDor.Elements;
 

@@ -62,7 +62,6 @@ namespace MelbeDor.Commands
 	using System;
 	using MelbeDor;
 	using MelbeDor.Elements;
-	using MelbeDor.Math;
 	using MelbeDor.PlcInterpreter;
 
 	public class MacWCmd : AddTypeButNotRightHand, InsertDrainIfNoTailCmd

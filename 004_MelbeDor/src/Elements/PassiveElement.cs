@@ -2,10 +2,8 @@ using System.Drawing;
 using System;
 using System.Collections.Generic;
 using RaldeRex;
-using Tecnomatix.Engineering;
 using Machine;
 using MelbeDor.Elements;
-using MelbeDor.Code;
 
 namespace MelbeDor.Elements
 {

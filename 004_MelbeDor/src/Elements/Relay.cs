@@ -1,6 +1,5 @@
 namespace MelbeDor.Elements
 {
-   using SystemCF;
    using NCTlib;
 
    using MelbeDor.PlcInterpreter;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using MelbeDor.PlcInterpreter;  // code compile
 using MelbeDor.Commands;    // code compile
-using MelbeDor.HelperLib;
 
 namespace MelbeDor.Elements
 {

@@ -11,7 +11,6 @@ using System.IO;
 
 using CalraDor;
 
-using MelbeDor.Drawing;
 using MelbeDor.Elements;
 using MelbeDor.Commands;
 using MelbeDor.Undo;

@@ -5,9 +5,7 @@ using MelbeDor.Commands;
 using NCTlib;
 using MelbeDor.PlcInterpreter;
 
-using VELRETORMatrixBoard;
 using MelbeDor.Undo;
-using MelbeDor.MatrixControls;
 
 namespace MelbeDor.Elements
 {

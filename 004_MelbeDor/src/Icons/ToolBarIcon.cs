@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using MelbeDor.Elements;
-using SystemCF;
 
 namespace MelbeDor.Icons {
     public class ToolBarIconBase : UserControl {
@@ -49,7 +48,7 @@ namespace MelbeDor.Icons {
         }
         public static int xySize = 35;
         public byte Cursor_type = 255;
-        public SystemCF.Type Elem = (SystemCF.Type)typeof(LadderElement);
+        public System.Type Elem = (System.Type)typeof(LadderElement);
     }
     public class ToolBarIcon : ToolBarIconBase {
         protected override void OnClick( EventArgs e ) {

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using emc.GCodePlusPLus;
 using MelbeDor.PlcInterpreter;
-using VELRETOR.ExceptionVELRETOR;
 
 namespace MelbeDor.PlcInterpreter
 {

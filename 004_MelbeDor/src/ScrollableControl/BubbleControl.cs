@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using VELRETOR2_0.DialogStripes.MiscCtrl;
 
 namespace ScrollableControl
 {

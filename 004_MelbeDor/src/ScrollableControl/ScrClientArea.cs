@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Tecnomatix.Engineering;
 using MelbeDor.Elements;
-using MelbeDor.BackEnd.Actions;
 
 namespace ScrollableControl
 {

@@ -6,9 +6,7 @@ using System.Drawing.Imaging;
 using CalraDor;
 using AlnoTo;
 using NCTlib;
-using Message = RaldeRex.Message;
 using RaldeRex;
-using AlnoTo.Process;
 
 namespace ServiceApps
     

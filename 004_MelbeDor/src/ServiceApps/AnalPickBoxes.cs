@@ -17,7 +17,6 @@ using System.Xml.Serialization;
 
 using NCTlib;
 using CalraDor;
-using Exceptions;
 
 
 namespace ServiceApps

@@ -33,7 +33,7 @@ namespace ServiceApps
 
 							Controls.Add(Lines[i]);
 
-							Lines[i].RegisterName = (uint)vScrollBar1.Value + (uint)i;
+							Lines[i].RegisterName = (int)((uint)vScrollBar1.Value + (uint)i);
 							Lines[i].Index = i;
 							Lines[i].IsActive = false;
 							Lines[i].ValueChanged += new LineCtrl.ValueChangedDelegate(l_ValueChanged);
@@ -150,7 +150,7 @@ namespace ServiceApps
 		{
             for (int i = 0; i < LastNumberOfLines; i++)
             {
-                Lines[i].RegisterName = (uint)vScrollBar1.Value + (uint)i;
+                Lines[i].RegisterName = (int)((uint)vScrollBar1.Value + (uint)i);
             }
 		}
 
@@ -369,7 +369,7 @@ namespace ServiceApps
 		{
 			for (int i = 0; i < LastNumberOfLines; i++)
 			{
-				Lines[i].RegisterName = (uint)vScrollBar1.Value + (uint)i;
+				Lines[i].RegisterName = (int)((uint)vScrollBar1.Value + (uint)i);
 			}
 
 			int newLineIndex = (fSelectedLineIndex + OldScrValue) - vScrollBar1.Value;

@@ -10,7 +10,8 @@ using AlnoTo.Direct;
 using Microsoft.Win32;
 using System.Globalization;
 using CalraDor;
-using NCTlib.MethodExtensions;
+using Direct = AlnoTo.Direct;
+using Config = NCTlib.Config;
 
 namespace ServiceApps
 {
@@ -351,7 +352,7 @@ namespace ServiceApps
       if (hScrollBar1 != null)
       {
         int val = hScrollBar1.Value;
-        val-=(Delta/Math.Abs(Delta));
+        val-=(Delta/System.Math.Abs(Delta));
         if (val > hScrollBar1.Maximum) val = hScrollBar1.Maximum;
         if (val < hScrollBar1.Minimum) val = hScrollBar1.Minimum;
         hScrollBar1.Value = val;

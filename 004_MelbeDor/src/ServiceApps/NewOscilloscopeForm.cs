@@ -8,6 +8,8 @@ using AlnoTo.Common;
 using System.Runtime.InteropServices;
 using System.IO;
 using NCTlib;
+using Direct = AlnoTo.Direct;
+using Language = AlnoTo.Language;
 
 namespace ServiceApps
 {

@@ -12,6 +12,8 @@ using AlnoTo.Direct;
 using AlnoTo.Direct.PLC;
 using AlnoTo.Direct.Service;
 using AlnoTo;
+using Config = NCTlib.Config;
+using Common = AlnoTo.Common;
 
 
 namespace ServiceApps

@@ -15,7 +15,7 @@ namespace ServiceApps
             IntPtr ptr;
             for (int index = 0; index < PlcScopeSymbGetNrScope; ++index)
             {
-                Direct.Service.Oscilloscope.GetSymbNameRtScope(index, out ptr);
+                AlnoTo.Direct.Service.Oscilloscope.GetSymbNameRtScope(index, out ptr);
                 NCTlib.Config.ListPlcScopeSymb.Add(Marshal.PtrToStringUni(ptr));
             }
 

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using AlnoTo;
+using Direct = AlnoTo.Direct;
 
 namespace ServiceApps
 {
@@ -123,7 +124,7 @@ namespace ServiceApps
 
 				double mouseDeltaY = -1.0* fOscilloscopeCtrl.MouseDeltaY;
 				int trigPosition = Direct.Service.Oscilloscope.GetTrigPosition(); // Trigger Sekundenbasiert
-				bool trig = Direct.Service.Oscilloscope.GetTrig();// Trigger Abfrage	
+				bool trig = Direct.Service.Oscilloscope.GetTrig() != 0;// Trigger Abfrage	
 
 				System.Drawing.Point newPoint;
 				int i2 = i - (width / 2);

@@ -173,6 +173,17 @@ namespace AlnoTo.Direct.Common
             RES_ECAT_WriteTout = -9,
 
             /// <summary>
+            /// Results of the NV data commands (NV_GetSt)
+            /// </summary>
+            OK = RES_Success,
+            ERR_CFG_FILE_NEXIST = -100,
+            ERR_GET_USB_DIR = -101,
+            ERR_CFG_FILE_OPEN = -102,
+            ERR_NOSYSKEY_FILE = -103,
+            ERR_GET_MC_NAME = -104,
+            ERR_OPER_SAVE_MASTER = -105,
+
+            /// <summary>
             /// Out of range
             /// </summary>
             RES_OutOfRange = -10,

@@ -1,0 +1,49 @@
+using MelbeDor.PlcInterpreter;
+
+namespace MelbeDor.Commands
+{
+    /// <summary>Instruction JME N: the label a JMP N jumps to.</summary>
+    public class JmeCmd : OutTypeCommands
+    {
+        public JmeCmd(bool iTail, PlcArg addr, int nrLine)
+            : base(iTail, addr, nrLine)
+        {
+            fDeltaSp = 0;
+        }
+
+        public override string MnemonicCommandName
+        {
+            get
+            {
+                return "JME";
+            }
+        }
+
+        public override int JumpNumber
+        {
+            get
+            {
+                return fStringAddress.BinaryCodedAddress;
+            }
+        }
+
+        public override void InterpreterCode(CommandArg ca)
+        {
+            ca.Save(JME, fStringAddress.BinaryCodedAddress, 0, 0, fStringAddress.PlcArgType, fStringAddress.PlcArgModifier,
+
+            0, 0, 0, PlcArg.PlcArgTypeEnum.None, PlcArg.PlcArgModifierEnum.None,
+
+            0, 0, 0, PlcArg.PlcArgTypeEnum.None, PlcArg.PlcArgModifierEnum.None,
+
+            0, fIsDifferentiated, fStringAddress.Offset, 0, 0,
+
+            0, 0, 0, 0, 0,
+
+            0, PlcArg.PlcArgTypeEnum.None, PlcArg.PlcArgModifierEnum.None, 0, 0,
+
+            0, 0, 0, PlcArg.PlcArgTypeEnum.None, PlcArg.PlcArgModifierEnum.None,
+
+            0, 0, fTail);
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+using MelbeDor.Commands;
+
+namespace MelbeDor.Elements
+{
+    public sealed class Jme : JmpBase
+    {
+        public Jme(LadderDiagramCtrl par): base(par)
+        {
+            ArgumentNames.Clear();
+            ArgumentNames.Add("Jump number");
+            NeighBourEnabled = new bool[] { false, false, false, true };
+        }
+
+        protected override object CloneImpl(object clone)
+        {
+            if (clone != null)
+                throw new ApplicationException("clone != null");
+            clone = new Jme(ParentDiagram);
+            return base.CloneImpl(clone);
+        }
+
+
+        public override List<PlcCommand> CommandList
+        {
+            get
+            {
+                List<PlcCommand> lst = new List<PlcCommand>();
+                lst.Add(new JmeCmd(Tail.Value, fName, LineNumber));
+                return lst;
+            }
+        }
+    }
+}

@@ -1,0 +1,125 @@
+// Stand-in for the machine's native operator shell, which is not in the code: it loaded the screens, the
+// service tools and the controller interface, polled the controller and opened the windows that the screens
+// ask for (VELRETORForm.EventNewWindow). Here it is one window with a button a screen; no screen logic is in it.
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using AlnoTo;
+using CalraDor;
+using NCTlib;
+
+namespace HmiHost
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.Run(new HostForm());
+        }
+    }
+
+    class HostForm : Form
+    {
+        readonly FlowLayoutPanel panel = new FlowLayoutPanel();
+        readonly Timer refresh = new Timer();
+
+        public HostForm()
+        {
+            Text = "HMI host";
+            ClientSize = new Size(520, 260);
+            panel.Dock = DockStyle.Fill;
+            Controls.Add(panel);
+
+            Add("PLC", () => new MelbeDor.PlcForm());
+            Add("Watch", () => new MelbeDor.WatchTest());
+            Add("Oscilloscope", () => new ServiceApps.NewOscilloscopeForm());
+            Add("Logic analyser", () => new ServiceApps.NewAnalForm());
+            Add("Symbolic IO test", () => new ServiceApps.NewSymIOTest());
+            Add("Editor", () => Open(new EditorWnd(), true));
+            Add("Big editor", () => Open(new BigEditorWnd(), true));
+            Add("File manager", () => { DirectoryWnd w = new DirectoryWnd(); w.SetSecurity((byte)NCTlib.Config.SecurityLevel); w.InitFillListView(NCTlib.Config.PathProgramPrimaryName); return w; });
+            Add("Viewer", () => Open(new ViewerWnd(), false));
+            Add("Settings", () => new StyleForm());
+            Add("Extension code", () => new SecurityExtForm());
+            Add("Window size", () => new SetSizeForm());
+            Add("Side buttons", () => new TouchSideButtonsForm());
+            Button keypad = new Button();
+            keypad.Text = "Numeric keypad";
+            keypad.AutoSize = true;
+            keypad.Click += (s, e) => new NumEntryForm().Ask(new Point(50, 50), "Value", "Enter a value", true, true, 3,
+                (valid, val, inc) => Text = "HMI host - " + (valid ? val.ToString() : "cancelled"));
+            panel.Controls.Add(keypad);
+
+            VELRETORForm.EventNewWindow += NewWindow;
+            refresh.Interval = 200;
+            refresh.Tick += (s, e) => AutoRefresh.RefreshData();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            if (!dir.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                dir += Path.DirectorySeparatorChar;
+            AutoRefresh.MainControl = this;
+            AutoRefresh.LoadBaseData(dir, this);
+            AlnoTo.Direct.Config.LoadConfigFromRt();
+            AutoRefresh.CallRTInitialize();
+            ServiceApps.PlcScopeSymb.PlcScopeSymbInitRead();
+            refresh.Start();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            refresh.Stop();
+            if (AlnoTo.Direct.Config.HMIClientMode)
+                AlnoTo.Interface.Close();
+            base.OnFormClosed(e);
+        }
+
+        void Add(string text, Func<Form> create)
+        {
+            Button b = new Button();
+            b.Text = text;
+            b.AutoSize = true;
+            b.Click += (s, e) => { Form f = create(); if (f != null) f.Show(); };
+            panel.Controls.Add(b);
+        }
+
+        // the editors and the viewer show the file given in Comment
+        Form Open(VELRETORFormBase w, bool editor)
+        {
+            FileDialogOpenNew d = new FileDialogOpenNew(w);
+            d.InitialDirectory = NCTlib.Config.PathProgramPrimaryName;
+            if (d.ShowDialog() != DialogResult.OK)
+                return null;
+            if (w is EditorWnd)
+                ((EditorWnd)w).SetSecurity(NCTlib.Config.SecurityLevel);
+            if (w is BigEditorWnd)
+                ((BigEditorWnd)w).SetSecurity(NCTlib.Config.SecurityLevel);
+            w.Show();
+            w.Comment = d.FileName;
+            return w;
+        }
+
+        // windows that a screen asks for: the full IO view of the symbolic IO test
+        void NewWindow(VELRETORFormBase sender, FormClassEnum formClass, string comment, int channelIndex, object viewParam, object tag)
+        {
+            if (formClass != FormClassEnum.NewSymIO)
+                return;
+            Form f = new Form();
+            f.Text = comment;
+            f.ClientSize = new Size(640, 480);
+            ServiceApps.IOTestCtrl io = new ServiceApps.IOTestCtrl();
+            io.Dock = DockStyle.Fill;
+            io.PlcSetBit += AlnoTo.Direct.PLC.Registers.PlcSetBit;
+            io.PlcSetReg += AlnoTo.Direct.PLC.Registers.PlcSetReg;
+            f.Controls.Add(io);
+            f.HandleCreated += (s, e) => AlnoTo.PLC.PLCStates.PlcMemFormList.Add(f.Handle);
+            f.FormClosed += (s, e) => AlnoTo.PLC.PLCStates.PlcMemFormList.Remove(f.Handle);
+            f.Show();
+        }
+    }
+}
