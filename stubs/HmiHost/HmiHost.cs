@@ -64,6 +64,8 @@ namespace HmiHost
             if (!dir.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 dir += Path.DirectorySeparatorChar;
             AutoRefresh.MainControl = this;
+            if (!File.Exists(dir + "NCTrt.dll"))
+                CommServer.Start();   // no controller beside the program: the communication server stands in
             AutoRefresh.LoadBaseData(dir, this);
             AlnoTo.Direct.Config.LoadConfigFromRt();
             AutoRefresh.CallRTInitialize();
