@@ -340,7 +340,8 @@ namespace CalraDor
                         strtemp = strtemp.Remove(0, 1);
                     }
 
-                    return fFolder + strtemp;
+                    // joined with '\\' as on CE; under Mono the separator is '/'
+                    return (fFolder + strtemp).Replace('\\', Path.DirectorySeparatorChar);
                 }
             }
             set

@@ -122,6 +122,8 @@ namespace CalraDor
       SetMessage = new SetMessageDelegate(PerformSetMessage);
       SetEventModified = new SetEventModifiedDelegate(PerformSetEventModified);
       SetLogModified = new SetLogModifiedDelegate(PerformSetLogModified);
+      // the copy thread starts before ShowDialog and calls BeginInvoke at once: the handle must exist
+      CreateHandle();
       BackColor = Display.ColorActiveForm;
       ForeColor = Display.ColorActiveText;
       buttonCancel.BackColor = BackColor;

@@ -35,11 +35,12 @@ namespace MelbeDor
 			//
 			// Required for Windows Form Designer support
 			//
+			// before the ladders are made: Mono paints them while they are built
+			MelbeDor.Elements.LadderElement.StaticInit();
+			ScrollableControl.ScrClientArea.StaticInit();
 			InitializeComponent();
 			ServiceWindow = true;
 			this.SuspendLayout();
-			MelbeDor.Elements.LadderElement.StaticInit();
-			ScrollableControl.ScrClientArea.StaticInit();
 
 			comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
 			PLC_Language.Culture = NCTlib.Language.Culture;

@@ -90,7 +90,8 @@ namespace QuareLin
 			bool doClearReg = false;
 			for (int i = 0; i < args.Length; ++i)
 			{
-				if (args[i].StartsWith("/"))
+				// an absolute Unix path to a .plc file is the file to open, not a switch
+				if (args[i].StartsWith("/") && !args[i].EndsWith(".plc", StringComparison.OrdinalIgnoreCase))
 				{
 					if (args[i].Equals("/clrreg") && !doClearReg)
 					{

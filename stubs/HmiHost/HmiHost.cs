@@ -39,7 +39,7 @@ namespace HmiHost
             Add("Symbolic IO test", () => new ServiceApps.NewSymIOTest());
             Add("Editor", () => Open(new EditorWnd(), true));
             Add("Big editor", () => Open(new BigEditorWnd(), true));
-            Add("File manager", () => { DirectoryWnd w = new DirectoryWnd(); w.SetSecurity((byte)NCTlib.Config.SecurityLevel); w.InitFillListView(NCTlib.Config.PathProgramPrimaryName); return w; });
+            Add("File manager", () => { DirectoryWnd w = new DirectoryWnd(); w.SetSecurity((byte)NCTlib.Config.SecurityLevel); w.InitFillListView(NCTlib.Config.PathProgramPrimaryName); w.RefreshListView(); return w; });
             Add("Viewer", () => Open(new ViewerWnd(), false));
             Add("Settings", () => new StyleForm());
             Add("Extension code", () => new SecurityExtForm());

@@ -36,7 +36,8 @@ namespace ScrollableControl
         private int oldHorizontal;
 
         // DATA MEMBER -- array of Elements
-        private ScrElement[,] fElements;
+        // empty until the derived control sets its own: Mono paints the client area while this constructor creates the handle
+        private ScrElement[,] fElements = new ScrElement[0, 0];
 
         // DATA MEMBERS -- PROPERTIES
         private bool fAutoScroll = true;

@@ -1,0 +1,133 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using MelbeDor;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using QuareLin;
+using Xunit;
+
+namespace Hmi.Tests
+{
+    public class ExcelSymbolTests
+    {
+        static object Field(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (m != null) return m.Invoke(o, args);
+            }
+            throw new MissingMethodException(name);
+        }
+
+        // Answers the modal windows that PCForm's own xls commands open: the file dialog gets the
+        // file name, the layout dialog gets the sheet and layout and its button is pressed once,
+        // and message boxes are answered Yes / OK.
+        static Timer Answer(string file, int sheet, string layoutRadio)
+        {
+            bool pressed = false;
+            Timer t = new Timer();
+            t.Interval = 100;
+            t.Tick += delegate
+            {
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                {
+                    if (f is CalraDor.TouchOpenForm)
+                    {
+                        ((CalraDor.TouchOpenForm)f).InitialDirectory = Path.GetDirectoryName(file);
+                        ((CalraDor.TouchOpenForm)f).FileName = Path.GetFileName(file);
+                        f.DialogResult = DialogResult.OK;
+                    }
+                    else if (f.GetType().Name == "MessageForm")
+                    {
+                        foreach (Control c in f.Controls)
+                            if (c is Button && (c.Text == "Yes" || c.Text == "OK")) { ((Button)c).PerformClick(); break; }
+                    }
+                    else if ((f is ImportSymbolxls || f is ExportSymbolxls) && !pressed)
+                    {
+                        pressed = true;
+                        if (f is ImportSymbolxls) ((ComboBox)Field(f, "comboBox1")).SelectedIndex = sheet;
+                        ((RadioButton)Field(f, layoutRadio)).Checked = true;
+                        Form d = f;     // pressed after this tick returns: a timer does not tick inside its own handler
+                        d.BeginInvoke(new MethodInvoker(delegate { Call(d, "button1_Click", d, EventArgs.Empty); }));
+                    }
+                }
+            };
+            t.Start();
+            return t;
+        }
+
+        static string MakeXls(string[][][] sheets)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "symb-" + Guid.NewGuid().ToString("N") + ".xls");
+            HSSFWorkbook wb = new HSSFWorkbook();
+            for (int s = 0; s < sheets.Length; s++)
+            {
+                ISheet sh = wb.CreateSheet("S" + s);
+                for (int r = 0; r < sheets[s].Length; r++)
+                {
+                    IRow row = sh.CreateRow(r);
+                    for (int c = 0; c < sheets[s][r].Length; c++)
+                        row.CreateCell(c).SetCellValue(sheets[s][r][c]);
+                }
+            }
+            using (FileStream fs = File.Create(file)) wb.Write(fs);
+            return file;
+        }
+
+        [Fact]
+        public void J9_ImportsEachOfTheThreeLayoutsFromXls()
+        {
+            PCForm form = new PCForm();
+            SymbolicListView view = (SymbolicListView)Field(form, "fSymbolicView");
+            string file = MakeXls(new[] {
+                new[] { new[] { "0100.02", "EplanA", "first" }, new[] { "0100.03", "EplanB", "second" } },
+                new[] { new[] { "Plc3", "0101.00", "three" } },
+                new[] { new[] { "Plc6", "0102.05", "six", "", "", "" } } });
+            string[] radios = { "radioButton1", "radioButton2", "radioButton3" };
+            for (int s = 0; s < 3; s++)
+            {
+                Timer t = Answer(file, s, radios[s]);
+                try { form.miImport_xls_Command(); } finally { t.Stop(); }
+            }
+            Assert.Equal("0100.03", view.GetSymb("EplanB").AddressRefStr);
+            Assert.Equal("first", view.GetSymb("EplanA").Comment);
+            Assert.Equal("0101.00", view.GetSymb("Plc3").AddressRefStr);
+            Assert.Equal("0102.05", view.GetSymb("Plc6").AddressRefStr);
+            Assert.Equal(4, view.Items.Count);
+        }
+
+        [Fact]
+        public void J10_ExportedXlsImportsBack()
+        {
+            PCForm form = new PCForm();
+            SymbolicListView view = (SymbolicListView)Field(form, "fSymbolicView");
+            view.PlcSymbTable.AddSymb("Motor", "0100.02", "the motor", "", "", "", PlcSymb.tPlcSymb.GroupEnum.Normal);
+            view.PlcSymbTable.AddSymb("Lamp", "0100.10", "a lamp", "", "", "", PlcSymb.tPlcSymb.GroupEnum.Normal);
+            view.SortBySym();
+            string file = Path.Combine(Path.GetTempPath(), "symb-" + Guid.NewGuid().ToString("N") + ".xls");
+            Timer t = Answer(file, 0, "radioButton2");
+            try { form.miExport_xls_Command(); } finally { t.Stop(); }
+
+            PCForm other = new PCForm();
+            SymbolicListView back = (SymbolicListView)Field(other, "fSymbolicView");
+            t = Answer(file, 0, "radioButton2");
+            try { other.miImport_xls_Command(); } finally { t.Stop(); }
+            Assert.Equal(2, back.Items.Count);
+            Assert.Equal("0100.10", back.GetSymb("Lamp").AddressRefStr);
+            Assert.Equal("the motor", back.GetSymb("Motor").Comment);
+        }
+    }
+}

@@ -1,0 +1,264 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using CalraDor;
+using NCTlib;
+using Xunit;
+
+namespace Hmi.Tests
+{
+    // J22-J30: 001_CalraDor's touch screens, driven through their own handlers as the soft keys do.
+    public class TouchScreenTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        static object Field(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, Any);
+                if (f != null) return f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo m = t.GetMethod(name, Any);
+                if (m != null) return m.Invoke(o, args);
+            }
+            throw new MissingMethodException(name);
+        }
+
+        static void Pump(int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+        }
+
+        // answers the message boxes that the screens show with OK
+        static Timer AnswerMessages()
+        {
+            Timer t = new Timer();
+            t.Interval = 100;
+            t.Tick += delegate
+            {
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                    if (f.GetType().Name == "MessageForm")
+                        foreach (Control c in f.Controls)
+                            if (c is Button && c.Text == "OK") { ((Button)c).PerformClick(); break; }
+            };
+            t.Start();
+            return t;
+        }
+
+        // a program in the folder where the editors may write
+        static string Program(string text)
+        {
+            string file = Config.PathProgramPrimaryName + "touchtest-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".nc";
+            File.WriteAllText(file, text);
+            return file;
+        }
+
+        [Fact]
+        public void J22_EditorWndReplacesAllAndSaves()
+        {
+            string file = Program("N10 G1 X1\r\nN20 G1 X2\r\n");
+            Timer t = AnswerMessages();
+            using (EditorWnd w = new EditorWnd())
+            {
+                w.SetSecurity(Config.SecurityLevel);
+                w.Show();
+                Pump(300);
+                w.Comment = file;
+                ((Control)Field(w, "textBoxWhat")).Text = "G1";
+                ((Control)Field(w, "textBoxWhereto")).Text = "G2";
+                Call(w, "miSearchReplAll_Command");
+                Pump(1500);
+                Call(w, "miFileSave_Command");
+                Assert.Equal("N10 G2 X1\r\nN20 G2 X2\r\n", File.ReadAllText(file));
+            }
+            t.Dispose();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void J23_BigEditorWndReplacesAllAndSaves()
+        {
+            string file = Program("G0 X0\r\nG1 X5\r\n");
+            Timer t = AnswerMessages();
+            using (BigEditorWnd w = new BigEditorWnd())
+            {
+                w.SetSecurity(Config.SecurityLevel);
+                w.Show();
+                Pump(500);
+                w.Comment = file;
+                Pump(1500);
+                ((Control)Field(w, "textBoxWhat")).Text = "X";
+                ((Control)Field(w, "textBoxWhereto")).Text = "Y";
+                Call(w, "miSearchReplAll_Command");
+                Call(w, "miFileSave_Command");
+                Assert.Equal("G0 Y0\r\nG1 Y5\r\n", File.ReadAllText(file));
+            }
+            t.Dispose();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void J24_DirectoryWndCopiesAFileThroughCopyClass()
+        {
+            // the file manager's backslash paths need Mono's path mapping (else its listing recurses without end)
+            Assert.Equal("all", Environment.GetEnvironmentVariable("MONO_IOMAP"));
+            string src = Path.Combine(Path.GetTempPath(), "dirsrc-" + Guid.NewGuid().ToString("N"));
+            string dest = src + "-dest";
+            Directory.CreateDirectory(src);
+            Directory.CreateDirectory(dest);
+            File.WriteAllText(Path.Combine(src, "p1.nc"), "N1 M30\r\n");
+            Timer t = AnswerMessages();
+            using (DirectoryWnd w = new DirectoryWnd())
+            {
+                w.SetSecurity((byte)Config.SecurityLevel);
+                w.InitFillListView(src);
+                w.RefreshListView();
+                w.Show();
+                Pump(500);
+                w.CopyBreakable(Path.Combine(src, "p1.nc"), Path.Combine(dest, "p1.nc"), false);
+                Pump(1500);
+            }
+            t.Dispose();
+            Assert.Equal("N1 M30\r\n", File.ReadAllText(Path.Combine(dest, "p1.nc")));
+            Assert.True(File.Exists(Path.Combine(src, "p1.nc")));
+        }
+
+        [Fact]
+        public void J25_ViewerWndFollowsAFileChange()
+        {
+            string file = Program("N10 G0 X0\r\nN20 M30\r\n");
+            using (ViewerWnd w = new ViewerWnd())
+            {
+                w.Show();
+                w.Comment = file;
+                List<string> lines = (List<string>)Field(Field(w, "velretorViewer"), "lines");
+                Assert.Equal(2, lines.Count);
+                File.AppendAllText(file, "N30 G0 Z50\r\n");
+                VELRETOREventClass.EventFileModifiedFire(file, false);
+                Assert.Equal("N30 G0 Z50", lines[2]);
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void J26_FileDialogOpenNewListsOnlyTheFilteredFiles()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dlg-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "a.nc"), "");
+            File.WriteAllText(Path.Combine(dir, "b.txt"), "");
+            List<string> listed = new List<string>();
+            FileDialogOpenNew d = new FileDialogOpenNew();
+            d.InitialDirectory = dir;
+            d.Filter = "NC (*.nc)|*.nc";
+            Timer t = new Timer();
+            t.Interval = 2500;
+            t.Tick += delegate
+            {
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                    if (f is TouchOpenForm)
+                    {
+                        t.Stop();
+                        foreach (MultiListViewItem it in ((TouchOpenForm)f).TheListView.Items)
+                            listed.Add(it.Text + (it.SubItems.Count > 1 ? it.SubItems[1] : ""));
+                        ((TouchOpenForm)f).FileName = Path.Combine(dir, "a.nc");
+                        f.DialogResult = DialogResult.OK;
+                    }
+            };
+            t.Start();
+            Assert.Equal(DialogResult.OK, d.ShowDialog());
+            t.Dispose();
+            Assert.Contains("a.nc", listed);
+            Assert.DoesNotContain("b.txt", listed);
+            Assert.EndsWith("a.nc", d.FileName);
+        }
+
+        [Fact]
+        public void J27_NumEntryFormAskCallsBackWithTheTypedValue()
+        {
+            bool valid = false;
+            double value = 0;
+            using (NumEntryForm n = new NumEntryForm())
+            {
+                Assert.True(n.Ask(new System.Drawing.Point(10, 10), "Value", "Enter", true, true, 3,
+                    (v, val, inc) => { valid = v; value = val; }));
+                MouseEventArgs up = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+                Call(n, "Bt4_MouseUp", n, up);
+                Call(n, "Bt2_MouseUp", n, up);
+                Call(n, "BtPm_MouseUp", n, up);
+                Call(n, "BtEnter_MouseUp", n, up);
+            }
+            Assert.True(valid);
+            Assert.Equal(-42.0, value);
+        }
+
+        [Fact]
+        public void J28_StyleFormStoresTheChosenLanguage()
+        {
+            Microsoft.Win32.RegistryKey rk = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
+            object old = rk.GetValue("Language");
+            Timer t = AnswerMessages();
+            using (StyleForm f = new StyleForm())
+            {
+                f.Show();
+                Pump(300);
+                ComboBox combo = (ComboBox)Field(f, "comboSysLang");
+                int last = Config.LanguageStrings.Length - 1;
+                combo.SelectedIndex = last == combo.SelectedIndex ? 0 : last;
+                string want = Config.LanguageStrings[combo.SelectedIndex];
+                Call(f, "btnDispl_Click", f, EventArgs.Empty);
+                Assert.Equal(want, (string)Config.RkeyMain.CreateSubKey(Config.RegistryPathName).GetValue("Language"));
+            }
+            t.Dispose();
+            rk = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
+            if (old == null) rk.DeleteValue("Language", false); else rk.SetValue("Language", old);
+        }
+
+        [Fact]
+        public void J29_SecurityExtFormRefusesACode()
+        {
+            using (SecurityExtForm f = new SecurityExtForm())
+            {
+                f.Show();
+                ((Control)Field(f, "numericTextBox1")).Text = "ABCDEF";
+                ((Control)Field(f, "numericTextBox2")).Text = "123456";
+                ((Control)Field(f, "numericTextBox3")).Text = "7890AB";
+                Assert.False(((Control)Field(f, "btn_OK")).Enabled);
+                Call(f, "velretorButton1_Click", f, EventArgs.Empty);
+                Assert.NotEqual(DialogResult.OK, f.DialogResult);
+            }
+        }
+
+        class SideBar : TouchSideButtonsForm
+        {
+            public TouchKeyboardForm Keyboard { get { return KeyboardForm; } }
+            public SideBar() { KeyboardForm = new TouchKeyboardForm(); }
+        }
+
+        [Fact]
+        public void J30_TouchSideButtonsFormShowsTheKeyboard()
+        {
+            using (SideBar bar = new SideBar())
+            {
+                bar.Show();
+                bar.ShowKeyboardForm();
+                Assert.True(bar.Keyboard.Visible);
+                Assert.Equal(bar.Keyboard.Width, Display.OpenedSideFormWidth);
+                bar.CloseKeyboardForm();
+                Assert.False(bar.Keyboard.Visible);
+                Assert.Equal(0, Display.OpenedSideFormWidth);
+            }
+        }
+    }
+}
