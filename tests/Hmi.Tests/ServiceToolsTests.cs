@@ -77,6 +77,7 @@ namespace Hmi.Tests
             {
                 foreach (Form f in Application.OpenForms)
                 {
+                    if (f.InvokeRequired) continue;                 // another test's window
                     if (f is CalraDor.TouchOpenForm) f.DialogResult = DialogResult.OK;
                     else if (f.GetType().Name == "MessageForm" && f.AcceptButton != null) ((Button)f.AcceptButton).PerformClick();
                     else continue;

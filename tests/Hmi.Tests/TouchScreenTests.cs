@@ -102,6 +102,9 @@ namespace Hmi.Tests
                 ((Control)Field(w, "textBoxWhereto")).Text = "Y";
                 Call(w, "miSearchReplAll_Command");
                 Call(w, "miFileSave_Command");
+                // the big editor saves on a worker thread
+                for (int i = 0; i < 50 && File.ReadAllText(file) != "G0 Y0\r\nG1 Y5\r\n"; i++)
+                    Pump(100);
                 Assert.Equal("G0 Y0\r\nG1 Y5\r\n", File.ReadAllText(file));
             }
             t.Dispose();
