@@ -317,6 +317,7 @@ namespace MelbeDor {
         } else {
           IDataObject retrievedData = Clipboard.GetDataObject();
           me = (MemoryStream)retrievedData.GetData(typeof(MemoryStream));
+          me.Seek(0, SeekOrigin.Begin); // Mono hands back the same stream, read before
         }
         BinaryReader br = new BinaryReader(me);
         int all = br.ReadInt32();
@@ -333,8 +334,8 @@ namespace MelbeDor {
             Type t = asmb.GetType(name);
             MelbeDor.Elements.LadderElement newle = CreateLadderElement((System.Type)t);
             if (newle != null) {
-              newle.Open(br);
               newle.myIndex = new Point(e, g);
+              newle.Open(br);
             }
             ret[i] = newle;
           }
@@ -368,7 +369,7 @@ namespace MelbeDor {
           value[i].Save(bw);
         }
       }
-      if (!usePrivate) Clipboard.SetDataObject(me);
+      if (!usePrivate) Clipboard.SetDataObject(new DataObject(me)); // Mono keeps a bare stream in no format
     }
 
     public void PerformMouseRight(LadderElement newElem) {

@@ -519,6 +519,13 @@ namespace MelbeDor
 			TempIco.Cursor_type = (int)cursorTypes.YellowNameCursor;
 			toolGroup.iconList.Add(TempIco);
 			toolGroup.Icon = TempIco;
+
+			// the icon whose click opens NewCustomBox (LadderDiagramCtrl.OnMouseDown); the boxes made join this group
+			TempIco = new ToolBarIcon();
+			TempIco.MyImage = LadderImages.CustomIcon;
+			TempIco.Elem = typeof(Custom);
+			TempIco.Cursor_type = (int)ApplicationCF.TouchCursors.Custom;
+			toolGroup.iconList.Add(TempIco);
 		}
 		/// <summary>
 		/// Create the icons for the Sbs group

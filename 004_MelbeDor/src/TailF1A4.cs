@@ -33,6 +33,7 @@ namespace MelbeDor
       { 
       get { return fValue; }
       set { 
+        TailStack.PushFirst(new UndoBool(fValue));
         fValue = value; 
         TailStack.Push(new UndoBool(value));
         Parent.ParentDiagram.Modified=true;

@@ -38,6 +38,7 @@ namespace MelbeDor.Elements
             }
             set
             {
+                IndexStack.PushFirst(SV.SymbolicName);
                 if (SV.SetAddress(ref value))
                 {
                     IndexStack.Push(value);

@@ -722,7 +722,8 @@ namespace MelbeDor.Elements
 
 		public virtual void Open(BinaryReader br)
 		{
-			if(FileVersion>=14)
+			// as Save: the element at (0, 0) has no command number (the clipboard reads it too)
+			if(FileVersion>=14 && ((myIndex.X != 0) || (myIndex.Y != 0)))
 			{
 				fCommandNumber = br.ReadInt32();
 			}

@@ -142,6 +142,7 @@ namespace MelbeDor.Elements
 
             set
                 {
+                IndexStack.PushFirst(arg1.SymbolicName);
                 if (arg1.SetAddress(ref value))
                     {
                     IndexStack.Push(value);

@@ -5,6 +5,7 @@ namespace MelbeDor.Undo
         public const int SizeOfUndoStack = 20;
 
         private int index;
+        private bool pushed;
         private T[] data = new T[SizeOfUndoStack];
 
         public UndoStack()
@@ -19,10 +20,19 @@ namespace MelbeDor.Undo
                 data[i] = null;
             }
             index = 0;
+            pushed = false;
+        }
+
+        // Rollback goes back to the value pushed before the current one: the value held before the
+        // first change must lie under it, or undoing the first change finds nothing (null).
+        public void PushFirst(T firstData)
+        {
+            if (!pushed) Push(firstData);
         }
 
         public void Push(T pushData)
         {
+            pushed = true;
             data[index] = pushData;
             IncIndex();
         }
