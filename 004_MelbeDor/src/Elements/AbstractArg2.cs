@@ -38,7 +38,6 @@ namespace MelbeDor.Elements
             }
             set
             {
-                IndexStack.PushFirst(SV.SymbolicName);
                 if (SV.SetAddress(ref value))
                 {
                     IndexStack.Push(value);

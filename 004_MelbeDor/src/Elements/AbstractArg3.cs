@@ -33,7 +33,6 @@ namespace MelbeDor.Elements
             }
             set
             {
-                Index2Stack.PushFirst(SV2.SymbolicName);
                 if (SV2.SetAddress(ref value))
                 {
                     Index2Stack.Push(value);

@@ -33,7 +33,6 @@ namespace MelbeDor.Elements
             }
             set
             {
-                Index3Stack.PushFirst(SV3.SymbolicName);
                 if (SV3.SetAddress(ref value))
                 {
                     Index3Stack.Push(value);

@@ -33,7 +33,6 @@ namespace MelbeDor.Elements
             }
             set
             {
-                Index4Stack.PushFirst(SV4.SymbolicName);
                 if (SV4.SetAddress(ref value))
                 {
                     Index4Stack.Push(value);

@@ -120,7 +120,6 @@ namespace MelbeDor.Elements
     public override string ElemIndex2nd {
       get { return arg2.SymbolicName; }
       set {
-        Index2Stack.PushFirst(arg2.SymbolicName);
         if (arg2.SetAddress(ref value))
           Index2Stack.Push(value);
         else {

@@ -176,7 +176,7 @@ namespace MelbeDor.Elements
 
          set
          {
-            this.ElemNameStack.PushFirst(this.fName.SymbolicName);
+
             if (this.fName.SetAddress(ref value))
             {
                this.ElemNameStack.Push(value);

@@ -142,7 +142,6 @@ namespace MelbeDor.Elements
 
             set
                 {
-                IndexStack.PushFirst(arg1.SymbolicName);
                 if (arg1.SetAddress(ref value))
                     {
                     IndexStack.Push(value);

@@ -616,7 +616,8 @@ namespace MelbeDor.PlcInterpreter
 		private bool SetAddressPrivate(ref string newAddr)
 		{
 			string preprocessed = findPhysicalName(newAddr);
-			if ((TypeEnable.RegisterAndOffset || TypeEnable.BitAndOffset) &&
+			// null (the undo of a first edit) goes on to the reset to "0000.00" below
+			if ((TypeEnable.RegisterAndOffset || TypeEnable.BitAndOffset) && newAddr != null &&
 				(newAddr.IndexOf(PlcArg.IndexTypeBitSeparator) >= 0))
 				return CheckOffset(preprocessed, newAddr);
 
