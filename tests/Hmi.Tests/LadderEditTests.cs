@@ -120,31 +120,6 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J2_EveryPaletteElementIsPlaced()
-        {
-            List<string> messages = new List<string>();
-            PCForm form = new PCForm(new string[0]);
-            int y = 0;
-            Timer t = Answer(messages);
-            try
-            {
-                foreach (string g in Groups)
-                {
-                    List<ToolBarIcon> icons = ((GroupIcon)Field(form, g)).iconList.Where(i => i.Elem != typeof(Custom)).ToList();
-                    Assert.NotEmpty(icons);
-                    foreach (ToolBarIcon icon in icons)
-                    {
-                        Place(form, icon, 1, y);
-                        Assert.Equal(icon.Elem, form.ActiveLadder.Elements[1, y].GetType());
-                        y += 6;     // room for the pins of the largest boxes
-                    }
-                }
-            }
-            finally { t.Stop(); }
-            Assert.Empty(messages);
-        }
-
-        [Fact]
         public void J2_EditALadderThroughThePlcFormCommands()
         {
             List<string> messages = new List<string>();
@@ -154,6 +129,16 @@ namespace Hmi.Tests
             Timer t = Answer(messages);
             try
             {
+                // every icon of the 12 palette groups places its element (the custom icon: below)
+                PCForm palette = new PCForm(new string[0]);
+                int y = 0;
+                foreach (ToolBarIcon icon in Groups.SelectMany(g => ((GroupIcon)Field(palette, g)).iconList).Where(i => i.Elem != typeof(Custom)).ToList())
+                {
+                    Place(palette, icon, 1, y);
+                    Assert.Equal(icon.Elem, palette.ActiveLadder.Elements[1, y].GetType());
+                    y += 6;     // room for the pins of the largest boxes
+                }
+
                 Place(form, typeof(Opened), 1, 0);
                 Place(form, typeof(Set), 2, 0);
                 EditOperand(ladder.Elements[1, 0], "0001.00");
