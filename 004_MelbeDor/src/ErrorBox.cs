@@ -132,6 +132,13 @@ using NCTlib;
 		}
 
 
+		// Mono shows a form that was shown, hidden and then shown modal (TintButton_Command) disabled: OK could not be pressed
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			if (Visible) Enabled = true;
+			base.OnVisibleChanged(e);
+		}
+
 		private void ButtonOK_Click(object sender, System.EventArgs e)
 		{
 			Close();

@@ -209,7 +209,8 @@ namespace MelbeDor
             }
 
 			//linee di codice gestite direttamente dal form
-			if (disposing)
+			// once: Mono disposes a closed form again (Application.Exit) and the static brushes are gone then
+			if (disposing && !IsDisposed)
 			{
 				if (this.farf != null)
 					this.farf.Dispose();

@@ -23,7 +23,7 @@ typedef uint16_t wch;            /* UTF-16 code unit (LPWStr) */
 
 /* ---- configuration (GetConfigRtParam) ---------------------------------------------------------------- */
 #define CFG_TIME_SLICE_US   1000   /* index 0: RT cycle [us] */
-#define CFG_PLC_PERIOD_US   1000   /* index 1: PLC cycle [us] */
+#define CFG_PLC_PERIOD_MS   1      /* index 1: PLC cycle [ms] (NewAnalForm: RT_PlcPeriod*0.001 s) */
 #define CFG_PLC_MEM_SIZE    10000  /* index 3: PLC memory size [registers] */
 #define CFG_CHANNELS        4      /* index 17: channels in use (Config.NumberOfChannels is 8) */
 #define CFG_AXES            16     /* index 21: axes in use (Config.NumberOfAxes is 32) */

@@ -25,7 +25,7 @@ API int32_t GetConfigRtParam(int32_t index)
 {
     switch (index) {
     case 0:  return CFG_TIME_SLICE_US;
-    case 1:  return CFG_PLC_PERIOD_US;
+    case 1:  return CFG_PLC_PERIOD_MS;
     case 3:  return CFG_PLC_MEM_SIZE;
     case 17: return CFG_CHANNELS;
     case 21: return CFG_AXES;

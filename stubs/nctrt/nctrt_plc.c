@@ -2,7 +2,9 @@
  * Stand-in for the CNC controller's real-time runtime DLLs (see nctrt.h); not the real controller.
  * PLC: memory (registers, bits, doubles), start/stop/status, NVRAM file save/load, PLC buttons/messages,
  * the symbol tables, the oscilloscope and the logic analyser. The oscilloscope and the analyser run a
- * sampling thread while started and record the chosen PLC memory sources.
+ * sampling thread while started and record the chosen PLC memory sources. PlcStart loads the compiled
+ * program (<name>.pl0, <name>.pl1) and, while the PLC runs, a thread executes its bit logic every PLC
+ * cycle and keeps each command's result for GetCmdOut.
  * Callers: 002_AlnoTo/src/Direct/PLC/ (the DLL classes), Direct/Service/OscilloscopeDLL.cs, Direct/Service/LogicAnalyzerDLL.cs.
  */
 #define _GNU_SOURCE
@@ -61,19 +63,26 @@ API int32_t PlcSetDouble(int32_t addr, double value)
 /* ======================================= PLC states ===================================================== */
 
 static wch *g_plc_name;
+static int prg_load(const wch *name);
+static void prg_run(int on);
 
+/* loads <PlcName>.pl0 (and .pl1 when there is one) and runs it; refuses when the main program is missing */
 API int32_t PlcStart(const wch *PlcName)
 {
+    prg_run(0);
+    if (!prg_load(PlcName ? PlcName : W_EMPTY)) return 0;
     LOCK();
     free(g_plc_name);
     g_plc_name = w_dup(PlcName ? PlcName : W_EMPTY);
     g_plc_status = 1;
     UNLOCK();
+    prg_run(1);
     return 1;
 }
 
 API int32_t PlcStop(void)
 {
+    prg_run(0);
     LOCK();
     g_plc_status = 0;
     UNLOCK();
@@ -112,10 +121,9 @@ API int32_t PlcLoadNVRam(const wch *NVRamFileName)
         g_plc_status = 1;
     }
     UNLOCK();
+    if (n > 0) prg_run(1);
     return n > 0 ? 1 : 0;
 }
-
-API int32_t GetCmdOut(int32_t ch, int32_t commandNumber) { (void)ch; (void)commandNumber; return 0; }
 
 typedef int32_t (*plc_open_window_cb)(int32_t iWindowId, int32_t iCh, int32_t iParam1, int32_t iParam2);
 static plc_open_window_cb g_open_window;
@@ -139,17 +147,34 @@ API int32_t PlcGetMsg(uint32_t *val, uint32_t index)
     return 1;
 }
 
-/* PLC symbol table of the NC (VELRETORRtlib): this controller defines none */
-API int32_t GetNCSymbolTableSize(void) { return 0; }
+/* PLC symbol table of the NC (VELRETORRtlib): the registers the controller itself keeps in PLC memory,
+ * written by the PLC cycle below (index: register, type: bit, -1 for a whole register) */
+#define NC_RUN_REG 9990
+#define NC_CYCLES_REG 9991
+static const struct { const char *name; int32_t index, type; const char *comment; } NCSYMB[] = {
+    { "NC_PLC_RUN",    NC_RUN_REG,    0,  "PLC program running" },
+    { "NC_PLC_CYCLES", NC_CYCLES_REG, -1, "PLC cycles since start" },
+};
+#define NNCSYMB ((int)(sizeof NCSYMB / sizeof NCSYMB[0]))
+static wch *g_ncsymb[NNCSYMB][2];
+
+API int32_t GetNCSymbolTableSize(void) { return NNCSYMB; }
 
 API uint8_t GetPlcSymb(uint32_t i, const wch **name, int32_t *index, int32_t *type, const wch **comment)
 {
-    (void)i;
-    if (name) *name = W_EMPTY;
-    if (index) *index = 0;
-    if (type) *type = 0;
-    if (comment) *comment = W_EMPTY;
-    return 0;
+    LOCK();
+    if (!g_ncsymb[0][0])
+        for (int k = 0; k < NNCSYMB; k++) {
+            g_ncsymb[k][0] = w_from_ascii(NCSYMB[k].name);
+            g_ncsymb[k][1] = w_from_ascii(NCSYMB[k].comment);
+        }
+    UNLOCK();
+    int ok = i < (uint32_t)NNCSYMB;
+    if (name) *name = ok ? g_ncsymb[i][0] : W_EMPTY;
+    if (index) *index = ok ? NCSYMB[i].index : 0;
+    if (type) *type = ok ? NCSYMB[i].type : 0;
+    if (comment) *comment = ok ? g_ncsymb[i][1] : W_EMPTY;
+    return (uint8_t)ok;
 }
 
 /* ======================================= scope symbols (sources) ======================================== */
@@ -273,6 +298,190 @@ static void sampler_stop(sampler *s)
     s->running = 0;
     s->stop_req = 0;
     UNLOCK();
+}
+
+/* ======================================= PLC program ==================================================== */
+
+/* The compiled program as the editor writes it (MelbeDor.Commands.CommandArg): one 170-byte little-endian
+ * record per command, code 0 ends the program; .pl0 is channel 0 (main), .pl1 channel 1 (interrupt).
+ * The stand-in executes the bit logic on a stack, as the compiler balances it (DeltaSp): LD pushes, OR/AND
+ * and their NOT forms work on the top, OR LD/AND LD join the two top entries, OUT/SET/RST and DRAIN write
+ * and pop, the integer and floating compare relays push their result. Any other command leaves the stack
+ * as it is. Each command's result (the top after it, or the value written) is kept for GetCmdOut. */
+#define PRG_REC 170
+#define PRG_STACK 128
+
+typedef struct { int32_t code, addr0, type0, addr1, type1; uint32_t mask0; double d0, d1; } prg_cmd;
+
+static struct {
+    sampler smp;
+    prg_cmd *cmd[2];
+    int n[2];
+    uint8_t *out[2], *prev[2];          /* result and, for edges, the contact's level in the last cycle */
+} prg;
+
+static int32_t rd32(const uint8_t *p) { return (int32_t)((uint32_t)p[0] | (uint32_t)p[1] << 8 | (uint32_t)p[2] << 16 | (uint32_t)p[3] << 24); }
+static double rdd(const uint8_t *p) { double d; memcpy(&d, p, sizeof d); return d; }
+
+/* the controller takes the Windows path the HMI gives: '\\' separates folders */
+static int prg_read(const wch *name, const char *ext, prg_cmd **cmd, int *n)
+{
+    char *base = w_to_utf8(name);
+    size_t len = strlen(base);
+    char *fn = malloc(len + strlen(ext) + 1);
+    for (size_t i = 0; i <= len; i++) fn[i] = base[i] == '\\' ? '/' : base[i];
+    strcat(fn, ext);
+    free(base);
+    FILE *f = fopen(fn, "rb");
+    free(fn);
+    *cmd = NULL; *n = 0;
+    if (!f) return 0;
+    uint8_t r[PRG_REC];
+    while (fread(r, 1, PRG_REC, f) == PRG_REC) {
+        prg_cmd *c = realloc(*cmd, (size_t)(*n + 1) * sizeof **cmd);
+        if (!c) break;
+        *cmd = c;
+        c += *n;
+        c->code = rd32(r); c->addr0 = rd32(r + 4); c->mask0 = (uint32_t)rd32(r + 8); c->type0 = rd32(r + 16);
+        c->addr1 = rd32(r + 24); c->type1 = rd32(r + 36); c->d0 = rdd(r + 81); c->d1 = rdd(r + 89);
+        ++*n;
+        if (c->code == 0) break;
+    }
+    fclose(f);
+    return 1;
+}
+
+static int prg_load(const wch *name)
+{
+    prg_cmd *cmd[2]; int n[2];
+    if (!prg_read(name, ".pl0", &cmd[0], &n[0])) return 0;
+    prg_read(name, ".pl1", &cmd[1], &n[1]);
+    LOCK();
+    for (int ch = 0; ch < 2; ch++) {
+        free(prg.cmd[ch]); free(prg.out[ch]); free(prg.prev[ch]);
+        prg.cmd[ch] = cmd[ch]; prg.n[ch] = n[ch];
+        prg.out[ch] = calloc((size_t)n[ch] + 1, 1);
+        prg.prev[ch] = calloc((size_t)n[ch] + 1, 1);
+    }
+    UNLOCK();
+    return 1;
+}
+
+#define T_CONST 0x01
+#define T_DCONST 0x02
+#define T_BIT 0x04
+
+static int32_t reg(int32_t a) { return a >= 0 && a < CFG_PLC_MEM_SIZE ? g_plc_mem[a] : 0; }
+static double dbl(int32_t a) { double d = 0; if (a >= 0 && a + 1 < CFG_PLC_MEM_SIZE) memcpy(&d, &g_plc_mem[a], sizeof d); return d; }
+static int32_t ival(int32_t a, int32_t t) { return (t & T_CONST) ? a : reg(a); }
+static double fval(int32_t a, int32_t t, double d) { return (t & T_DCONST) ? d : dbl(a); }
+
+static void put_bit(const prg_cmd *c, int v)
+{
+    if (c->addr0 < 0 || c->addr0 >= CFG_PLC_MEM_SIZE) return;
+    if (v) g_plc_mem[c->addr0] |= (int32_t)c->mask0;
+    else g_plc_mem[c->addr0] &= ~(int32_t)c->mask0;
+}
+
+/* one cycle of a channel; lock held */
+static void prg_scan(int ch)
+{
+    int st[PRG_STACK], sp = 0;
+#define TOP (sp > 0 ? st[sp - 1] : 0)
+#define PUSH(v) do { int v_ = (v); if (sp < PRG_STACK) st[sp++] = v_; } while (0)
+#define POP() (sp > 0 ? st[--sp] : 0)
+    for (int i = 0; i < prg.n[ch]; i++) {
+        const prg_cmd *c = &prg.cmd[ch][i];
+        int code = c->code, r;
+        if (code == 0) break;
+        if (code >= 1 && code <= 59 && code % 10 != 0) {          /* LD, LD NOT, OR, OR NOT, AND, AND NOT */
+            int k = code % 10, op = code / 10;
+            int level = (k >= 5 && k <= 8) ? reg(c->addr0) != 0 : (reg(c->addr0) & (int32_t)c->mask0) != 0;
+            int v = level;
+            if (k == 3 || k == 7) v = level && !prg.prev[ch][i];   /* Difu */
+            if (k == 4 || k == 8) v = !level && prg.prev[ch][i];   /* Difd */
+            prg.prev[ch][i] = (uint8_t)level;
+            if (op & 1) v = !v;
+            if (op < 2) PUSH(v);
+            else if (op < 4) { int t = POP(); PUSH(t || v); }
+            else { int t = POP(); PUSH(t && v); }
+            r = TOP;
+        } else if (code == 101 || code == 102) {                   /* OR LD, AND LD */
+            int b = POP(), a = POP();
+            PUSH(code == 101 ? (a || b) : (a && b));
+            r = TOP;
+        } else if ((code >= 61 && code <= 63) || (code >= 71 && code <= 73)) {   /* OUT, OUT NOT */
+            r = POP();
+            put_bit(c, code < 70 ? r : !r);
+        } else if (code == 121 || code == 122 || code == 0x102 || code == 0x103) { /* SET, RST */
+            r = POP();
+            if (r) put_bit(c, code == 121 || code == 0x102);
+        } else if (code == 64 || code == 0x100) {                  /* OUT auto, DRAIN */
+            r = POP();
+        } else if (code >= 0x120 && code <= 0x125) {               /* CEQ, CGT, CLT, CNE, CGE, CLE */
+            int32_t a = ival(c->addr0, c->type0), b = ival(c->addr1, c->type1);
+            static const int8_t want[6][3] = { {0,1,0}, {0,0,1}, {1,0,0}, {1,0,1}, {0,1,1}, {1,1,0} };
+            r = want[code - 0x120][a < b ? 0 : a == b ? 1 : 2];
+            PUSH(r);
+        } else if (code >= 0x128 && code <= 0x12D) {               /* FLEQ, FLGT, FLLE, FLNE, FLLT, FLGE */
+            double a = fval(c->addr0, c->type0, c->d0), b = fval(c->addr1, c->type1, c->d1);
+            static const int8_t want[6][3] = { {0,1,0}, {0,0,1}, {1,1,0}, {1,0,1}, {1,0,0}, {0,1,1} };
+            r = want[code - 0x128][a < b ? 0 : a == b ? 1 : 2];
+            PUSH(r);
+        } else {
+            r = TOP;
+        }
+        prg.out[ch][i] = (uint8_t)(r != 0);
+    }
+#undef TOP
+#undef PUSH
+#undef POP
+}
+
+static void *prg_thread(void *arg)
+{
+    (void)arg;
+    struct timespec t;
+    clock_gettime(CLOCK_MONOTONIC, &t);
+    for (;;) {
+        LOCK();
+        int go = !prg.smp.stop_req;
+        if (go) {
+            g_plc_mem[NC_RUN_REG] |= 1;
+            g_plc_mem[NC_CYCLES_REG]++;
+            prg_scan(0);
+            prg_scan(1);
+        }
+        UNLOCK();
+        if (!go) break;
+        sleep_until(&t, (int64_t)CFG_PLC_PERIOD_MS * 1000000);
+    }
+    return NULL;
+}
+
+/* the cycle runs while the PLC runs; stopping clears the results (no power flows) */
+static void prg_run(int on)
+{
+    sampler_stop(&prg.smp);
+    LOCK();
+    g_plc_mem[NC_RUN_REG] &= ~1;
+    if (on) g_plc_mem[NC_CYCLES_REG] = 0;
+    for (int ch = 0; ch < 2; ch++)
+        if (prg.out[ch]) memset(prg.out[ch], 0, (size_t)prg.n[ch] + 1);
+    if (on && prg.cmd[0]) {
+        prg.smp.stop_req = 0;
+        prg.smp.running = pthread_create(&prg.smp.th, NULL, prg_thread, NULL) == 0;
+    }
+    UNLOCK();
+}
+
+/* the result of command commandNumber of the channel's program in the last cycle */
+API int32_t GetCmdOut(int32_t ch, int32_t commandNumber)
+{
+    LOCK();
+    int32_t r = ch >= 0 && ch < 2 && commandNumber >= 0 && commandNumber < prg.n[ch] ? prg.out[ch][commandNumber] : 0;
+    UNLOCK();
+    return r;
 }
 
 /* ======================================= oscilloscope =================================================== */
@@ -520,7 +729,7 @@ static void *an_thread(void *arg)
     clock_gettime(CLOCK_MONOTONIC, &t);
     for (;;) {
         LOCK();
-        int64_t period = (int64_t)(an.plcTime ? CFG_PLC_PERIOD_US : CFG_TIME_SLICE_US) * 1000;
+        int64_t period = (int64_t)(an.plcTime ? CFG_PLC_PERIOD_MS * 1000 : CFG_TIME_SLICE_US) * 1000;
         int go = !an.smp.stop_req && an_sample();
         if (!go) { an.ready = 1; an.started = 0; an.stopTime = an.time; }
         UNLOCK();
@@ -583,6 +792,6 @@ API int32_t GetAnalTrigTime(void) { return an.trigTime; }
 API int32_t GetAnalStopTime(void) { return an.stopTime; }
 API int32_t GetSizeOfAnalPuff(void) { return AN_N; }
 API int32_t GetAnalTime(void) { return an.time; }
-API int32_t GetAnalCycle(void) { LOCK(); an_ensure(); int32_t c = an.plcTime ? CFG_PLC_PERIOD_US : CFG_TIME_SLICE_US; UNLOCK(); return c; }
+API int32_t GetAnalCycle(void) { LOCK(); an_ensure(); int32_t c = an.plcTime ? CFG_PLC_PERIOD_MS * 1000 : CFG_TIME_SLICE_US; UNLOCK(); return c; }
 API uint8_t GetAnalUsed(int32_t index) { return index >= 0 && index < AN_LINES && an_init_done && an.src[index] >= 0; }
 API void SetAnalTime(int32_t plc) { LOCK(); an_ensure(); an.plcTime = plc != 0; UNLOCK(); }

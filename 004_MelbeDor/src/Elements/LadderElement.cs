@@ -93,7 +93,8 @@ namespace MelbeDor.Elements
 
 		protected bool CommandNumberOK()
 		{
-			return(fCommandNumber != -1);
+			// also a command compiled now (fCommandNumber is only set by reading CommandNumber or the file)
+			return(fCommandNumber != -1 || (Command != null && Command.CommandNumber != -1));
 		}
 		protected int CommandNumber
 		{
