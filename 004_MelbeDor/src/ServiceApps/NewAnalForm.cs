@@ -30,6 +30,8 @@ namespace ServiceApps
     private System.Windows.Forms.HScrollBar hScrollBar1;
     private int markPx = 1;
     private double sampleT = Config.RT_PlcPeriod*0.001;
+    // Mono validates every child when the window closes (.NET CF did not): one "not translated" message per source
+    public override bool ValidateChildren() { return true; }
     #region CONSTRUCTOR
     //**********************************************************
     public NewAnalForm()

@@ -122,6 +122,9 @@ namespace ServiceApps
         private string strPathSco = ""; //ha nincs kiválasztva file akkor ez :-)
         int markerMoveMul = 1;
 
+		// Mono validates every child when the window closes (.NET CF did not): one "not translated" message per source
+		public override bool ValidateChildren() { return true; }
+
 		public NewOscilloscopeForm()
 		{
             ChannelIndex = -1;

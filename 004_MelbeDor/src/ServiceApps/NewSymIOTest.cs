@@ -132,6 +132,9 @@ namespace ServiceApps
             this.ResumeLayout(false);
         }
 
+        // Mono validates every child when the window closes (.NET CF did not): one "not translated" message per source
+        public override bool ValidateChildren() { return true; }
+
         public NewSymIOTest()
         {
             this.ChannelIndex = -1;
