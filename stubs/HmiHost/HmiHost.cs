@@ -32,7 +32,8 @@ namespace HmiHost
             panel.Dock = DockStyle.Fill;
             Controls.Add(panel);
 
-            Add("PLC", () => new MelbeDor.PlcForm());
+            // the shell lets the form stop the PLC (the form itself checks access and the machine state first)
+            Add("PLC", () => { MelbeDor.PlcForm f = new MelbeDor.PlcForm(); f.SetEnableCallBack(() => true); return f; });
             Add("Watch", () => new MelbeDor.WatchTest());
             Add("Oscilloscope", () => new ServiceApps.NewOscilloscopeForm());
             Add("Logic analyser", () => new ServiceApps.NewAnalForm());
