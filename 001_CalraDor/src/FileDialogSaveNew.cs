@@ -164,7 +164,7 @@ namespace CalraDor
 				{
 					try
 					{
-						if (saveForm.FileName.IndexOf("\\") != -1)
+						if (saveForm.FileName.IndexOf(Path.DirectorySeparatorChar) != -1)	// the dialog joins with the system's separator
 						{
 							return saveForm.FileName;
 						}
