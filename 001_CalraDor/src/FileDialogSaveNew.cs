@@ -153,9 +153,9 @@ namespace CalraDor
 					else
 					{
 						string sAddDivStr = "";
-						if( strInitDir.Length > 0 && strInitDir[strInitDir.Length-1] != '\\')
+						if( strInitDir.Length > 0 && strInitDir[strInitDir.Length-1] != Path.DirectorySeparatorChar)
 						{
-							sAddDivStr = "\\";
+							sAddDivStr = Path.DirectorySeparatorChar.ToString();	// '\\' on CE, '/' under Mono
 						}
 						return strInitDir + sAddDivStr + strFileName;
 					}
@@ -164,7 +164,7 @@ namespace CalraDor
 				{
 					try
 					{
-						if (saveForm.FileName.IndexOf("\\") != -1)
+						if (saveForm.FileName.IndexOf(Path.DirectorySeparatorChar) != -1)  // the touch dialog gives the full name, joined with the system separator
 						{
 							return saveForm.FileName;
 						}

@@ -220,7 +220,7 @@ namespace MelbeDor
             {
                 Assembly myAssembly = Assembly.GetExecutingAssembly();
                 string path = myAssembly.ManifestModule.FullyQualifiedName;
-                int pos = path.LastIndexOf("\\");
+                int pos = path.LastIndexOf(Path.DirectorySeparatorChar);
                 path = path.Remove(pos, path.Length - pos);
 
                 for (int i = 0; i < 13; i++)
@@ -334,7 +334,7 @@ namespace MelbeDor
             get { return fPlcDirName + fPlcFileName; }
             set
             {
-                string h = value;
+                string h = value.Replace('\\', Path.DirectorySeparatorChar);  // the code joins with '\\'; under Mono the separator is '/'
                 int i;
                 for (i = h.Length - 1; i >= 0; i--) if (h[i] == '.') break;
                 if (i > 0) //extension exist
@@ -344,7 +344,7 @@ namespace MelbeDor
 
                 for (i = h.Length - 1; i >= 0; i--)
                 {
-                    if (h.Substring(i, 1) == "\\") break;
+                    if (h[i] == Path.DirectorySeparatorChar) break;
                 }
                 if (i >= 0)  //path+file
                 {
@@ -354,7 +354,7 @@ namespace MelbeDor
                 else
                 {
                     fPlcDirName = fPlcDirNameDefault;
-                    fPlcFileName = "\\" + h;
+                    fPlcFileName = Path.DirectorySeparatorChar + h;
                     if (h.Length == 0) fPlcFileName = "";
                 }
                 try

@@ -374,7 +374,7 @@ namespace MelbeDor
                 if (fPlcFileName.Length > 1)
                 {
                     string FileName = fPlcFileName;
-                    if (fPlcFileName[0] == '\\')
+                    if (fPlcFileName[0] == Path.DirectorySeparatorChar)
                         FileName = fPlcFileName.Substring(1);
                     saveFileDialogPlc.FileName = FileName + fPlcFileExt;
                 }
@@ -413,7 +413,7 @@ namespace MelbeDor
                 if (fPlcFileName.Length > 1)
                 {
                     string FileName = fPlcFileName;
-                    if (fPlcFileName[0] == '\\')
+                    if (fPlcFileName[0] == Path.DirectorySeparatorChar)
                         FileName = fPlcFileName.Substring(1);
                     saveFileDialogPlc.FileName = FileName + fPlcFileExt;
                 }
