@@ -193,6 +193,32 @@ namespace Hmi.Tests
                 Assert.Equal(42, Mem(930));
                 Assert.Equal("42", value.Text);
 
+                // the PLC forbids service writes (NCAccessProtect[12]): the write is refused with a message
+                string refused = null;
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+                answer.Interval = 100;
+                answer.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f.GetType().Name == "MessageForm" && f.AcceptButton != null)
+                        {
+                            answer.Stop();
+                            refused = ((Control)Field(f, "textLabel")).Text;
+                            ((Button)f.AcceptButton).PerformClick();
+                            return;
+                        }
+                };
+                AlnoTo.Common.State.NCAccessProtect.IntNumber = 1 << 12;
+                answer.Start();
+                try
+                {
+                    editor.Text = "7";
+                    Call(form, "textBox_KeyDown", editor, new KeyEventArgs(Keys.Return));
+                }
+                finally { AlnoTo.Common.State.NCAccessProtect.IntNumber = 0; answer.Dispose(); }
+                Assert.Equal(42, Mem(930));
+                Assert.Contains(AlnoTo.Language.AccessPlc12_SVRC, refused);
+
                 Call(form, "miFullSym_Command");
                 Assert.NotNull(io);
                 io.SetAbsolutSelectedLineIndex(930, 1);
