@@ -62,7 +62,7 @@ namespace MelbeDor.Elements
 			}
 		}
 
-		public override void UndoElemIndex2nd()
+		public override void UndoElemIndex()
 		{
 			Arg2.UndoElemIndex();
 		}

@@ -44,7 +44,7 @@ namespace MelbeDor.Elements
             get { return Arg2.ElemIndex; }
             set { Arg2.ElemIndex = value; }
         }
-        public override void UndoElemIndex2nd()
+        public override void UndoElemIndex()
         {
             Arg2.UndoElemIndex();
         }

@@ -54,7 +54,7 @@ namespace MelbeDor.Elements
 				Arg2.ElemIndex = value;
 			}
 		}
-		public override void UndoElemIndex2nd()
+		public override void UndoElemIndex()
 		{
 			Arg2.UndoElemIndex();
 		}
