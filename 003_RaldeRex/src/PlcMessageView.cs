@@ -1397,6 +1397,8 @@ namespace RaldeRex
                     if (index1 < 0)
                       {
                       strLanguage = line;
+                      if (strLanguage == "en-GB")
+                        strLanguage = "en-US";
                       index2 = -1;
                       for (int j = 0; j < comboBox1.Items.Count; j++)
                         {

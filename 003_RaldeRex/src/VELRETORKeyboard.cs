@@ -664,6 +664,7 @@ namespace RaldeRex
             if (fileVersion > 22)
             {
                 BmpSize = br.ReadInt32();
+                Clear();    // the pictures at the file's size (Clear above made them at the old one)
 
                 nSpecRows = br.ReadInt32();
             }

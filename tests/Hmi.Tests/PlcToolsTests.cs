@@ -131,6 +131,20 @@ namespace Hmi.Tests
         }
 
         [Fact]
+        public void J12_MslImportTakesAnEnGbLanguageAsEnUs()
+        {
+            var form = new QuareLin.PCForm();
+            object view = Field(form, "plcMessageView1");
+            ((ComboBox)Field(view, "comboBox1")).SelectedItem = "en-US";
+            string dir = NewDir();
+            using (var bw = new BinaryWriter(File.Create(Path.Combine(dir, "in.msl"))))
+                foreach (string s in new[] { "en-GB", "007 $2 Door open", "EndLanguageErrorText", "EndAllErrorText" }) bw.Write(s);
+            Press(view, "BImportAll_Click", dir, "in.msl");
+            Press(view, "BExport_Click", dir, "out.mes");
+            Assert.Contains("007 $2 Door open", File.ReadAllText(Path.Combine(dir, "out.mes")));
+        }
+
+        [Fact]
         public void J13_MCodesImportFromMcdAndExportBack()
         {
             var form = new QuareLin.PCForm();
@@ -194,6 +208,37 @@ namespace Hmi.Tests
             using (Bitmap back = new Bitmap(Path.Combine(dir, "ExportAx02.bmp")))
                 Assert.Equal(Color.Red.ToArgb(), back.GetPixel(size / 2, size / 2).ToArgb());
         }
+        [Fact]
+        public void J14_KeyboardPicturesOpenAtTheFilesSize()
+        {
+            var form = new QuareLin.PCForm();
+            object kb = Field(form, "velretorKeyboard1");
+            kb.GetType().GetField("BmpSize", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(kb, 48);   // a file made with 48-pixel keys
+            ((RaldeRex.VELRETORKeyboard)kb).Clear();
+            string dir = NewDir();
+            using (Bitmap red = new Bitmap(48, 48))
+            {
+                using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+                red.Save(Path.Combine(dir, "key.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
+            }
+            FieldInfo last = kb.GetType().GetField("LastAxSelected", BindingFlags.Instance | BindingFlags.NonPublic);
+            last.SetValue(kb, 2);
+            Press(kb, "BLoad_Click", dir, "key.bmp");
+            var ms = new MemoryStream();
+            form.PlcProgram.SaveAllLadder(false, new BinaryWriter(ms), "t.plc");
+
+            var other = new QuareLin.PCForm();
+            ms.Position = 0;
+            other.PlcProgram.OpenAllLadder(new BinaryReader(ms), false);
+            last.SetValue(Field(other, "velretorKeyboard1"), 2);
+            Press(Field(other, "velretorKeyboard1"), "BExport_Click", dir, null);
+            using (Bitmap back = new Bitmap(Path.Combine(dir, "ExportAx02.bmp")))
+            {
+                Assert.Equal(48, back.Width);
+                Assert.Equal(Color.Red.ToArgb(), back.GetPixel(45, 45).ToArgb());
+            }
+        }
+
             [Fact]
         public void J11_LanguageMenuAndRefreshInterval()
         {
