@@ -139,7 +139,6 @@ namespace MelbeDor
                     if (tabControl2.SelectedIndex == 1) {
                         RefreshPLCReview_tab2();
                     }
-                }
 				Modified = false;	//	20110922
 
                 Compiled = false;                           //  20120713
@@ -147,6 +146,7 @@ namespace MelbeDor
 					miSave.Enabled = false;
 					miSaveAs.Enabled = false;
 				}
+                }
 			}
 		}
 

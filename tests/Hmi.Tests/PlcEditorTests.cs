@@ -81,6 +81,33 @@ namespace Hmi.Tests
             Assert.Equal("0001.00", ladder.Elements[1, 0].ElemName);
             form.theUndoEngine.PerformRedo();
             Assert.Equal("0001.01", ladder.Elements[1, 0].ElemName);
+            // a new edit after an undo ends the redo chain
+            form.theUndoEngine.PerformUndo();
+            form.SetElemName(ladder.Elements[1, 0], "0001.02");
+            Assert.Equal(-1, form.theUndoEngine.PerformRedo());
+            Assert.Equal("0001.02", ladder.Elements[1, 0].ElemName);
+        }
+
+        [Fact]
+        public void J3_CancelledOpenKeepsTheEditsUnsaved()
+        {
+            PCForm form = new PCForm(new string[0]);
+            Draw(form, Rung);
+            PropertyInfo modified = typeof(PlcForm).GetProperty("Modified", BindingFlags.NonPublic | BindingFlags.Instance);
+            modified.SetValue(form, true, null);
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += delegate
+            {
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                    if (f is CalraDor.TouchOpenForm) f.DialogResult = DialogResult.Cancel;  // open dialog cancelled
+                    else if (f.GetType().Name == "MessageForm")  // "save changes?" answered No
+                        foreach (Control c in f.Controls)
+                            if (c is Button && c.Text == "No") { ((Button)c).PerformClick(); break; }
+            };
+            t.Start();
+            try { typeof(PlcForm).GetMethod("OpenButton_Command", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null); }
+            finally { t.Stop(); }
+            Assert.True((bool)modified.GetValue(form, null));
         }
 
         [Fact]
@@ -153,13 +180,13 @@ namespace Hmi.Tests
         [Fact]
         public void CompilerNeedsAJumpLabelAfterTheJump()
         {
-            PCForm form = new PCForm(new string[0]);
-            LadderDiagramCtrl ladder = Draw(form, "1,0,Opened,0001.00;2,0,Jmp,5");
+            PCForm form = new PCForm(new string[0]);  // 999 is the highest label
+            LadderDiagramCtrl ladder = Draw(form, "1,0,Opened,0001.00;2,0,Jmp,999");
             string error = null;
             ladder.CompileError += e => error = e;
             Assert.False(ladder.Compile(TempPlc("j.plc"), new ErrorBox()));
-            Assert.Contains("5", error);
-            Draw(form, "0,1,Right;1,1,Jme,5");
+            Assert.Contains("999", error);
+            Draw(form, "0,1,Right;1,1,Jme,999");
             Assert.True(ladder.Compile(TempPlc("j.plc"), new ErrorBox()));
         }
     }

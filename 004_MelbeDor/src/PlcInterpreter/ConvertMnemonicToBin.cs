@@ -44,9 +44,9 @@ namespace MelbeDor.PlcInterpreter
 				case PlcChannel.Main:       filepath = PlcFileName + ".pl0"; break;
 			}
 
-			// The table is indexed by label number, so labels 0 to 998 fit; -1 means no JME or SBN
+			// The table is indexed by label number, so labels 0 to 999 fit; -1 means no JME or SBN
 			// with that number was seen.
-			int [] jumpnums = new int[MAX_JMP_NUM]; // There are 999 numbers for jump command
+			int [] jumpnums = new int[MAX_JMP_NUM + 1]; // There are 999 numbers for jump command
 			for(int i=0; i<jumpnums.Length; i++)
 				jumpnums[i] = -1; // Not used label
 			eBx.progressBar1.Value += 1;

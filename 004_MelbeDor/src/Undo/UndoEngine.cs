@@ -70,6 +70,7 @@ namespace MelbeDor.Undo
 
         public void DoAction(Action a)
         {
+            theRedoStack.Empty();   // a new edit ends the redo chain
             theUndoStack.Push(a);
             try
             {
