@@ -7,31 +7,12 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using QuareLin;
 using Xunit;
+using static Hmi.Tests.Reflect;
 
 namespace Hmi.Tests
 {
     public class ExcelSymbolTests
     {
-        static object Field(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        static object Call(object o, string name, params object[] args)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (m != null) return m.Invoke(o, args);
-            }
-            throw new MissingMethodException(name);
-        }
-
         // Answers the modal windows that PCForm's own xls commands open: the file dialog gets the
         // file name, the layout dialog gets the sheet and layout and its button is pressed once,
         // and message boxes are answered Yes / OK.

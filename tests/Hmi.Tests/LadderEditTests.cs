@@ -10,6 +10,7 @@ using MelbeDor.Elements;
 using MelbeDor.Icons;
 using QuareLin;
 using Xunit;
+using static Hmi.Tests.Reflect;
 
 namespace Hmi.Tests
 {
@@ -17,26 +18,6 @@ namespace Hmi.Tests
     {
         static readonly string[] Groups = { "lineGroup", "outsGroup", "timGroup", "fixcompGroup", "floatcompGroup", "msgGroup",
             "movGroup", "adbGroup", "floatGroup", "convertGroup", "toolGroup", "sbsGroup" };
-
-        static object Call(object o, string name, params object[] a)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (m != null) return m.Invoke(o, a);
-            }
-            throw new MissingMethodException(name);
-        }
-
-        static object Field(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
 
         // Answers the modal windows: Question (line/column count) gets 1; NewCustomBox gets the name "LIM" and one wire
         // picked through its PickForm; message boxes are noted and closed with OK.

@@ -9,6 +9,7 @@ using MelbeDor.Elements;
 using Xunit;
 using States = AlnoTo.Direct.PLC.PLCStates;
 using Reg = AlnoTo.Direct.PLC.Registers;
+using static Hmi.Tests.Reflect;
 
 namespace Hmi.Tests
 {
@@ -17,14 +18,6 @@ namespace Hmi.Tests
     public class OnlinePlcTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        static object Call(object o, string name, params object[] args)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-                foreach (MethodInfo m in t.GetMethods(Any | BindingFlags.DeclaredOnly))
-                    if (m.Name == name && m.GetParameters().Length == args.Length) return m.Invoke(o, args);
-            throw new MissingMethodException(name);
-        }
 
         static object Get(object o, string name)
         {

@@ -6,31 +6,12 @@ using System.Reflection;
 using System.Windows.Forms;
 using MelbeDor;
 using Xunit;
+using static Hmi.Tests.Reflect;
 
 namespace Hmi.Tests
 {
     public class PlcToolsTests
     {
-        static object Field(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        static object Call(object o, string name, params object[] args)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (m != null) return m.Invoke(o, args);
-            }
-            throw new MissingMethodException(name);
-        }
-
 
         // Answers the modal windows the view's own buttons open: the touch file dialog gets the
         // file name (in the folder set beforehand) and message boxes are answered Yes / OK.

@@ -10,6 +10,7 @@ using NCTlib;
 using ServiceApps;
 using Xunit;
 using Reg = AlnoTo.Direct.PLC.Registers;
+using static Hmi.Tests.Reflect;
 
 namespace Hmi.Tests
 {
@@ -20,24 +21,6 @@ namespace Hmi.Tests
     public class ServiceToolsTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        static object Field(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Any | BindingFlags.DeclaredOnly);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        static object Call(object o, string name, params object[] args)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-                foreach (MethodInfo m in t.GetMethods(Any | BindingFlags.DeclaredOnly))
-                    if (m.Name == name && m.GetParameters().Length == args.Length) return m.Invoke(o, args);
-            throw new MissingMethodException(name);
-        }
 
         // a pick box row as the user fills it: source chosen in the combo, then address and bit typed, each validated
         static void Pick(object box, int source, int address, int bit)

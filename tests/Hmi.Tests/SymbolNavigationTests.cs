@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using MelbeDor;
 using QuareLin;
 using Xunit;
+using static Hmi.Tests.Reflect;
 
 namespace Hmi.Tests
 {
@@ -15,26 +16,6 @@ namespace Hmi.Tests
     public class SymbolNavigationTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        static object Field(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Any | BindingFlags.DeclaredOnly);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        static object Call(object o, string name, params object[] args)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethod(name, Any | BindingFlags.DeclaredOnly);
-                if (m != null) return m.Invoke(o, args);
-            }
-            throw new MissingMethodException(name);
-        }
 
         static void Menu(object form, string handler) { Call(form, handler, form, EventArgs.Empty); }
 

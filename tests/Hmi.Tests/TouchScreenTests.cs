@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using CalraDor;
 using NCTlib;
 using Xunit;
+using static Hmi.Tests.Reflect;
 
 namespace Hmi.Tests
 {
@@ -13,26 +14,6 @@ namespace Hmi.Tests
     public class TouchScreenTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        static object Field(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Any);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        static object Call(object o, string name, params object[] args)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethod(name, Any);
-                if (m != null) return m.Invoke(o, args);
-            }
-            throw new MissingMethodException(name);
-        }
 
         static void Pump(int ms)
         {
