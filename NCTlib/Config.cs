@@ -4,8 +4,8 @@
  * Values the controller configuration owns (AlnoTo.Direct.Config) are passed through, not kept
  * twice. Settings that the program changes are written to the registry under
  * RkeyMain\RegistryPathName (HKCU; Mono keeps it in a file), so they last to the next start.
- * Folders lie under the user's home folder (VELRETOR\...) and end with a backslash, as the
- * callers add file names straight to them.
+ * Folders lie under the user's home folder (VELRETOR\...) and end with the system's separator, as
+ * the callers add file names straight to them.
  */
 using System;
 using System.Collections.Generic;
@@ -56,14 +56,14 @@ namespace NCTlib
     private static string fPathBase;
 
     /// <summary>
-    /// A folder under the program's base folder, created when missing, with a closing backslash.
+    /// A folder under the program's base folder, created when missing, with a closing separator.
     /// </summary>
     private static string Folder(string name)
     {
       string p = Path.Combine(fPathBase, name);
       try { Directory.CreateDirectory(p); }
       catch { }
-      return p + "\\";
+      return p + Path.DirectorySeparatorChar;
     }
 
     private static string fPathNameConfig;

@@ -276,13 +276,13 @@ namespace NCTlib
     {
       IBackupSource src = VELRETORFormBase.LastActiveForm as IBackupSource;
       string name = "Backup_" + DateTime.Now.ToString("yyyyMMdd_HHmmss");
-      string target = Path.Combine(Config.PathBackup.TrimEnd('\\'), name);
+      string target = Path.Combine(Config.PathBackup.TrimEnd(Path.DirectorySeparatorChar), name);
       try
       {
         List<string[]> files = new List<string[]>();
-        Collect(Config.PathNameConfig.TrimEnd('\\'), Path.Combine(target, "Config"), DateTime.MinValue, files);
+        Collect(Config.PathNameConfig.TrimEnd(Path.DirectorySeparatorChar), Path.Combine(target, "Config"), DateTime.MinValue, files);
         if (days > 0)
-          Collect(Config.PathLogs.TrimEnd('\\'), Path.Combine(target, "Logs"), DateTime.Now.AddDays(-days), files);
+          Collect(Config.PathLogs.TrimEnd(Path.DirectorySeparatorChar), Path.Combine(target, "Logs"), DateTime.Now.AddDays(-days), files);
         Directory.CreateDirectory(target);
         File.WriteAllText(Path.Combine(target, "Description.txt"), src == null ? "" : src.GetTextDescription);
         for (int i = 0; i < files.Count; i++)

@@ -501,7 +501,7 @@ namespace CalraDor
         fFolder = "\\";
       }
 
-      if ((fFolder.Length > 0) && (fFolder[fFolder.Length - 1] != '\\'))
+      if ((fFolder.Length > 0) && (fFolder[fFolder.Length - 1] != '\\') && (fFolder[fFolder.Length - 1] != Path.DirectorySeparatorChar))
       {
         fFolder += '\\';
       }
@@ -512,7 +512,7 @@ namespace CalraDor
       System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
       DirectoryInfo di = new DirectoryInfo(fFolder);
       fFolder = di.FullName;
-      if ((fFolder.Length > 0) && (fFolder[fFolder.Length - 1] != '\\'))
+      if ((fFolder.Length > 0) && (fFolder[fFolder.Length - 1] != '\\') && (fFolder[fFolder.Length - 1] != Path.DirectorySeparatorChar))
       {
         fFolder += '\\';
       }

@@ -335,7 +335,7 @@ namespace CalraDor
                         strtemp = "\\" + strtemp;
                     }
 
-                    if (fFolder.Substring(fFolder.Length - 1, 1) == "\\" && strtemp.Substring(0, 1) == "\\")
+                    if ((fFolder.EndsWith("\\") || fFolder.EndsWith(Path.DirectorySeparatorChar.ToString())) && strtemp.Substring(0, 1) == "\\")
                     {
                         strtemp = strtemp.Remove(0, 1);
                     }
@@ -481,7 +481,7 @@ namespace CalraDor
                 fFolder = value;
                 if (fFolder.Length > 0)
                 {
-                    if (fFolder[fFolder.Length - 1] != '\\')
+                    if (fFolder[fFolder.Length - 1] != '\\' && fFolder[fFolder.Length - 1] != Path.DirectorySeparatorChar)
                     {
                         fFolder = fFolder + '\\';
                     }
@@ -1171,7 +1171,7 @@ namespace CalraDor
             DirectoryInfo dirfolder = new DirectoryInfo(tempfolder);
             if (dirfolder.Exists)
             {
-                if (tempfolder.LastIndexOf("\\") != (tempfolder.Length - 1))
+                if (tempfolder.LastIndexOf("\\") != (tempfolder.Length - 1) && !tempfolder.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 {
                     tempfolder = tempfolder + "\\";
                 }
