@@ -471,7 +471,7 @@ public class NewPickAndTranslateBox : UserControl
 		this.SymbolicLab.Text = s;
 		this.SymbolicIndex.Text = sInd;
 
-		translateButton_Click(this, null);	
+		if (s != "-") translateButton_Click(this, null);	
 	}
 
 	public void SetInitControls()

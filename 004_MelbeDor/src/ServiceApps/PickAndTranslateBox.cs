@@ -403,7 +403,7 @@ namespace ServiceApps
             }
             SymbolicLab.Text = str;
             SymbolicIndex.Text = index;
-            TranslateButton(this, null);
+            if (str != "-") TranslateButton(this, null);
         }
         public void SetInitControls()
         {
