@@ -36,6 +36,13 @@ namespace NCTlib
       KeyPreview = true;
     }
 
+    /// <summary>The arrow keys move no focus (.NET CF): they reach KeyDown, which the window previews.</summary>
+    protected override bool ProcessDialogKey(Keys keyData)
+    {
+      Keys k = keyData & Keys.KeyCode;
+      return k != Keys.Left && k != Keys.Right && k != Keys.Up && k != Keys.Down && base.ProcessDialogKey(keyData);
+    }
+
     #region soft keys
 
     /// <summary>The soft-key bar that serves this window; null when there is none.</summary>
