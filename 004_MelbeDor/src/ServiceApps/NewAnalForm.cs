@@ -571,6 +571,7 @@ namespace ServiceApps
         }
 
         Refresh();
+        Application.DoEvents();
         Bitmap bmp = WinCEAPI.GetDesktopImage(Bounds);
 
         if(bmp != null)

@@ -1015,6 +1015,7 @@ namespace ServiceApps
                     default: typePng = System.Drawing.Imaging.ImageFormat.Bmp; break; //1
                 }
                 this.Refresh();
+                Application.DoEvents();
                 Bitmap bit = WinCEAPI.GetDesktopImage(this.Bounds);
                 if (bit != null)
                 {
