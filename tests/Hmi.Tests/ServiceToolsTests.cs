@@ -135,6 +135,18 @@ namespace Hmi.Tests
                 Array rows = (Array)Field(Field(form, "analPickBoxes1"), "Boxes");
                 Pick(rows.GetValue(0), 1, 920, 2);                     // PLC_BIT R920.2 on row 0
                 Pick(rows.GetValue(1), 1, 920, 5);                     // PLC_BIT R920.5 on row 1
+                // the list is saved, cleared and opened again: rows entered by address (symbol "-") come back as saved
+                object boxes = Field(form, "analPickBoxes1");
+                MemoryStream file = new MemoryStream();
+                StreamWriter w = new StreamWriter(file);
+                Call(boxes, "Save", w);
+                w.Flush();
+                Call(form, "miAnalNew_Command");
+                System.Windows.Forms.Timer warned = new System.Windows.Forms.Timer();    // a "not translated" warning waits for OK
+                warned.Tick += delegate { foreach (Form f in Application.OpenForms) if (!f.InvokeRequired && f.GetType().Name == "MessageForm") { f.Close(); return; } };
+                warned.Start();
+                Call(boxes, "Open", new StreamReader(new MemoryStream(file.ToArray())));
+                warned.Dispose();
                 Reg.PlcSetReg(920, 4);                                 // bit 2 on, bit 5 off
                 Call(form, "menuitemStart_Command");
                 Thread.Sleep(50);
