@@ -341,7 +341,8 @@ namespace CalraDor
 
 		private void miOk_Command()
 		{
-			textBoxStart_LostFocus(null,null); textBoxStep_LostFocus(null,null);
+			textBoxStart_LostFocus(null,null);
+			textBoxStep_LostFocus(null,null);
 			string space="";
 			if (checkBoxSpace.Checked) space=" ";
 			if (parentForm!=null)

@@ -15,7 +15,7 @@ namespace CalraDor
     using System.Drawing;
     using System.Windows.Forms;
     using NCTlib;
-using NCTlib.Properties;
+    using NCTlib.Properties;
 
     public class SetSizeForm : TouchForm
     {

@@ -63,10 +63,9 @@ namespace CalraDor
         + (prTotal / 1024).ToString("N0", numberInfo) + " KB\r\n"
         + "free: " + (prFree / 1024).ToString("N0", numberInfo) + " KB";
       labelMemExtra.Text = "Info:\r\n"
-        + "Page size: " + iPageSize + " B, storage pages: " + iStorePages + ", program pages: " + iRamPage + "\r\n"
-        + "HMI working set: " + (Process.GetCurrentProcess().WorkingSet64 / 1024).ToString("N0", numberInfo) + " KB\r\n"
-        + "HMI managed memory: " + (GC.GetTotalMemory(false) / 1024).ToString("N0", numberInfo) + " KB\r\n"
-        + "Processors: " + Environment.ProcessorCount + ", " + Environment.OSVersion;
+        + "Page size: " + iPageSize + " B\r\n"
+        + labelMemStore.Text + " " + iStorePages + " pages\r\n"
+        + labelMemProg.Text + " " + iRamPage + " pages";
     }
 
     #endregion

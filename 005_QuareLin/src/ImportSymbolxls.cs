@@ -563,8 +563,7 @@ namespace QuareLin
 			RowEnd.Text = nRowEnd.ToString();
 
 			// The six-column layout is enabled only when nColEnd - nColStart is at least 5 (six
-			// columns, as ColumnStart_Validating checks; it was < 6, which refused a sheet of exactly
-			// six columns); otherwise the first layout is selected.
+			// columns, as ColumnStart_Validating checks); otherwise the first layout is selected.
 			if ((nColEnd - nColStart) < 5)
 			{
 				radioButton3.Enabled = false;

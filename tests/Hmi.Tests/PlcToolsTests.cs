@@ -78,7 +78,7 @@ namespace Hmi.Tests
             Assert.Equal(1, pasted.Items.Count);
             Assert.Equal("a lamp", pasted.GetSymb("Lamp").Comment);
         }
-            [Fact]
+        [Fact]
         public void J8_PrintPageDrawsTheLadderPageByPage()
         {
             var form = new QuareLin.PCForm();
@@ -136,7 +136,7 @@ namespace Hmi.Tests
             Press(view, "BExport_Click", dir, "out.mcd");
             Assert.Equal(new[] { "M8 $1 Coolant on", "M9 $1 Coolant off" }, File.ReadAllLines(Path.Combine(dir, "out.mcd")));
         }
-            [Fact]
+        [Fact]
         public void J6_FindAndReplaceAnOperandInTheLadder()
         {
             var form = new QuareLin.PCForm();
@@ -171,7 +171,7 @@ namespace Hmi.Tests
             Assert.Equal("Pump", ((TextBox[])Field(Field(other, "plcButtons1"), "TextBoxes"))[3].Text);
             Assert.Equal("line 4 press", ((TextBox)Field(other, "summaryBox")).Text);
         }
-            [Fact]
+        [Fact]
         public void J14_KeyboardPictureIsLoadedAndExported()
         {
             var form = new QuareLin.PCForm();
@@ -220,7 +220,7 @@ namespace Hmi.Tests
             }
         }
 
-            [Fact]
+        [Fact]
         public void J11_LanguageMenuAndRefreshInterval()
         {
             var form = new QuareLin.PCForm();
