@@ -150,11 +150,8 @@ namespace CalraDor
     /// </summary>
     private void btnDate_Click(object sender, EventArgs e)
     {
-      if (!bClickOk)
-      {
-        this.AllButtonOkClick(sender, e);
+      if (!bClickOk && !this.AllButtonOkClick(sender, e))
         return;
-      }
       if (!bChangeDate && !bChangeTime) return;
       DateTime d = monthCalendar.SelectionStart.Date;
       DateTime t = dateTimePicker.Value;
@@ -222,10 +219,7 @@ namespace CalraDor
     private void btnDispl_Click(object sender, EventArgs e)
     {
       if (!bClickOk)
-      {
         this.AllButtonOkClick(sender, e);
-        return;
-      }
       bool restart = false;
       try
       {
