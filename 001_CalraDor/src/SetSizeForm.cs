@@ -90,9 +90,10 @@ using NCTlib.Properties;
             }
             //~ TopMost kell legyen grafikus dialogoknak
             this.TopMost = true;
-            // Setting Checked raises CheckStateChanged, which fills both boxes from saveRect, so
-            // the dialog opens in percent mode with values already shown.
+            // The dialog opens in percent mode with both boxes filled from saveRect; Mono does
+            // not raise CheckStateChanged here, so the handler is called directly.
             this.checkBox1.Checked = true;
+            this.checkBox1_CheckStateChanged(this.checkBox1, EventArgs.Empty);
             base.OnLoad(e);
         }
         /// <summary>
