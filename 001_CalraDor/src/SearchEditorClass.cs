@@ -141,19 +141,13 @@ namespace CalraDor
             }
 			
             int iIndex = 0;
-            // The range start moves to just after a newline found from it, so numbering begins at
-            // a line start. A result of -1 means no newline was found, and a second search from 0
-            // is tried instead.
+            // The range start moves to just after the newline before it, so numbering begins at
+            // a line start. A result of -1 means no newline stands before it: the range starts at 0.
             iIndex = (int) fEditor.Invoke(fEditor.GetLastIndexOf, "\n", selStartLine);
             if (iIndex != -1)
                 selStartLine = iIndex + 1;
             else
-            {
                 selStartLine = 0;
-                iIndex = (int)fEditor.Invoke(fEditor.GetIndexOfPrev, "\n", selStartLine);
-                if (iIndex != -1)
-                    selStartLine = iIndex + 1;
-            }
 
             // The range end is capped at the newline index found from fullLength. An inverted
             // range returns here with nothing changed.
