@@ -60,8 +60,10 @@ namespace Hmi.Tests
                 ((Control)Field(w, "textBoxWhereto")).Text = "G2";
                 Call(w, "miSearchReplAll_Command");
                 Pump(1500);
+                w.TextRenumbering('N', "", 100, 5);
+                Pump(1500);
                 Call(w, "miFileSave_Command");
-                Assert.Equal("N10 G2 X1\r\nN20 G2 X2\r\n", File.ReadAllText(file));
+                Assert.Equal("N100 G2 X1\r\nN105 G2 X2\r\n", File.ReadAllText(file));
             }
             t.Dispose();
             File.Delete(file);
@@ -185,6 +187,12 @@ namespace Hmi.Tests
             }
             Assert.True(valid);
             Assert.Equal(-42.0, value);
+            using (SetSizeForm s = new SetSizeForm())
+            {
+                s.SetFormBounds(new System.Drawing.Rectangle(0, 0, 400, 300));
+                s.Show();
+                Assert.Equal((400 * 100 / Display.UserScreenClosedSideForm.Width).ToString(), ((Control)Field(s, "textBoxWidth")).Text);
+            }
         }
 
         [Fact]
@@ -201,8 +209,12 @@ namespace Hmi.Tests
                 int last = Config.LanguageStrings.Length - 1;
                 combo.SelectedIndex = last == combo.SelectedIndex ? 0 : last;
                 string want = Config.LanguageStrings[combo.SelectedIndex];
-                Call(f, "btnDispl_Click", f, EventArgs.Empty);
+                Call(f, "btnDispl_Click", Field(f, "btnDispl"), EventArgs.Empty);
                 Assert.Equal(want, (string)Config.RkeyMain.CreateSubKey(Config.RegistryPathName).GetValue("Language"));
+                DateTime day = DateTime.Today.AddDays(3);
+                ((MonthCalendar)Field(f, "monthCalendar")).SelectionStart = day;
+                Call(f, "btnDate_Click", Field(f, "btnDate"), EventArgs.Empty);
+                Assert.StartsWith(day.ToString("yyyy-MM-dd"), f.TextDateChange);
             }
             t.Dispose();
             rk = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
