@@ -44,7 +44,7 @@ namespace NCTlib
       radio = Radio,
       RadioBox = Radio,
       ItemRadioBtn = Radio,
-      /// <summary>A label; pressing it does nothing.</summary>
+      /// <summary>A key with no mode of its own: like Button, it runs its command.</summary>
       None = 4,
     }
 
@@ -91,7 +91,7 @@ namespace NCTlib
     /// <summary>Runs the key: toggles or checks it as its type says, then Click and Command.</summary>
     public void PerformCommand()
     {
-      if (!Enabled || fType == tItemMode.None) return;
+      if (!Enabled) return;
       if (fType == tItemMode.Switch)
       {
         Checked = !Checked;
