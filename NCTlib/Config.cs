@@ -63,7 +63,7 @@ namespace NCTlib
       string p = Path.Combine(fPathBase, name);
       try { Directory.CreateDirectory(p); }
       catch { }
-      return p + "\\";
+      return p + Path.DirectorySeparatorChar;
     }
 
     private static string fPathNameConfig;

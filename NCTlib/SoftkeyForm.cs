@@ -64,6 +64,11 @@ namespace NCTlib
         fMenu = value;
         if (fMenu != null && fMenu.ActiveMenu == null) fMenu.ActiveMenu = fMenu.MenuValue;
         ChangeText();
+        // a modal dialog disables the other windows while it runs, but the bar serves that dialog
+        // (the shell's bar was a window of its own): it takes its keys again once the dialog runs
+        Form f = FindForm();
+        if (f != null && f.IsHandleCreated)
+          f.BeginInvoke(new MethodInvoker(delegate { if (!f.IsDisposed && !f.Enabled) f.Enabled = true; }));
       }
     }
 

@@ -339,7 +339,7 @@ namespace NCTlib
     {
       Activ = true;
       if (KeyboardTarget) LastActiveForm = this;
-      if (softkeyForm != null && !softkeyForm.IsDisposed && softkeyForm.softkey != null)
+      if (KeyboardTarget && softkeyForm != null && !softkeyForm.IsDisposed && softkeyForm.softkey != null)
         softkeyForm.softkey.Menu = skeyAllMenu;
       base.OnActivated(e);
     }
@@ -403,7 +403,7 @@ namespace NCTlib
 
     /// <summary>
     /// False for windows that never take the on-screen keyboard's keys (the keyboard itself,
-    /// the side bar and its panels), so activating them keeps the last target window.
+    /// the side bar and its panels), so activating them keeps the last target window and the soft keys it shows.
     /// </summary>
     internal virtual bool KeyboardTarget
     {

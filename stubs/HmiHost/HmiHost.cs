@@ -24,6 +24,7 @@ namespace HmiHost
     {
         readonly FlowLayoutPanel panel = new FlowLayoutPanel();
         readonly Timer refresh = new Timer();
+        readonly SoftkeyForm keys = new SoftkeyForm();   // the shell's soft-key bar: the active window's menu
 
         public HostForm()
         {
@@ -45,7 +46,7 @@ namespace HmiHost
             Add("Settings", () => new StyleForm());
             Add("Extension code", () => new SecurityExtForm());
             Add("Window size", () => new SetSizeForm());
-            Add("Side buttons", () => new TouchSideButtonsForm());
+            Add("Side buttons", () => new SideBar());
             Button keypad = new Button();
             keypad.Text = "Numeric keypad";
             keypad.AutoSize = true;
@@ -70,8 +71,10 @@ namespace HmiHost
             AutoRefresh.LoadBaseData(dir, this);
             AlnoTo.Direct.Config.LoadConfigFromRt();
             AutoRefresh.CallRTInitialize();
+            AlnoTo.Parameters.Params.Init();   // the channels' parameters, which the editors' channel keys read
             ServiceApps.PlcScopeSymb.PlcScopeSymbInitRead();
             refresh.Start();
+            keys.Show();
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
@@ -87,13 +90,14 @@ namespace HmiHost
             Button b = new Button();
             b.Text = text;
             b.AutoSize = true;
-            b.Click += (s, e) => { Form f = create(); if (f != null) f.Show(); };
+            b.Click += (s, e) => { Form f = create(); if (f is VELRETORFormBase) ((VELRETORFormBase)f).softkeyForm = keys; if (f != null) f.Show(); };
             panel.Controls.Add(b);
         }
 
         // the editors and the viewer show the file given in Comment
         Form Open(VELRETORFormBase w, bool editor)
         {
+            w.softkeyForm = keys;
             FileDialogOpenNew d = new FileDialogOpenNew(w);
             d.InitialDirectory = NCTlib.Config.PathProgramPrimaryName;
             if (d.ShowDialog() != DialogResult.OK)
@@ -120,9 +124,35 @@ namespace HmiHost
             io.PlcSetBit += AlnoTo.Direct.PLC.Registers.PlcSetBit;
             io.PlcSetReg += AlnoTo.Direct.PLC.Registers.PlcSetReg;
             f.Controls.Add(io);
+            // the lines show the PLC memory that the refresh reads while the window is registered
+            EventHandler show = (s, e) => { for (int i = 0; i < io.LastNumberOfLines; i++) io.Lines[i].RegisterValue = (uint)AlnoTo.PLC.PLCStates.PlcMemory[io.Lines[i].RegisterName]; };
+            refresh.Tick += show;
+            f.FormClosed += (s, e) => refresh.Tick -= show;
             f.HandleCreated += (s, e) => AlnoTo.PLC.PLCStates.PlcMemFormList.Add(f.Handle);
             f.FormClosed += (s, e) => AlnoTo.PLC.PLCStates.PlcMemFormList.Remove(f.Handle);
             f.Show();
+        }
+    }
+
+    // the shell's side bar: its keys show and close the on-screen keyboard and a side form
+    class SideBar : TouchSideButtonsForm
+    {
+        public SideBar()
+        {
+            KeyboardForm = new TouchKeyboardForm();
+            ResizeToDisplay();
+            Key("Side form", () => { if (ActiveSideForm != null && ActiveSideForm.Visible) CloseSideForm(); else ShowSideForm(new TouchSideForm()); });
+            Key("Keyboard", () => { if (KeyboardForm.Visible) CloseKeyboardForm(); else ShowKeyboardForm(); });
+        }
+
+        void Key(string text, Action press)
+        {
+            Button b = new Button();
+            b.Text = text;
+            b.Font = new Font("Arial", 6F);
+            b.Size = new Size(Width - 4, 60);
+            b.Click += (s, e) => press();
+            Controls.Add(b);
         }
     }
 }
