@@ -121,7 +121,7 @@ namespace NCTlib
       if (v != null ? v.IsFolder : item.MenuItems.Count > 0)
       {
         fMenu.ActiveMenu = item;
-        if (v != null) v.PerformClick();
+        if (v != null) v.PerformCommand();
       }
       else if (v != null)
         v.PerformCommand();
