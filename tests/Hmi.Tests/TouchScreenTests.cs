@@ -45,6 +45,14 @@ namespace Hmi.Tests
             return file;
         }
 
+        // the host's soft-key bar showing the window's menu, as when the window is active
+        static SoftkeyBar Keys(VELRETORFormBase w)
+        {
+            w.softkeyForm = new SoftkeyForm();
+            w.softkeyForm.softkey.Menu = w.skeyAllMenu;
+            return w.softkeyForm.softkey;
+        }
+
         [Fact]
         public void J22_EditorWndReplacesAllAndSaves()
         {
@@ -56,11 +64,13 @@ namespace Hmi.Tests
                 w.Show();
                 Pump(300);
                 w.Comment = file;
+                SoftkeyBar keys = Keys(w);
+                keys.PressKey(2); keys.PressKey(5);                  // Edit, Search: the search fields show
                 ((Control)Field(w, "textBoxWhat")).Text = "G1";
                 ((Control)Field(w, "textBoxWhereto")).Text = "G2";
-                Call(w, "miSearchReplAll_Command");
+                keys.PressKey(3);                                    // Replace all
                 Pump(1500);
-                Call(w, "miFileSave_Command");
+                keys.Back(); keys.Back(); keys.PressKey(1); keys.PressKey(2);   // File, Save
                 Assert.Equal("N10 G2 X1\r\nN20 G2 X2\r\n", File.ReadAllText(file));
             }
             t.Dispose();
@@ -79,10 +89,12 @@ namespace Hmi.Tests
                 Pump(500);
                 w.Comment = file;
                 Pump(1500);
+                SoftkeyBar keys = Keys(w);
+                keys.PressKey(2); keys.PressKey(5);
                 ((Control)Field(w, "textBoxWhat")).Text = "X";
                 ((Control)Field(w, "textBoxWhereto")).Text = "Y";
-                Call(w, "miSearchReplAll_Command");
-                Call(w, "miFileSave_Command");
+                keys.PressKey(3);
+                keys.Back(); keys.Back(); keys.PressKey(1); keys.PressKey(2);
                 // the big editor saves on a worker thread
                 for (int i = 0; i < 50 && File.ReadAllText(file) != "G0 Y0\r\nG1 Y5\r\n"; i++)
                     Pump(100);
