@@ -40,9 +40,23 @@ namespace Hmi.Tests
         // a program in the folder where the editors may write
         static string Program(string text)
         {
-            string file = Config.PathProgramPrimaryName + "touchtest-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".nc";
+            string file;
+            using (TouchOpenForm d = new TouchOpenForm(null))   // named as the touch Open dialog names it
+            {
+                d.InitialDirectory = Config.PathProgramPrimaryName;
+                d.FileNameWithoutFolder = "touchtest-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".nc";
+                file = d.FileName;
+            }
             File.WriteAllText(file, text);
             return file;
+        }
+
+        // the host's soft-key bar showing the window's menu, as when the window is active
+        static SoftkeyBar Keys(VELRETORFormBase w)
+        {
+            w.softkeyForm = new SoftkeyForm();
+            w.softkeyForm.softkey.Menu = w.skeyAllMenu;
+            return w.softkeyForm.softkey;
         }
 
         [Fact]
@@ -56,13 +70,15 @@ namespace Hmi.Tests
                 w.Show();
                 Pump(300);
                 w.Comment = file;
+                SoftkeyBar keys = Keys(w);
+                keys.PressKey(2); keys.PressKey(5);                  // Edit, Search: the search fields show
                 ((Control)Field(w, "textBoxWhat")).Text = "G1";
                 ((Control)Field(w, "textBoxWhereto")).Text = "G2";
-                Call(w, "miSearchReplAll_Command");
+                keys.PressKey(3);                                    // Replace all
                 Pump(1500);
                 w.TextRenumbering('N', "", 100, 5);
                 Pump(1500);
-                Call(w, "miFileSave_Command");
+                keys.Back(); keys.Back(); keys.PressKey(1); keys.PressKey(2);   // File, Save
                 Assert.Equal("N100 G2 X1\r\nN105 G2 X2\r\n", File.ReadAllText(file));
             }
             t.Dispose();
@@ -81,10 +97,12 @@ namespace Hmi.Tests
                 Pump(500);
                 w.Comment = file;
                 Pump(1500);
+                SoftkeyBar keys = Keys(w);
+                keys.PressKey(2); keys.PressKey(5);
                 ((Control)Field(w, "textBoxWhat")).Text = "X";
                 ((Control)Field(w, "textBoxWhereto")).Text = "Y";
-                Call(w, "miSearchReplAll_Command");
-                Call(w, "miFileSave_Command");
+                keys.PressKey(3);
+                keys.Back(); keys.Back(); keys.PressKey(1); keys.PressKey(2);
                 // the big editor saves on a worker thread
                 for (int i = 0; i < 50 && File.ReadAllText(file) != "G0 Y0\r\nG1 Y5\r\n"; i++)
                     Pump(100);
