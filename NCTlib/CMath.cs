@@ -1,6 +1,6 @@
 /*
  * Small arithmetic helpers of the framework: hexadecimal text, single bits of a PLC word,
- * even/odd, the position of a control inside its form, and the service code check.
+ * even/odd, the position of a control on the screen, and the service code check.
  */
 using System;
 using System.Drawing;
@@ -58,7 +58,7 @@ namespace NCTlib
       return (number & 1) == 0;
     }
 
-    /// <summary>The control's position in the client area of its form.</summary>
+    /// <summary>The control's position on the screen: its form's place, caption and menu, and its place in the form.</summary>
     public static Point AbsoluteLocation(Control c)
     {
       Point p = new Point(0, 0);
@@ -67,7 +67,7 @@ namespace NCTlib
         p.Offset(c.Left, c.Top);
         c = c.Parent;
       }
-      return p;
+      return c == null ? p : new Point(c.Left + p.X, c.Top + c.Height - c.ClientSize.Height + p.Y);
     }
 
     /// <summary>

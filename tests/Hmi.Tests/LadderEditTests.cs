@@ -112,6 +112,12 @@ namespace Hmi.Tests
             {
                 // every icon of the 12 palette groups places its element (the custom icon: below)
                 PCForm palette = new PCForm(new string[0]);
+                palette.StartPosition = FormStartPosition.Manual;
+                palette.Location = new Point(300, 200);
+                palette.Show();
+                GroupIcon tim = (GroupIcon)Field(palette, "timGroup");  // its drop-down opens just below it
+                Call(tim, "comboBut_Click", Field(tim, "comboBut"), EventArgs.Empty);
+                Assert.Equal(palette.PointToClient(tim.PointToScreen(new Point(0, tim.Height))), tim.isf.Location);
                 int y = 0;
                 foreach (ToolBarIcon icon in Groups.SelectMany(g => ((GroupIcon)Field(palette, g)).iconList).Where(i => i.Elem != typeof(Custom)).ToList())
                 {
