@@ -192,7 +192,7 @@ namespace CalraDor
             }
             if (fFolder.Length > 0)
             {
-                if (this.fFolder[this.fFolder.Length - 1] != '\\')
+                if (this.fFolder[this.fFolder.Length - 1] != '\\' && this.fFolder[this.fFolder.Length - 1] != System.IO.Path.DirectorySeparatorChar)
                 {
                     fFolder += "\\";
                 }
@@ -232,7 +232,7 @@ namespace CalraDor
                         this.fFolder = di.Parent.FullName;
                         if (fFolder.Length > 0)
                         {
-                            if (this.fFolder[this.fFolder.Length - 1] != '\\')
+                            if (this.fFolder[this.fFolder.Length - 1] != '\\' && this.fFolder[this.fFolder.Length - 1] != System.IO.Path.DirectorySeparatorChar)
                             {
                                 fFolder += "\\";
                             }
