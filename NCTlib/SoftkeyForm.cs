@@ -1,7 +1,8 @@
 /*
  * The soft-key bar: a strip of touch keys at the bottom of the screen that shows the menu of
  * the active window (its skeyAllMenu). Each key is one entry of the current menu level; a
- * folder key opens its entries, the last key ("<") goes back one level. The function keys
+ * folder key opens its entries, the last key ("<") goes back one level (on the top level it is
+ * the ninth entry). The function keys
  * F1..F8 press the keys and Escape goes back, for windows that hand their keys to the bar.
  * The bar does not take the focus from the windows it serves.
  * It also asks for the security level of a command (GetPermissionsForForm) and makes the
@@ -41,7 +42,7 @@ namespace NCTlib
   [DesignerCategory("Code")]
   public class SoftkeyBar : Control
   {
-    /// <summary>Number of menu keys; one more key goes back a level.</summary>
+    /// <summary>Number of menu keys; one more key goes back a level, or is the ninth entry of the top level.</summary>
     public const int KeyCount = 8;
 
     private SkeyAllMenu fMenu;
@@ -95,7 +96,7 @@ namespace NCTlib
       Menu m = Level;
       if (m != null)
         foreach (MenuItem i in m.MenuItems)
-          if (i.Visible && l.Count < KeyCount) l.Add(i);
+          if (i.Visible && l.Count < (m is MenuItem ? KeyCount : KeyCount + 1)) l.Add(i);
       return l;
     }
 
@@ -108,7 +109,7 @@ namespace NCTlib
     /// <summary>Presses key i (0..KeyCount-1); KeyCount goes back a level.</summary>
     public void PressKey(int i)
     {
-      if (i == KeyCount)
+      if (i == KeyCount && Level is MenuItem)
       {
         Back();
         return;
