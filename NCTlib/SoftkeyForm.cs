@@ -106,7 +106,7 @@ namespace NCTlib
       return new Rectangle(i * w + 1, 1, w - 2, ClientSize.Height - 2);
     }
 
-    /// <summary>Presses key i (0..KeyCount-1); KeyCount goes back a level.</summary>
+    /// <summary>Presses key i (0..KeyCount-1); KeyCount goes back a level, or on the top level presses the ninth entry.</summary>
     public void PressKey(int i)
     {
       if (i == KeyCount && Level is MenuItem)
@@ -119,14 +119,11 @@ namespace NCTlib
       MenuItem item = items[i];
       if (!item.Enabled) return;
       VelretorMenuItem v = item as VelretorMenuItem;
-      if (v != null ? v.IsFolder : item.MenuItems.Count > 0)
-      {
-        fMenu.ActiveMenu = item;
-        if (v != null) v.PerformCommand();
-      }
-      else if (v != null)
+      bool folder = v != null ? v.IsFolder : item.MenuItems.Count > 0;
+      if (folder) fMenu.ActiveMenu = item;
+      if (v != null)
         v.PerformCommand();
-      else
+      else if (!folder)
         item.PerformClick();
       ChangeText();
     }
