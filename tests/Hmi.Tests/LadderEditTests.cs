@@ -118,6 +118,7 @@ namespace Hmi.Tests
                 GroupIcon tim = (GroupIcon)Field(palette, "timGroup");  // its drop-down opens just below it
                 Call(tim, "comboBut_Click", Field(tim, "comboBut"), EventArgs.Empty);
                 Assert.Equal(palette.PointToClient(tim.PointToScreen(new Point(0, tim.Height))), tim.isf.Location);
+                palette.Hide();     // shown, it would be repainted and asked to save by later tests
                 int y = 0;
                 foreach (ToolBarIcon icon in Groups.SelectMany(g => ((GroupIcon)Field(palette, g)).iconList).Where(i => i.Elem != typeof(Custom)).ToList())
                 {
