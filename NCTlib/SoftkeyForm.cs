@@ -2,7 +2,7 @@
  * The soft-key bar: a strip of touch keys at the bottom of the screen that shows the menu of
  * the active window (its skeyAllMenu). Each key is one entry of the current menu level; a
  * folder key opens its entries, the last key ("<") goes back one level (on the top level it is
- * the ninth entry). The function keys
+ * the ninth entry). A second row shows the window's operation keys, where it has some. The function keys
  * F1..F8 press the keys and Escape goes back, for windows that hand their keys to the bar.
  * The bar does not take the focus from the windows it serves.
  * It also asks for the security level of a command (GetPermissionsForForm) and makes the
@@ -31,6 +31,8 @@ namespace NCTlib
     public Menu MenuValue;
     /// <summary>The menu level the bar shows.</summary>
     public Menu ActiveMenu;
+    /// <summary>The window's operation keys (its mainMenuOperation), shown in the bar's second row.</summary>
+    public SkeyAllMenu Operation;
 
     public Color ButtonBackColor = Color.Empty;
     public Color ButtonBorderColor = Color.Empty;
@@ -47,6 +49,9 @@ namespace NCTlib
 
     private SkeyAllMenu fMenu;
     private int pressed = -1;
+
+    /// <summary>Raised when the bar shows another menu.</summary>
+    public event EventHandler MenuChanged;
 
     public SoftkeyBar()
     {
@@ -65,6 +70,7 @@ namespace NCTlib
         fMenu = value;
         if (fMenu != null && fMenu.ActiveMenu == null) fMenu.ActiveMenu = fMenu.MenuValue;
         ChangeText();
+        if (MenuChanged != null) MenuChanged(this, EventArgs.Empty);
         // a modal dialog disables the other windows while it runs, but the bar serves that dialog
         // (the shell's bar was a window of its own): it takes its keys again once the dialog runs
         Form f = FindForm();
@@ -217,6 +223,8 @@ namespace NCTlib
   {
     /// <summary>The keys.</summary>
     public SoftkeyBar softkey;
+    /// <summary>The second row: the operation keys of the window whose keys the first row shows.</summary>
+    public SoftkeyBar operation;
 
     public SoftkeyForm()
     {
@@ -227,8 +235,23 @@ namespace NCTlib
       softkey = new SoftkeyBar();
       softkey.Dock = DockStyle.Fill;
       Controls.Add(softkey);
+      operation = new SoftkeyBar();
+      operation.Dock = DockStyle.Top;
+      operation.Height = 50;
+      Controls.Add(operation);
+      softkey.MenuChanged += delegate { ShowOperation(); };
+      ShowOperation();
+    }
+
+    /// <summary>The second row follows the first; it is there only while its window has operation keys.</summary>
+    private void ShowOperation()
+    {
+      operation.Menu = softkey.Menu == null ? null : softkey.Menu.Operation;
+      bool any = operation.Menu != null && operation.Menu.MenuValue.MenuItems.Count > 0;
+      operation.Visible = any;
       Rectangle s = Screen.PrimaryScreen.WorkingArea;
-      Bounds = new Rectangle(s.Left, s.Bottom - 60, s.Width, 60);
+      int h = any ? 110 : 60;
+      Bounds = new Rectangle(s.Left, s.Bottom - h, s.Width, h);
     }
 
     protected override bool ShowWithoutActivation

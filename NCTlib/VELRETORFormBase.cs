@@ -33,6 +33,9 @@ namespace NCTlib
       skeyAllMenu.ThisForm = this;
       skeyAllMenu.MenuValue = mainMenuVELRETOR;
       skeyAllMenu.ActiveMenu = mainMenuVELRETOR;
+      skeyAllMenu.Operation = new SkeyAllMenu();
+      skeyAllMenu.Operation.ThisForm = this;
+      skeyAllMenu.Operation.MenuValue = mainMenuOperation;
       KeyPreview = true;
     }
 
@@ -54,7 +57,7 @@ namespace NCTlib
     /// <summary>Soft-key menu of the window; the bar shows it while the window is active.</summary>
     protected MainMenu mainMenuVELRETOR;
 
-    /// <summary>Second soft-key menu (operation keys).</summary>
+    /// <summary>Second soft-key menu (operation keys); the bar shows it in its second row.</summary>
     protected MainMenu mainMenuOperation;
 
     /// <summary>The window's soft-key menu, for the soft-key bar.</summary>
@@ -188,6 +191,9 @@ namespace NCTlib
     /// <summary>The last active window that takes the on-screen keyboard's keys.</summary>
     public static VELRETORFormBase LastActiveForm { get; private set; }
 
+    /// <summary>The windows in the order they were activated, the last activated last.</summary>
+    private static readonly List<VELRETORFormBase> activeOrder = new List<VELRETORFormBase>();
+
     #endregion
 
     #region result values
@@ -229,6 +235,7 @@ namespace NCTlib
       if (!Visible) Show();
       BringToFront();
       Activate();
+      ShowSoftkeys();
     }
 
     /// <summary>Hides the window without closing it.</summary>
@@ -304,8 +311,8 @@ namespace NCTlib
     {
       fDisposedForm = true;
       if (LastActiveForm == this) LastActiveForm = null;
-      if (softkeyForm != null && softkeyForm.softkey != null && softkeyForm.softkey.Menu == skeyAllMenu)
-        softkeyForm.softkey.Menu = null;
+      activeOrder.Remove(this);
+      ReturnSoftkeys();
       softkeyForm = null;
       FatherForm = null;
     }
@@ -345,17 +352,41 @@ namespace NCTlib
     protected override void OnActivated(EventArgs e)
     {
       Activ = true;
-      if (KeyboardTarget) LastActiveForm = this;
-      if (KeyboardTarget && softkeyForm != null && !softkeyForm.IsDisposed && softkeyForm.softkey != null)
-        softkeyForm.softkey.Menu = skeyAllMenu;
+      if (KeyboardTarget)
+      {
+        LastActiveForm = this;
+        activeOrder.Remove(this);
+        activeOrder.Add(this);
+      }
+      ShowSoftkeys();
       base.OnActivated(e);
     }
 
     protected override void OnShown(EventArgs e)
     {
       base.OnShown(e);
+      ShowSoftkeys();
+    }
+
+    /// <summary>The soft-key bar shows this window's keys.</summary>
+    private void ShowSoftkeys()
+    {
       if (KeyboardTarget && softkeyForm != null && !softkeyForm.IsDisposed && softkeyForm.softkey != null)
         softkeyForm.softkey.Menu = skeyAllMenu;
+    }
+
+    /// <summary>
+    /// The window hides or closes: where the bar shows its keys, it shows those of the window that
+    /// comes back, the one that opened it (skeyAllMenu.ParentForm), else the last active window.
+    /// </summary>
+    private void ReturnSoftkeys()
+    {
+      if (softkeyForm == null || softkeyForm.IsDisposed || softkeyForm.softkey == null || softkeyForm.softkey.Menu != skeyAllMenu)
+        return;
+      VELRETORFormBase back = skeyAllMenu.ParentForm;
+      for (int i = activeOrder.Count - 1; i >= 0 && (back == null || back == this || back.DisposedForm || !back.Visible); i--)
+        back = activeOrder[i];
+      softkeyForm.softkey.Menu = back == null || back == this || back.DisposedForm || !back.Visible ? null : back.skeyAllMenu;
     }
 
     protected override void OnDeactivate(EventArgs e)
@@ -370,6 +401,7 @@ namespace NCTlib
     protected override void OnVisibleChanged(EventArgs e)
     {
       if (Visible) shownModal = Modal;
+      else ReturnSoftkeys();
       base.OnVisibleChanged(e);
     }
 

@@ -76,12 +76,21 @@ namespace Hmi.Tests
                 ((Control)Field(w, "textBoxWhereto")).Text = "G2";
                 keys.PressKey(3);                                    // Replace all
                 Pump(1500);
-                w.TextRenumbering('N', "", 100, 5);
+                keys.Back(); keys.Back(); keys.PressKey(4); keys.PressKey(0);   // Numbering, Renumber: the dialog takes the bar
+                RenumberForm r = (RenumberForm)keys.Menu.ThisForm;
+                ((Control)Field(r, "textBoxStart")).Text = "100";
+                ((Control)Field(r, "textBoxStep")).Text = "5";
+                keys.PressKey(0);                                    // the dialog's OK
                 Pump(1500);
-                keys.Back(); keys.Back(); keys.PressKey(1); keys.PressKey(2);   // File, Save
+                Assert.Same(w.skeyAllMenu, keys.Menu);               // the editor's keys are back
+                keys.Back(); keys.PressKey(1); keys.PressKey(2);     // File, Save
                 Assert.Equal("N100 G2 X1\r\nN105 G2 X2\r\n", File.ReadAllText(file));
+                SoftkeyBar operation = w.softkeyForm.operation;
+                operation.PressKey(0); operation.PressKey(1);        // Attributes, Read only
+                Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(file) & FileAttributes.ReadOnly);
             }
             t.Dispose();
+            File.SetAttributes(file, FileAttributes.Normal);
             File.Delete(file);
         }
 
@@ -107,8 +116,12 @@ namespace Hmi.Tests
                 for (int i = 0; i < 50 && File.ReadAllText(file) != "G0 Y0\r\nG1 Y5\r\n"; i++)
                     Pump(100);
                 Assert.Equal("G0 Y0\r\nG1 Y5\r\n", File.ReadAllText(file));
+                SoftkeyBar operation = w.softkeyForm.operation;
+                operation.PressKey(0); operation.PressKey(1);        // Attributes, Read only
+                Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(file) & FileAttributes.ReadOnly);
             }
             t.Dispose();
+            File.SetAttributes(file, FileAttributes.Normal);
             File.Delete(file);
         }
 
