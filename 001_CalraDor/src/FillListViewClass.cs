@@ -72,7 +72,7 @@ namespace CalraDor {
             if (!bMain) {
                 fFolder = di.FullName;
                 if (fFolder.Length > 0) {
-                    if (fFolder[fFolder.Length - 1] != BACKSLASH) {
+                    if (fFolder[fFolder.Length - 1] != BACKSLASH && fFolder[fFolder.Length - 1] != Path.DirectorySeparatorChar) {
                         fFolder += (char)BACKSLASH;
                     }
                 }
