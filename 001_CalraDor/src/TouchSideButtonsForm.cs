@@ -227,7 +227,7 @@ namespace CalraDor
           yPos,
           Width - 4,
           (theControlInfo.Height * Width) / oldWidth);
-        yPos += theControlInfo.Height;
+        yPos += (theControlInfo.Height * Width) / oldWidth;
         // A Fontsize of 0 or less leaves the font untouched; a size the font cannot take keeps the
         // old font.
         if(theControlInfo.Fontsize > 0)
