@@ -106,6 +106,8 @@ namespace HmiHost
                 ((EditorWnd)w).SetSecurity(NCTlib.Config.SecurityLevel);
             if (w is BigEditorWnd)
                 ((BigEditorWnd)w).SetSecurity(NCTlib.Config.SecurityLevel);
+            if (w is ViewerWnd)
+                ((ViewerWnd)w).EnableView = true;   // the view mode: typed text and Return search the file
             w.Show();
             w.Comment = d.FileName;
             return w;
