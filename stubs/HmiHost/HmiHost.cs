@@ -41,7 +41,10 @@ namespace HmiHost
             Add("Symbolic IO test", () => new ServiceApps.NewSymIOTest());
             Add("Editor", () => Open(new EditorWnd(), true));
             Add("Big editor", () => Open(new BigEditorWnd(), true));
-            Add("File manager", () => { DirectoryWnd w = new DirectoryWnd(); w.SetSecurity((byte)NCTlib.Config.SecurityLevel); w.InitFillListView(NCTlib.Config.PathProgramPrimaryName); w.RefreshListView(); return w; });
+            Add("File manager", () => { DirectoryWnd w = new DirectoryWnd(); w.SetSecurity((byte)NCTlib.Config.SecurityLevel); w.InitFillListView(NCTlib.Config.PathProgramPrimaryName); w.RefreshListView();
+                // a header click sorts by its column (name, extension, size, date); a second click turns the order
+                w.ButtonClickEventValue += (s, e) => { int c = w.TheListView.theHeaderBar.buttons.IndexOf((VELRETORColumnHeader)s); if (c == (int)w.SortBy) w.Increase = !w.Increase; else if (c >= 0 && c < 4) w.SortBy = (NCTlib.SortByClass.SortBy)c; };
+                return w; });
             Add("Viewer", () => Open(new ViewerWnd(), false));
             Add("Settings", () => new StyleForm());
             Add("Extension code", () => new SecurityExtForm());
