@@ -46,7 +46,7 @@ namespace HmiHost
                 w.ButtonClickEventValue += (s, e) => { int c = w.TheListView.theHeaderBar.buttons.IndexOf((VELRETORColumnHeader)s); if (c == (int)w.SortBy) w.Increase = !w.Increase; else if (c >= 0 && c < 4) w.SortBy = (NCTlib.SortByClass.SortBy)c; };
                 return w; });
             Add("Viewer", () => Open(new ViewerWnd(), false));
-            Add("Settings", () => new StyleForm());
+            Add("Settings", () => { StyleForm f = new StyleForm(); f.EventDateChange += (s, e) => Text = "HMI host - " + f.TextDateChange; return f; });
             Add("Extension code", () => new SecurityExtForm());
             Add("Window size", () => new SetSizeForm());
             Add("Side buttons", () => new SideBar());
