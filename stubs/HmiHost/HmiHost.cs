@@ -125,10 +125,16 @@ namespace HmiHost
             f.Text = comment;
             f.ClientSize = new Size(640, 480);
             ServiceApps.IOTestCtrl io = new ServiceApps.IOTestCtrl();
+            // the arrows are the view's keys, not moves of the focus between its lines
+            PreviewKeyDownEventHandler input = (s, e) => e.IsInputKey = true;
+            io.Lines[0].PreviewKeyDown += input;
+            io.ControlAdded += (s, e) => e.Control.PreviewKeyDown += input;
             io.Dock = DockStyle.Fill;
             io.PlcSetBit += AlnoTo.Direct.PLC.Registers.PlcSetBit;
             io.PlcSetReg += AlnoTo.Direct.PLC.Registers.PlcSetReg;
             f.Controls.Add(io);
+            f.KeyPreview = true;
+            f.KeyDown += (s, e) => io.GeneralKeyDown(e);   // the window passes its keys on: they move the view
             // the lines show the PLC memory that the refresh reads while the window is registered
             EventHandler show = (s, e) => { for (int i = 0; i < io.LastNumberOfLines; i++) io.Lines[i].RegisterValue = (uint)AlnoTo.PLC.PLCStates.PlcMemory[io.Lines[i].RegisterName]; };
             refresh.Tick += show;
