@@ -48,7 +48,6 @@ namespace HmiHost
             Add("Viewer", () => Open(new ViewerWnd(), false));
             Add("Settings", () => { StyleForm f = new StyleForm(); f.EventDateChange += (s, e) => Text = "HMI host - " + f.TextDateChange; return f; });
             Add("Extension code", () => new SecurityExtForm());
-            Add("Window size", () => new SetSizeForm());
             Add("Side buttons", () => new SideBar());
             Button keypad = new Button();
             keypad.Text = "Numeric keypad";
