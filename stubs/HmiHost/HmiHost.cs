@@ -41,11 +41,13 @@ namespace HmiHost
             Add("Symbolic IO test", () => new ServiceApps.NewSymIOTest());
             Add("Editor", () => Open(new EditorWnd(), true));
             Add("Big editor", () => Open(new BigEditorWnd(), true));
-            Add("File manager", () => { DirectoryWnd w = new DirectoryWnd(); w.SetSecurity((byte)NCTlib.Config.SecurityLevel); w.InitFillListView(NCTlib.Config.PathProgramPrimaryName); w.RefreshListView(); return w; });
+            Add("File manager", () => { DirectoryWnd w = new DirectoryWnd(); w.SetSecurity((byte)NCTlib.Config.SecurityLevel); w.InitFillListView(NCTlib.Config.PathProgramPrimaryName); w.RefreshListView();
+                // a header click sorts by its column (name, extension, size, date); a second click turns the order
+                w.ButtonClickEventValue += (s, e) => { int c = w.TheListView.theHeaderBar.buttons.IndexOf((VELRETORColumnHeader)s); if (c == (int)w.SortBy) w.Increase = !w.Increase; else if (c >= 0 && c < 4) w.SortBy = (NCTlib.SortByClass.SortBy)c; };
+                return w; });
             Add("Viewer", () => Open(new ViewerWnd(), false));
-            Add("Settings", () => new StyleForm());
+            Add("Settings", () => { StyleForm f = new StyleForm(); f.EventDateChange += (s, e) => Text = "HMI host - " + f.TextDateChange; return f; });
             Add("Extension code", () => new SecurityExtForm());
-            Add("Window size", () => new SetSizeForm());
             Add("Side buttons", () => new SideBar());
             Button keypad = new Button();
             keypad.Text = "Numeric keypad";
@@ -106,6 +108,8 @@ namespace HmiHost
                 ((EditorWnd)w).SetSecurity(NCTlib.Config.SecurityLevel);
             if (w is BigEditorWnd)
                 ((BigEditorWnd)w).SetSecurity(NCTlib.Config.SecurityLevel);
+            if (w is ViewerWnd)
+                ((ViewerWnd)w).EnableView = true;   // the view mode: typed text and Return search the file
             w.Show();
             w.Comment = d.FileName;
             return w;
@@ -120,10 +124,16 @@ namespace HmiHost
             f.Text = comment;
             f.ClientSize = new Size(640, 480);
             ServiceApps.IOTestCtrl io = new ServiceApps.IOTestCtrl();
+            // the arrows are the view's keys, not moves of the focus between its lines
+            PreviewKeyDownEventHandler input = (s, e) => e.IsInputKey = true;
+            io.Lines[0].PreviewKeyDown += input;
+            io.ControlAdded += (s, e) => e.Control.PreviewKeyDown += input;
             io.Dock = DockStyle.Fill;
             io.PlcSetBit += AlnoTo.Direct.PLC.Registers.PlcSetBit;
             io.PlcSetReg += AlnoTo.Direct.PLC.Registers.PlcSetReg;
             f.Controls.Add(io);
+            f.KeyPreview = true;
+            f.KeyDown += (s, e) => io.GeneralKeyDown(e);   // the window passes its keys on: they move the view
             // the lines show the PLC memory that the refresh reads while the window is registered
             EventHandler show = (s, e) => { for (int i = 0; i < io.LastNumberOfLines; i++) io.Lines[i].RegisterValue = (uint)AlnoTo.PLC.PLCStates.PlcMemory[io.Lines[i].RegisterName]; };
             refresh.Tick += show;
