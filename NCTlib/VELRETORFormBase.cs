@@ -191,8 +191,8 @@ namespace NCTlib
     /// <summary>The last active window that takes the on-screen keyboard's keys.</summary>
     public static VELRETORFormBase LastActiveForm { get; private set; }
 
-    /// <summary>The windows in the order they were activated, the last activated last.</summary>
-    private static readonly List<VELRETORFormBase> activeOrder = new List<VELRETORFormBase>();
+    /// <summary>The windows whose keys the soft-key bar showed, the last shown last.</summary>
+    private static readonly List<VELRETORFormBase> keysOrder = new List<VELRETORFormBase>();
 
     #endregion
 
@@ -311,7 +311,7 @@ namespace NCTlib
     {
       fDisposedForm = true;
       if (LastActiveForm == this) LastActiveForm = null;
-      activeOrder.Remove(this);
+      keysOrder.Remove(this);
       ReturnSoftkeys();
       softkeyForm = null;
       FatherForm = null;
@@ -352,12 +352,7 @@ namespace NCTlib
     protected override void OnActivated(EventArgs e)
     {
       Activ = true;
-      if (KeyboardTarget)
-      {
-        LastActiveForm = this;
-        activeOrder.Remove(this);
-        activeOrder.Add(this);
-      }
+      if (KeyboardTarget) LastActiveForm = this;
       ShowSoftkeys();
       base.OnActivated(e);
     }
@@ -372,21 +367,28 @@ namespace NCTlib
     private void ShowSoftkeys()
     {
       if (KeyboardTarget && softkeyForm != null && !softkeyForm.IsDisposed && softkeyForm.softkey != null)
+      {
+        keysOrder.Remove(this);
+        keysOrder.Add(this);
         softkeyForm.softkey.Menu = skeyAllMenu;
+      }
     }
 
     /// <summary>
     /// The window hides or closes: where the bar shows its keys, it shows those of the window that
-    /// comes back, the one that opened it (skeyAllMenu.ParentForm), else the last active window.
+    /// comes back, the one that opened it (skeyAllMenu.ParentForm), else the last window whose keys it showed
+    /// (a window shown but never activated, as under some window managers, counts too).
     /// </summary>
     private void ReturnSoftkeys()
     {
       if (softkeyForm == null || softkeyForm.IsDisposed || softkeyForm.softkey == null || softkeyForm.softkey.Menu != skeyAllMenu)
         return;
-      VELRETORFormBase back = skeyAllMenu.ParentForm;
-      for (int i = activeOrder.Count - 1; i >= 0 && (back == null || back == this || back.DisposedForm || !back.Visible); i--)
-        back = activeOrder[i];
-      softkeyForm.softkey.Menu = back == null || back == this || back.DisposedForm || !back.Visible ? null : back.skeyAllMenu;
+      List<VELRETORFormBase> ways = new List<VELRETORFormBase>(keysOrder);
+      ways.Add(skeyAllMenu.ParentForm);   // tried first
+      VELRETORFormBase back = null;
+      for (int i = ways.Count - 1; i >= 0 && back == null; i--)
+        if (ways[i] != null && ways[i] != this && !ways[i].DisposedForm && ways[i].Visible) back = ways[i];
+      softkeyForm.softkey.Menu = back == null ? null : back.skeyAllMenu;
     }
 
     protected override void OnDeactivate(EventArgs e)
