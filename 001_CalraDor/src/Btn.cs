@@ -427,14 +427,20 @@ namespace CalraDor
 		    // Image BackBuffering to reduce graphics flickering.
 			Bitmap graphicsBuffer=new Bitmap(Width,Height);
 			Graphics gr=Graphics.FromImage(graphicsBuffer);
-			Draw(gr);
-			e.Graphics.DrawImage(graphicsBuffer,0,0);
-		    // Image BackBuffering
-			base.OnPaint( e );
-			// The bitmap and its Graphics are freed after every paint, so nothing is kept between
-			// paints.
-			gr.Dispose();
-			graphicsBuffer.Dispose();
+			try
+			{
+				Draw(gr);
+				e.Graphics.DrawImage(graphicsBuffer,0,0);
+			    // Image BackBuffering
+				base.OnPaint( e );
+			}
+			finally
+			{
+				// The bitmap and its Graphics are freed after every paint, so nothing is kept between
+				// paints.
+				gr.Dispose();
+				graphicsBuffer.Dispose();
+			}
         }
 
 		/// <summary>
@@ -736,27 +742,30 @@ namespace CalraDor
 		}
 
 		/// <summary>
-		/// Frees the pen and brush and drops the references to the images and colour-key
-		/// attributes. The images themselves are not disposed here.
+		/// Unless the handle is being recreated, frees the pen and brush and drops the references
+		/// to the images and colour-key attributes. The images themselves are not disposed here.
 		/// </summary>
 		protected override void OnHandleDestroyed(EventArgs e)
 		{
-			if(fBorderPen!=null)
-				fBorderPen.Dispose();
-			fBorderPen = null;
+			if(!RecreatingHandle)
+			{
+				if(fBorderPen!=null)
+					fBorderPen.Dispose();
+				fBorderPen = null;
 
-			if(fTextBrush!=null)
-				fTextBrush.Dispose();
-			fTextBrush = null;
+				if(fTextBrush!=null)
+					fTextBrush.Dispose();
+				fTextBrush = null;
 
-			if(fButtonImage!=null)
-				fButtonImage = null;
-			if(fButtonSecImage!=null)
-				fButtonSecImage = null;
+				if(fButtonImage!=null)
+					fButtonImage = null;
+				if(fButtonSecImage!=null)
+					fButtonSecImage = null;
 
-			imageAttrBS = null;
-			imageAttrB = null;
-			imageAttrBhalf = null;
+				imageAttrBS = null;
+				imageAttrB = null;
+				imageAttrBhalf = null;
+			}
 
 			base.OnHandleDestroyed(e);
 		}
