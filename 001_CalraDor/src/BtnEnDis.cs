@@ -126,6 +126,7 @@ namespace CalraDor
                         gr.DrawImage(this.ButtonImage, rect, 0, 0, (ButtonImage.Width / 2), ButtonImage.Height, GraphicsUnit.Pixel, imageAttr);
                     else
                         gr.DrawImage(this.ButtonImage, rect, (ButtonImage.Width / 2), 0, (ButtonImage.Width / 2), ButtonImage.Height, GraphicsUnit.Pixel, imageAttr);
+                    imageAttr.Dispose();
                 }
             }
             else
