@@ -196,6 +196,7 @@ namespace CalraDor
                 imgAttr.SetColorKey(bmp.GetPixel(0, 0), bmp.GetPixel(0, 0));
                 bmp.Dispose();
                 gr.DrawImage(ButtonImage, imageRect, 0, 0, ButtonImage.Width, ButtonImage.Height, GraphicsUnit.Pixel, imgAttr);
+                imgAttr.Dispose();
                 return;
             }
             // Without transparency, the full image is scaled into imageRect as it is.
