@@ -179,6 +179,7 @@ namespace CalraDor
 						gr.DrawImage(ButtonImage, rec, 0, 0, ButtonImage.Width/2, ButtonImage.Height, GraphicsUnit.Pixel , imageAttrBhalf);
 					else
 						gr.DrawImage(ButtonImage, rec, ButtonImage.Width/2, 0, ButtonImage.Width/2, ButtonImage.Height, GraphicsUnit.Pixel , imageAttrBhalf);
+					imageAttrBhalf.Dispose();
 				}
 			}
 			else
