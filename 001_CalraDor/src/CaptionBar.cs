@@ -577,6 +577,7 @@ namespace CalraDor
 			// Enabled false sends OnPaint into the inactive branch, so a repaint is needed even
 			// when the active flag is unchanged.
 			Invalidate();
+			base.OnEnabledChanged(e);
 		}
 
 		/// <summary>
@@ -795,7 +796,7 @@ namespace CalraDor
 						// Config.GetPlatformCE is true.
 						if (!Config.GetPlatformCE && (subStringtext[0].Length>0) && (subStringtext[0][subStringtext[0].Length-1] == ':'))
 						{
-							str = subStringtext[0].Substring(subStringtext[0].Length-3);
+							str = subStringtext[0].Substring(subStringtext[0].Length-2);
 							subStringtext[0] = subStringtext[0].Remove(subStringtext[0].Length-2,2);
 							subStringtext[1] = str + "\\" + subStringtext[1];
 						}
@@ -817,6 +818,7 @@ namespace CalraDor
 							graphicsBuffer.DrawString(stText, Font, fTextBrush,
 								textrect.X+textrect.Width, textrect.Y+textrect.Height/2, 
 								fTextAlignment);
+							fTextAlignment.Dispose();
 
 							// textrect is a local copy of the caller's rectangle; it is stretched
 							// to span from x 0 to the prefix's right end (Left 110 and prefix
