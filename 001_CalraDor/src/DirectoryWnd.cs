@@ -441,10 +441,11 @@ namespace CalraDor
           }
         }
 
+        FillListViewClass oldClass = fClass;
         fClass = new FillListViewClass(this, fFolder);
         if (tFill != null)
         {
-          if (((fClass == null) || (fClass.WorkRun)))
+          if (((oldClass == null) || (oldClass.WorkRun)))
           {
             tFill.Abort();
           }
@@ -458,7 +459,7 @@ namespace CalraDor
         tFill.Name = "DirFillThread" + this.Index.ToString();
         theListView.theHeaderBar.ReadProcess = true;
         bChangeFolder = false;
-        bFirstRun = true;
+        bFirstRun = !bCreate;
         if (bCreate)
         {
           tFill.Start();
@@ -743,7 +744,7 @@ namespace CalraDor
               }
               if (colwidth + diff > Width)
               {
-                diff = Width - (diff + colwidth);
+                diff = Width - colwidth;
               }
               if (diff < 0)
               {
@@ -766,6 +767,7 @@ namespace CalraDor
       bCreate = true;
       if (bFirstRun)
       {
+        bFirstRun = false;
         tFill.Start();
         System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
       }
@@ -1348,7 +1350,7 @@ namespace CalraDor
                     theListView.Items[i].SubItems.Add("");
                   }
                 }
-                theListView.Items[i].SubItems[2] = fi.Length.ToString();
+                theListView.Items[i].SubItems[2] = fi.Length.ToString("N0", Config.DirNumberFormat);
                 theListView.Items[i].SubItems[3] = fi.LastWriteTime.ToString(NCTlib.Language.GetDateTimeFormat);
                 string info = "";
                 CreateAttrStr(fi.Attributes, ref info);
