@@ -287,11 +287,12 @@ namespace CalraDor
 			}
 			set
 			{
-                // Only the height is changed and the rectangle's Y is kept. The user area is
-                // recomputed from the new height.
+                // The height is changed and Y is moved so the strip stays anchored to the bottom
+                // edge. The user area is recomputed from the new height.
                 if ( fBottomScreen.Height != value )
 				{
                     fBottomScreen.Height = value;
+                    fBottomScreen.Y = fFullScreen.Bottom - value;
 					SetUserScreen();
 					OnUserScreenChanged();
 				}
@@ -433,13 +434,13 @@ namespace CalraDor
 		/// </summary>
 		public static Point RightUp( Size FormSize )
 		{   
-			// The horizontal offset is measured from the UserScreen X but uses the width with the
-			// side form closed. In lefthand mode the result therefore moves when a side form
-			// opens. A form wider than that width gives a negative offset and is placed left of
+			// The horizontal offset is measured from the closed-side-form X and uses the width
+			// with the side form closed, so the result does not move when a side form opens. A
+			// form wider than that width gives a negative offset and is placed left of
 			// the origin.
 			return new Point( 1, 1 )
             {
-				X = fUserScreen.X + ( fUserScreenClosedSideForm.Width - FormSize.Width ), 
+				X = fUserScreenClosedSideForm.X + ( fUserScreenClosedSideForm.Width - FormSize.Width ), 
                 Y = fUserScreen.Y   
 			}; 
 		}
@@ -451,7 +452,7 @@ namespace CalraDor
 		{
 			return new Point( 1, 1 )  
             {
-				X = fUserScreen.X + ( fUserScreenClosedSideForm.Width - FormSize.Width ),
+				X = fUserScreenClosedSideForm.X + ( fUserScreenClosedSideForm.Width - FormSize.Width ),
 				Y = fUserScreen.Y + ( fUserScreenClosedSideForm.Height  - FormSize.Height ) 
 			}; 
 		}
@@ -466,7 +467,7 @@ namespace CalraDor
 			// 271.
 			return new Point( 1, 1 ) 
             {
-				X = fUserScreen.X + (( fUserScreenClosedSideForm.Width - FormSize.Width ) / 2), 
+				X = fUserScreenClosedSideForm.X + (( fUserScreenClosedSideForm.Width - FormSize.Width ) / 2), 
                 Y = fUserScreen.Y 
 			};     
 		}
@@ -478,7 +479,7 @@ namespace CalraDor
 		{
 			return new Point( 1, 1 ) 
             {
-				X = fUserScreen.X + (( fUserScreenClosedSideForm.Width - FormSize.Width ) / 2),
+				X = fUserScreenClosedSideForm.X + (( fUserScreenClosedSideForm.Width - FormSize.Width ) / 2),
 				Y = fUserScreen.Y + ( fUserScreenClosedSideForm.Height  - FormSize.Height ) 
 			};      
 		}
@@ -501,7 +502,7 @@ namespace CalraDor
 		{
 			return new Point( 1, 1 ) 
             {
-				X = fUserScreen.X + ( fUserScreenClosedSideForm.Width - FormSize.Width ),
+				X = fUserScreenClosedSideForm.X + ( fUserScreenClosedSideForm.Width - FormSize.Width ),
 				Y = fUserScreen.Y + (( fUserScreenClosedSideForm.Height - FormSize.Height ) / 2) 
 			};    
 		}
@@ -513,7 +514,7 @@ namespace CalraDor
 		{
 			return new Point( 1, 1 ) 
             {
-				X = fUserScreen.X + ((  fUserScreenClosedSideForm.Width - FormSize.Width ) / 2), 
+				X = fUserScreenClosedSideForm.X + ((  fUserScreenClosedSideForm.Width - FormSize.Width ) / 2), 
 				Y = fUserScreen.Y + (( fUserScreenClosedSideForm.Height - FormSize.Height ) / 2) 
 			};         
 		}
