@@ -1640,9 +1640,8 @@ namespace CalraDor
         private void miSearchRepl_Command()
         {
             VisibleSearchStart();
-            SearchEditorClass searchClass = new SearchEditorClass(this, textBoxWhat.Text, textBoxWhereto.Text);
+            searchClass = new SearchEditorClass(this, textBoxWhat.Text, textBoxWhereto.Text);
             searchClass.SearchPrev = searchPrev;
-            Thread tSearch = null;
             if (tSearch != null)
             {
                 tSearch.Abort();
