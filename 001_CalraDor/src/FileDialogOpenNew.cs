@@ -137,10 +137,9 @@ namespace CalraDor
 			}
 			set
 			{
+				strFileName = value;
 				if(openForm!=null)
 					openForm.FileName = value;
-				else
-					strFileName = value;
 			}
 		}
 		public string InitialDirectory
