@@ -193,6 +193,10 @@ namespace CalraDor
 				if (value.IndexOf("\\") == -1)
 				{
 					strFileName = value;
+					if (saveForm != null)
+					{
+						saveForm.FileName = strFileName;
+					}
 				}
 				else
 				{
@@ -201,6 +205,11 @@ namespace CalraDor
 						FileInfo fi = new FileInfo(value);
 						strInitDir = fi.DirectoryName;
 						strFileName = fi.Name;
+						if (saveForm != null)
+						{
+							saveForm.InitialDirectory = strInitDir;
+							saveForm.FileName = strFileName;
+						}
 					}
 					catch(Exception e)
 					{
