@@ -149,17 +149,17 @@ namespace CalraDor
                 }
             }
             filtered = filtered.Replace(".", @"\.");
-            filtered = filtered.Replace("*", @"[0-9a-fA-F]*");
+            filtered = filtered.Replace("*", @".*");
 
-            this.filteredName = this.filtered;
+            this.filteredName = "^" + this.filtered + "$";
             this.filteredExt = "";
 
             int iPosit = 0;
             iPosit = this.filtered.LastIndexOf(@"\.");
             if (iPosit != -1)
             {
-                this.filteredName = this.filtered.Remove(iPosit, this.filtered.Length - iPosit);
-                this.filteredExt = this.filtered.Remove(0, iPosit + 1);
+                this.filteredName = "^" + this.filtered.Remove(iPosit, this.filtered.Length - iPosit) + "$";
+                this.filteredExt = "^" + this.filtered.Remove(0, iPosit) + "$";
             }
 
             this.visItemNr = fParent.TheListView.theItemArea.GetLineMax();
