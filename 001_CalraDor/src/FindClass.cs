@@ -93,16 +93,16 @@ namespace CalraDor
 			string filtered = "";
 			foreach (char c in what)
 			{
-				// Worked: "Data*.TXT" becomes "data*.txt", then "data[0-9a-fA-F]*\.txt".
+				// Worked: "Data*.TXT" becomes "data*.txt", then "data.*\.txt".
 				// Characters outside the kept set are dropped. The regex is not anchored, so
-				// "mydata1f.txt" matches but "datax.txt" does not.
+				// "mydata1f.txt" matches and so does "datax.txt".
 				if (('a'<= c)&&(c <='z')||('0'<= c)&&(c <='9')||('_' == c)||('*' == c)||('.' == c))
 				{
 					filtered += c;
 				}
 			}
 			filtered=filtered.Replace(".","\\." );
-			filtered=filtered.Replace("*","[0-9a-fA-F]*" );
+			filtered=filtered.Replace("*",".*" );
 
 			// Find item names by filters
 			FindRecursive(new DirectoryInfo(strFolder), filtered);
