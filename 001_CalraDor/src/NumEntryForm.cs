@@ -691,7 +691,8 @@ using NCTlib;
 			// also yields 0, because TryParse sets its output to 0 on failure.
 			double num = 0;
 			if(ValueLabel.Text.Length > 0 && ValueLabel.Text != "-")
-				double.TryParse(ValueLabel.Text, out num);
+				double.TryParse(ValueLabel.Text, System.Globalization.NumberStyles.Float,
+					System.Globalization.CultureInfo.InvariantCulture, out num);
 			// The callback runs before the form hides and resets, so busy is still set during the
 			// call and an Ask made from inside it returns false.
 			if(OnNumEntry != null)
