@@ -188,6 +188,14 @@ namespace CalraDor
             }
         }
 
+        private void buttonCancel_KeyUp(object sender, KeyEventArgs e)
+        {
+            if (!e.Alt && (e.KeyCode == Keys.Return))
+            {
+                buttonCancel_Click(this.buttonCancel, null);
+            }
+        }
+
         private void textBoxWidth_TextChanged(object sender, EventArgs e)
         {
         }
@@ -209,6 +217,12 @@ namespace CalraDor
                 {
                     if (this.checkBox1.Checked)
                     {
+                        // A percentage equal to the one shown for the current width keeps that
+                        // width as it is.
+                        if (i == (this.saveRect.Width * 100) / Display.UserScreenClosedSideForm.Width)
+                        {
+                            return;
+                        }
                         // A percentage above 100 is capped at the full usable width, and the box
                         // text is corrected to match.
                         if (i > 100)
@@ -401,7 +415,7 @@ namespace CalraDor
             this.buttonCancel.TabIndex = 8;
             this.buttonCancel.Text = "Cancel";
             this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
-            this.buttonCancel.KeyUp += new System.Windows.Forms.KeyEventHandler(this.buttonOk_KeyUp);
+            this.buttonCancel.KeyUp += new System.Windows.Forms.KeyEventHandler(this.buttonCancel_KeyUp);
             // 
             // labelUnit1
             // 
