@@ -29,14 +29,17 @@ namespace CalraDor {
         /// </summary>
         protected override void Dispose( bool disposing )
         {
-            // Only the designer container is released here; stored bitmaps are not disposed by
-            // this class.
+            // The designer container and the drawing objects are released here; stored bitmaps
+            // are not disposed by this class.
             if( disposing )
             {
                 if (components != null) 
                 {
                     components.Dispose();
                 }
+                fBorderPen.Dispose();
+                fTextBrush.Dispose();
+                TextAlignment.Dispose();
             }
             base.Dispose( disposing );
         }
