@@ -55,7 +55,7 @@ namespace CalraDor
                 if (index2 == 0 && this.strLastName != "[" + registryKey1.ToString() + "]")
                   this.sw.WriteLine("[" + registryKey1.ToString() + "]");
                 object obj = registryKey1.GetValue(valueNames[index2]);
-                this.sw.WriteLine(valueNames[index2] + ";" + (obj == null ? "" : obj.ToString()) + ";" + registryKey1.GetValueKind(valueNames[index2]).ToString());
+                this.sw.WriteLine(valueNames[index2] + ";" + StyleForm.RegValueText(obj) + ";" + registryKey1.GetValueKind(valueNames[index2]).ToString());
               }
             }
           }
@@ -75,7 +75,7 @@ namespace CalraDor
               if (index == 0 && this.strLastName != "[" + components.ToString() + "]")
                 this.sw.WriteLine("[" + components.ToString() + "]");
               object obj = components.GetValue(valueNames[index]);
-              this.sw.WriteLine(valueNames[index] + ";" + (obj == null ? "" : obj.ToString()) + ";" + components.GetValueKind(valueNames[index]).ToString());
+              this.sw.WriteLine(valueNames[index] + ";" + StyleForm.RegValueText(obj) + ";" + components.GetValueKind(valueNames[index]).ToString());
             }
             components.Close();
           }
@@ -87,6 +87,15 @@ namespace CalraDor
       }
       catch (Exception ex)
       {
+        try
+        {
+          if (this.sw != null)
+            this.sw.Close();
+        }
+        catch
+        {
+        }
+        this.sw = (StreamWriter) null;
         string text = Config.GetMemoryException(ex) + " - " + ex.StackTrace;
         VELRETOREventClass.EventSetMsgFromCSharpFire(9, 9, 902, text);
         try
@@ -97,6 +106,15 @@ namespace CalraDor
         {
         }
       }
+    }
+
+    private static string RegValueText(object obj)
+    {
+      if (obj is byte[])
+        return BitConverter.ToString((byte[]) obj);
+      if (obj is string[])
+        return string.Join("\0", (string[]) obj);
+      return obj == null ? "" : obj.ToString();
     }
 
     private void btnRegLoad_Click(object sender, EventArgs e)
@@ -136,6 +154,7 @@ namespace CalraDor
           else
           {
             Microsoft.Win32.RegistryKey source = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
+            source.Close();
             source = Config.RkeyMain.OpenSubKey(Config.RegistryPathName, true);
             string str2 = "";
             while (!this.sr.EndOfStream)
@@ -152,6 +171,12 @@ namespace CalraDor
                   str2 = str4.Substring(0, length);
                   str4 = str4.Remove(0, length + 1);
                 }
+                else
+                {
+                  str2 = str4;
+                  str4 = "";
+                }
+                source.Close();
                 switch (str2)
                 {
                   case "HKEY_CLASSES_ROOT":
@@ -171,6 +196,10 @@ namespace CalraDor
               else
               {
                 string[] strArray = str3.Split(';');
+                if (strArray.Length > 3)
+                  strArray = new string[3] { strArray[0], string.Join(";", strArray, 1, strArray.Length - 2), strArray[strArray.Length - 1] };
+                else if (strArray.Length < 3)
+                  Array.Resize(ref strArray, 3);
                 object obj = (object) "";
                 if (strArray[1] != null)
                   obj = (object) strArray[1];
@@ -221,6 +250,9 @@ namespace CalraDor
       }
       catch (Exception ex)
       {
+        if (this.sr != null)
+          this.sr.Close();
+        this.sr = (StreamReader) null;
         string text = Config.GetMemoryException(ex) + " - " + ex.StackTrace;
         VELRETOREventClass.EventSetMsgFromCSharpFire(9, 9, 902, text);
         try
@@ -317,6 +349,7 @@ namespace CalraDor
         NCTlib.WinCEAPI.APIwaveOutGetVolume(IntPtr.Zero, out num1);
         int num2 = (int) num1;
         Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("ControlPanel\\Volume");
+        registryKey.Close();
         var registryKey1 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("ControlPanel\\Volume", true);
         registryKey1.SetValue("Volume", (object) num2);
         registryKey1.Close();
@@ -338,6 +371,8 @@ namespace CalraDor
       try
       {
         Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("ControlPanel\\Volume");
+        if (registryKey != null)
+          registryKey.Close();
         var registryKey1 = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("ControlPanel\\Volume");
         object volume = (object) null;
         if (registryKey1 != null)
