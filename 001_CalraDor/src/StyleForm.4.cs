@@ -96,10 +96,12 @@ namespace CalraDor
             try
             {
                 /* Launch Dialog Form */
-                SecurityExtForm SExtForm = new SecurityExtForm();
-                // A restart warning is shown only when the extended dialog closes with OK.
-                if (SExtForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-                    VELRETORMessageBox.Show(this, ResourceMain.SetRestartReq);
+                using (SecurityExtForm SExtForm = new SecurityExtForm())
+                {
+                    // A restart warning is shown only when the extended dialog closes with OK.
+                    if (SExtForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                        VELRETORMessageBox.Show(this, ResourceMain.SetRestartReq);
+                }
             }
             catch (Exception ex)
             {
@@ -139,7 +141,7 @@ namespace CalraDor
             {
                 // CreateSubKey opens the configuration path, or creates it if it is missing.
                 Microsoft.Win32.RegistryKey rk = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                rk.OpenSubKey("VELRETOR200");
+                using (Microsoft.Win32.RegistryKey rkSub = rk.OpenSubKey("VELRETOR200")) { }
                 // The value is read from rk. When nothing is stored, the current culture name (for
                 // example "en-US") is used.
                 lang = (string)rk.GetValue("Language", System.Globalization.CultureInfo.CurrentCulture.ToString());
@@ -159,7 +161,7 @@ namespace CalraDor
             {
                 Microsoft.Win32.RegistryKey rk = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
                 // The value below is written to rk, the configuration-path key.
-                rk.OpenSubKey("VELRETOR200", true);
+                using (Microsoft.Win32.RegistryKey rkSub = rk.OpenSubKey("VELRETOR200", true)) { }
                 rk.SetValue("Language", lang);
                 rk.Close();
                 // Flushes the LocalMachine hive so the stored language persists across restarts.
