@@ -975,6 +975,10 @@ namespace CalraDor
       {
         components.Dispose();
       }
+      if (disposing)
+      {
+        mouseTimer.Dispose();
+      }
       base.Dispose(disposing);
     }
 
