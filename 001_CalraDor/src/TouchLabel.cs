@@ -3,7 +3,7 @@
  * when painted. Each property or colour setter that changes what is shown calls InvalidateAll to
  * redraw the buffer and then Invalidate to schedule OnPaint. InvalidateAll chooses the enabled or
  * inactive colour set, clears the buffer, draws the text and then draws the border on top.
- * OnResize replaces the buffer at the new size, and OnHandleDestroyed releases it together with
+ * OnResize replaces the buffer at the new size, and Dispose releases it together with
  * the pen, brush and scroll bar.
  */
 using System;
@@ -91,6 +91,8 @@ namespace CalraDor
 			}
 			
 			// バッファイメージ
+			if (bitmapBuffer != null) bitmapBuffer.Dispose();
+			if (graphicsBuffer != null) graphicsBuffer.Dispose();
 			bitmapBuffer  = new Bitmap(10,10);
 			// MeasureString below needs a Graphics, and only font metrics are read, so the small
 			// placeholder buffer is enough.
@@ -515,21 +517,6 @@ namespace CalraDor
 
 		protected override void OnHandleDestroyed(EventArgs e)
 		{
-			// Nulling the buffer makes InvalidateAll skip drawing until OnResize creates a new
-			// one.
-			if (bitmapBuffer != null)
-			{
-				bitmapBuffer.Dispose();
-				bitmapBuffer = null;
-			}
-			if (graphicsBuffer != null)
-			{
-				graphicsBuffer.Dispose();
-				graphicsBuffer = null;
-			}
-            if (fBorderPen != null) fBorderPen.Dispose();
-            if (vscrollBar != null) vscrollBar.Dispose();
-            if (fTextBrush != null) fTextBrush.Dispose();
 			base.OnHandleDestroyed(e);
 		}
 		
@@ -632,6 +619,16 @@ namespace CalraDor
 				oldWidth  = this.Width;
 				oldHeight = this.Height;
 				
+				if (this.Width < 6)
+				{
+					this.Width = 6;
+				}
+				
+				if (this.Height < 6)
+				{
+					this.Height = 6;
+				}
+				
 				// バッファイメージ
 				if (bitmapBuffer != null)
 				{
@@ -643,16 +640,6 @@ namespace CalraDor
 				{
 					graphicsBuffer.Dispose();
 					graphicsBuffer = null;
-				}
-				
-				if (this.Width < 6)
-				{
-					this.Width = 6;
-				}
-				
-				if (this.Height < 6)
-				{
-					this.Height = 6;
 				}
 				
 				// バッファイメージ
@@ -674,8 +661,8 @@ namespace CalraDor
 		}
 
 		/// <summary>
-		/// Disposes only the designer container; the drawing buffers are freed in
-		/// OnHandleDestroyed.
+		/// Disposes the designer container together with the drawing buffers, pen, brush and
+		/// scroll bar.
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
@@ -685,6 +672,20 @@ namespace CalraDor
 				{
 					components.Dispose();
 				}
+				// Nulling the buffer makes InvalidateAll skip drawing.
+				if (bitmapBuffer != null)
+				{
+					bitmapBuffer.Dispose();
+					bitmapBuffer = null;
+				}
+				if (graphicsBuffer != null)
+				{
+					graphicsBuffer.Dispose();
+					graphicsBuffer = null;
+				}
+				if (fBorderPen != null) fBorderPen.Dispose();
+				if (vscrollBar != null) vscrollBar.Dispose();
+				if (fTextBrush != null) fTextBrush.Dispose();
 			}
 			base.Dispose( disposing );
 		}
