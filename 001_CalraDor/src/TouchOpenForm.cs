@@ -427,7 +427,7 @@ namespace CalraDor
             {
                 if (strFilter != value)
                 {
-                    if (strFilter != null)
+                    if (value != null)
                     {
                         strFilter = value;
                         comboBoxType.Items.Clear();
@@ -657,7 +657,7 @@ namespace CalraDor
                                         {
                                             if ((i + 1) >= theListView.Items.Count)
                                             {
-                                                theListView.Items[i - 1].Focused = true;
+                                                if (i > 0) theListView.Items[i - 1].Focused = true;
                                             }
                                             else
                                             {
