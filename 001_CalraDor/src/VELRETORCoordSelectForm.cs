@@ -12,6 +12,7 @@ namespace CalraDor
 	{
 		private VELRETORFormBase fParent;
         private List<List<CalraDor.AxisNameSelect>> chAxisNameSelectList;
+        private List<int> comboChannelIndex = new List<int>();
 
         private ComboBox comboListCH;
         private NCTlib.DataListView dataListView;
@@ -83,6 +84,7 @@ namespace CalraDor
                 if (aNameSelList.Count > 0)
                 {
                     comboListCH.Items.Add(chNameList[index]);
+                    comboChannelIndex.Add(index);
                 }
                 index++;
             }
@@ -154,16 +156,16 @@ namespace CalraDor
 
             AxisNameSelect aNameSel;
 
-            aNameSel.AxisName=chAxisNameSelectList[comboListCH.SelectedIndex][row].AxisName;
-            aNameSel.AxisIndex = chAxisNameSelectList[comboListCH.SelectedIndex][row].AxisIndex;
+            aNameSel.AxisName=chAxisNameSelectList[comboChannelIndex[comboListCH.SelectedIndex]][row].AxisName;
+            aNameSel.AxisIndex = chAxisNameSelectList[comboChannelIndex[comboListCH.SelectedIndex]][row].AxisIndex;
             aNameSel.Select=selectItem;
 
-            chAxisNameSelectList[comboListCH.SelectedIndex][row] = aNameSel;
+            chAxisNameSelectList[comboChannelIndex[comboListCH.SelectedIndex]][row] = aNameSel;
         }
         //---------------------------------
         private void comboListCH_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            int chi = comboListCH.SelectedIndex;
+            int chi = comboChannelIndex[comboListCH.SelectedIndex];
             this.ChannelIndex = chi;
 
             dataListView.Items.Clear();
@@ -226,17 +228,18 @@ namespace CalraDor
         //-----------------------------------------------------------------
         private void SelectAll(bool value)
         {
-            for(int i=0; i<chAxisNameSelectList[comboListCH.SelectedIndex].Count; i++)
+            int chi = comboChannelIndex[comboListCH.SelectedIndex];
+            for(int i=0; i<chAxisNameSelectList[chi].Count; i++)
             {
-                if (chAxisNameSelectList[comboListCH.SelectedIndex][i].Select != value)
+                if (chAxisNameSelectList[chi][i].Select != value)
                 {
 
                     AxisNameSelect anse;
-                    anse.AxisName = chAxisNameSelectList[comboListCH.SelectedIndex][i].AxisName;
-                    anse.AxisIndex = chAxisNameSelectList[comboListCH.SelectedIndex][i].AxisIndex;
+                    anse.AxisName = chAxisNameSelectList[chi][i].AxisName;
+                    anse.AxisIndex = chAxisNameSelectList[chi][i].AxisIndex;
                     anse.Select = value;
 
-                    chAxisNameSelectList[comboListCH.SelectedIndex][i] = anse;
+                    chAxisNameSelectList[chi][i] = anse;
 
 
                     if (value == true) dataListView.Items[i].SubItems[1].Text = "1";
