@@ -242,7 +242,7 @@ namespace CalraDor
                     {
                         fCf.Invoke(fCf.StepItMAX);
                     }
-                    bReady = true;
+                    bReady = !fBreak;
                 }
                 catch (System.UnauthorizedAccessException)
                 {
@@ -349,7 +349,7 @@ namespace CalraDor
 
                     destInfo = new FileInfo(dest);
                     FileInfo fi = new FileInfo(src);
-                    if (fi.Exists)
+                    if (fi.Exists && bReady)
                     {
                         if (destInfo.Exists)
                         {
@@ -419,12 +419,19 @@ namespace CalraDor
                         }
                     }
                 }
-                if (fBreak)
+                if (fBreak || !bReady)
                 {
                     if (outOpen)
                     {
-                        FileInfo nfile = new FileInfo(dest);
-                        nfile.Delete();
+                        try
+                        {
+                            FileInfo nfile = new FileInfo(dest);
+                            nfile.Attributes = FileAttributes.Normal;
+                            nfile.Delete();
+                        }
+                        catch (System.Exception)
+                        {
+                        }
                     }
                 }
             }
