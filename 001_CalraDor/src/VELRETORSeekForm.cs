@@ -437,7 +437,7 @@ namespace CalraDor
                 if (isFile) break;
             }
             selectIndex = i;
-            numericLevel.Maximum = (decimal)subList[selectIndex].repeatNumber;     
+            numericLevel.Maximum = (decimal)Convert.ToInt32(treeViewLevels.Nodes[selectIndex].Nodes[2].Text.Substring("Lmax: ".Length));     
 
             string strTmp = treeViewLevels.Nodes[i].Text;
             i = strTmp.IndexOf(strLevel);
