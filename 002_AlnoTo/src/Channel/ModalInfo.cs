@@ -19,7 +19,7 @@ namespace AlnoTo.Channel
         {   //初始化
             for (int ch = 0; ch < Direct.Config.NumberOfChannels; ch++)
             {
-                for (int i = 0; i < Mgroup.Length / 8; i++)
+                for (int i = 0; i < Mgroup.GetLength(1); i++)
                 {
                     Mgroup[ch, i] = -1;
                 }
