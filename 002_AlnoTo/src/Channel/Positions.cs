@@ -406,6 +406,7 @@ namespace AlnoTo.Channel
         {
             int globalAxisIndex = -1;
             bool bYesValue = false;
+            bool bAnyValue = false;
             for (int i = 0; i < Direct.Config.NumberOfChannels; i++)
             {
                 if (Parameters.Params.ArrayChannelsUsed[i])
@@ -420,6 +421,7 @@ namespace AlnoTo.Channel
                         if (val != 0)
                         {
                             bYesValue = true;
+                            bAnyValue = true;
                             break;
                         }
                     }
@@ -430,7 +432,7 @@ namespace AlnoTo.Channel
                     }
                 }
             }
-            return bYesValue;
+            return bAnyValue;
         }
 
         /// <summary>
