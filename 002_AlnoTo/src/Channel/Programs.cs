@@ -263,6 +263,10 @@ namespace AlnoTo.Channel
                                 retvalue = -4;
                             }
                         }
+                        else
+                        {
+                            retvalue = -4;
+                        }
                     }
                     if (retvalue < 0) {
                         errortext = Language.ErrorNoChangeProgRunText;
