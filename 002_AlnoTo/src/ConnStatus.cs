@@ -159,6 +159,8 @@ namespace AlnoTo
         {
             Exiting = true;
             base.OnClosing(e);
+            if (!e.Cancel)
+                timer1.Enabled = false;
         }
 
     #region Win Form Gen
@@ -175,6 +177,10 @@ namespace AlnoTo
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (timer1 != null))
+            {
+                timer1.Dispose();
             }
             base.Dispose(disposing);
         } 
