@@ -270,7 +270,7 @@ namespace AlnoTo.Direct.Channel
                 this.ToolComp_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.ToolComp_Head.Length = 1;
                 this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-                this.Return_Head.Length = 1;
+                this.Return_Head.Length = 4;
                 this.Return_Data = -1;
             }
         }
