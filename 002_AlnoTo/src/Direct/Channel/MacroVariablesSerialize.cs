@@ -355,7 +355,7 @@ namespace AlnoTo.Direct.Channel
                 ChIndex_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 ChIndex_Head.Length = 4;
 
-                Value_Head.Dir = InterfaceConfig.eDataDir.d_out;
+                Value_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 Value_Head.Length = 8;
 
                 Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
@@ -388,7 +388,7 @@ namespace AlnoTo.Direct.Channel
                 ChIndex_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 ChIndex_Head.Length = 4;
 
-                Null_Head.Dir = InterfaceConfig.eDataDir.d_in;
+                Null_Head.Dir = InterfaceConfig.eDataDir.d_out;
                 Null_Head.Length = 1;
 
                 Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
@@ -497,7 +497,7 @@ namespace AlnoTo.Direct.Channel
                 ChIndex_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 ChIndex_Head.Length = 4;
 
-                Value_Head.Dir = InterfaceConfig.eDataDir.d_out;
+                Value_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 Value_Head.Length = 8;
 
                 Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
@@ -535,7 +535,7 @@ namespace AlnoTo.Direct.Channel
                 ChIndex_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 ChIndex_Head.Length = 4;
 
-                Null_Head.Dir = InterfaceConfig.eDataDir.d_in;
+                Null_Head.Dir = InterfaceConfig.eDataDir.d_out;
                 Null_Head.Length = 1;
 
                 Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
