@@ -293,13 +293,15 @@ namespace AlnoTo.Direct.Channel
 
 			public void Init(){
 				MethodID.MethodID = M_GetPrgName;			// method to invoke
-				MethodID.NumOfParams = 7;
+				MethodID.NumOfParams = 8;
 				ch_Head.Dir = InterfaceConfig.eDataDir.d_in;
 				ch_Head.Length = 4;
 				aut_Head.Dir = InterfaceConfig.eDataDir.d_in;
 				aut_Head.Length = 4;
+				level_Head.Dir = InterfaceConfig.eDataDir.d_in;
+				level_Head.Length = 4;
 				program_Head.Dir = InterfaceConfig.eDataDir.d_in;
-				program_Head.Length = 260;
+				program_Head.Length = 520;
 				CharNumber_Head.Dir = InterfaceConfig.eDataDir.d_in;
 				CharNumber_Head.Length = 4;
 				repeatNumber_Head.Dir = InterfaceConfig.eDataDir.d_in;
