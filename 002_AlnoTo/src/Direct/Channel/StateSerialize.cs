@@ -148,9 +148,9 @@ namespace AlnoTo.Direct.Channel
         {
             public InterfaceConfig.sBuffData MethodID;
             public InterfaceConfig.sParData ch_Head;
+            public Int32 ch_Data;
             public InterfaceConfig.sParData Return_Head;
             public Byte Return_Data;
-            public Int32 ch_Data;
 
             public InterfaceConfig.sParData gcode_Head;
             public State.ChGCode gcode_Data;
@@ -158,7 +158,7 @@ namespace AlnoTo.Direct.Channel
             public void Init()
             {
                 MethodID.MethodID = M_GetAllGCode;
-                MethodID.NumOfParams = 4;
+                MethodID.NumOfParams = 3;
                 ch_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 ch_Head.Length = 4;
                 gcode_Head.Dir = InterfaceConfig.eDataDir.d_in;
