@@ -106,7 +106,7 @@ namespace AlnoTo.Direct.Common
       {
         MethodID.MethodID = MessagesSerialize.M_SetMsgFromCSharp;
         MethodID.NumOfParams = 1;
-        Message_Head.Dir = InterfaceConfig.eDataDir.d_out;
+        Message_Head.Dir = InterfaceConfig.eDataDir.d_in;
         Return_Head.Dir = InterfaceConfig.eDataDir.d_ret; Return_Head.Length = 4;
         Return_Data = -1;
       }
@@ -127,12 +127,13 @@ namespace AlnoTo.Direct.Common
       {
         MethodID.MethodID = MessagesSerialize.M_SetActMessage;
         MethodID.NumOfParams = 6;
+        Index_Head.Dir = InterfaceConfig.eDataDir.d_in; Index_Head.Length = 4;
         Ch_Head.Dir = InterfaceConfig.eDataDir.d_in; Ch_Head.Length = 4;
         Gr_Head.Dir = InterfaceConfig.eDataDir.d_in; Gr_Head.Length = 4;
         Nr_Head.Dir = InterfaceConfig.eDataDir.d_in; Nr_Head.Length = 4;
         Ind_Head.Dir = InterfaceConfig.eDataDir.d_in; Ind_Head.Length = 4;
         Cancel_Head.Dir = InterfaceConfig.eDataDir.d_in; Cancel_Head.Length = 1;
-        Return_Head.Dir = InterfaceConfig.eDataDir.d_ret; Return_Head.Length = 1;
+        Return_Head.Dir = InterfaceConfig.eDataDir.d_ret; Return_Head.Length = 4;
         Return_Data = 0;
       }
     }
@@ -150,7 +151,7 @@ namespace AlnoTo.Direct.Common
         MethodID.MethodID = MessagesSerialize.M_GetCurrentLogFile;
         MethodID.NumOfParams = 2;
         Name_Head.Dir = InterfaceConfig.eDataDir.d_out; Name_Head.Length = 300 * 2;
-        Return_Head.Dir = InterfaceConfig.eDataDir.d_ret; Return_Head.Length = 1;
+        Return_Head.Dir = InterfaceConfig.eDataDir.d_ret; Return_Head.Length = 4;
         Return_Data = 0;
       }
     }
