@@ -165,6 +165,7 @@ namespace AlnoTo.Direct.Common
         {
             public InterfaceConfig.sBuffData MethodID;
 
+            [MarshalAs(UnmanagedType.U1)]
             public bool oData;
 
             [MarshalAs(UnmanagedType.U1)]
