@@ -185,12 +185,16 @@ namespace AlnoTo.Direct.Common
         {
             public InterfaceConfig.sBuffData MethodID;
 
+            public InterfaceConfig.sParData Return_Head;
             public int Return_Data;
 
             public void Init()
             {
                 this.MethodID.MethodID = M_LoadConfig;
                 this.MethodID.NumOfParams = 1;
+
+                this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
+                this.Return_Head.Length = 4;
 
                 this.Return_Data = -1;
             }
@@ -212,7 +216,10 @@ namespace AlnoTo.Direct.Common
             public void Init()
             {
                 this.MethodID.MethodID = M_GetServerIsRun;
-                this.MethodID.NumOfParams = 1;
+                this.MethodID.NumOfParams = 2;
+
+                this.oValue_Head.Dir = InterfaceConfig.eDataDir.d_out;
+                this.oValue_Head.Length = 1;
 
                 this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
                 this.Return_Head.Length = 1;
@@ -269,7 +276,7 @@ namespace AlnoTo.Direct.Common
             public void Init()
             {
                 this.MethodID.MethodID = M_SetDirName;
-                this.MethodID.NumOfParams = 2;
+                this.MethodID.NumOfParams = 3;
 
                 this.iServerPath_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.iClientPath_Head.Dir = InterfaceConfig.eDataDir.d_in;
@@ -478,7 +485,7 @@ namespace AlnoTo.Direct.Common
             data.iNewVal_Data = iNewVal;
 
             if (!BradeTro.Interface.TransferData<s_10116>(ref data))
-                return true;
+                return false;
 
             return data.Return_Data;
         }
