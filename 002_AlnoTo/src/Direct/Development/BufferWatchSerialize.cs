@@ -162,7 +162,11 @@ namespace AlnoTo.Direct.Development
             if (!BradeTro.Interface.TransferData(ref res))
                 return 0;
 
-            data = Marshal.StringToBSTR(res.data_Data);
+            string fields = res.data_Data ?? string.Empty;
+            int count = System.Math.Min(fields.Length, iBuffLength / 2);
+            Marshal.Copy(fields.ToCharArray(), 0, data, count);
+            if ((count + 1) * 2 <= iBuffLength)
+                Marshal.WriteInt16(data, count * 2, 0);
 
             return res.Return_Data;
             
