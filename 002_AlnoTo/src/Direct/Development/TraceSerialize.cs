@@ -55,7 +55,7 @@ namespace AlnoTo.Direct.Development
             {
                 this.MethodID.MethodID = M_TracerIsRunning;
                 this.MethodID.NumOfParams = 1;
-                this.Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
+                this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
                 this.Return_Head.Length = 1;
                 this.Return_Data = 0;
             }
