@@ -47,6 +47,7 @@ namespace AlnoTo.Direct.EtherCAT
                 return;
             }
             IntPtr p = Marshal.AllocHGlobal(data.Length);
+            Marshal.Copy(data, 0, p, data.Length);
             PDODLL.GetSlaveSmData(slid, smid, p, offset, len);
             Marshal.Copy(p, data, 0, data.Length);
             Marshal.FreeHGlobal(p);
