@@ -39,7 +39,7 @@ namespace AlnoTo.Direct.EtherCAT
                 this.smid_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.smid_Head.Length = sizeof(int);
                 this.data_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                this.data_Head.Length = 10;
+                this.data_Head.Length = 1000;
                 this.offset_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.offset_Head.Length = sizeof(int);
                 this.len_Head.Dir = InterfaceConfig.eDataDir.d_in;
@@ -99,7 +99,7 @@ namespace AlnoTo.Direct.EtherCAT
                 this.smid_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.smid_Head.Length = sizeof(int);
                 this.data_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                this.data_Head.Length = 5;
+                this.data_Head.Length = 1000;
                 this.offset_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.offset_Head.Length = sizeof(int);
                 this.len_Head.Dir = InterfaceConfig.eDataDir.d_in;
