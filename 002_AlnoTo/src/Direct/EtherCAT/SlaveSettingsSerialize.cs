@@ -198,13 +198,15 @@ namespace AlnoTo.Direct.EtherCAT {
             public byte Return_Data;
             public void Init() {
                 this.MethodID.MethodID = SlaveSettingsSerialize.M_SetSm;
-                this.MethodID.NumOfParams = 4;
+                this.MethodID.NumOfParams = 5;
                 this.data_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                this.data_Head.Length = 12;
+                this.data_Head.Length = 8;
                 this.smid_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.smid_Head.Length = 4;
                 this.slidx_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.slidx_Head.Length = 4;
+                this.fmmu_Head.Dir = InterfaceConfig.eDataDir.d_in;
+                this.fmmu_Head.Length = 4;
                 this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
                 this.Return_Head.Length = 1;
                 this.Return_Data = 0;
@@ -230,14 +232,15 @@ namespace AlnoTo.Direct.EtherCAT {
             public byte Return_Data;
             public void Init() {
                 this.MethodID.MethodID = SlaveSettingsSerialize.M_SetEntry;
-                this.MethodID.NumOfParams = 6;
+                this.MethodID.NumOfParams = 7;
                 this.type_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.type_Head.Length = 4;
                 this.idx_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.idx_Head.Length = 4;
                 this.idxAddr_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.idxAddr_Head.Length = 4;
-                this.smNum_Data = 0;
+                this.smNum_Head.Dir = InterfaceConfig.eDataDir.d_in;
+                this.smNum_Head.Length = 4;
                 this.addr_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.addr_Head.Length = 4;
                 this.slave_Head.Dir = InterfaceConfig.eDataDir.d_in;
