@@ -287,7 +287,7 @@ namespace AlnoTo.Direct.EtherCAT
             public void Init()
             {
                 this.MethodID.MethodID = MailBoxSerialize.M_DispNewRequest;
-                this.MethodID.NumOfParams = 7;
+                this.MethodID.NumOfParams = 6;
 
                 this.SlId_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.SlId_Head.Length = 4;
@@ -379,7 +379,7 @@ namespace AlnoTo.Direct.EtherCAT
                 this.Data_Head.Length = 0; // Array
 
                 this.DataWrSize_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                this.DataWrSize_Head.Length = 4;
+                this.DataWrSize_Head.Length = 2;
 
                 this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
                 this.Return_Head.Length = 1;
@@ -507,7 +507,7 @@ namespace AlnoTo.Direct.EtherCAT
             public void Init()
             {
                 this.MethodID.MethodID = MailBoxSerialize.M_ECatMailRq;
-                this.MethodID.NumOfParams = 4;
+                this.MethodID.NumOfParams = 5;
 
                 this.data_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.data_Head.Length = 20;
@@ -519,7 +519,7 @@ namespace AlnoTo.Direct.EtherCAT
                 this.len_Head.Length = 4;
 
                 this.mailType_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                this.mailType_Head.Length = 2;
+                this.mailType_Head.Length = 1;
 
                 this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
                 this.Return_Head.Length = 1;
@@ -738,7 +738,7 @@ namespace AlnoTo.Direct.EtherCAT
                 this.attr_Head.Length = 1;
 
                 this.IDN_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                this.IDN_Head.Length = 4;
+                this.IDN_Head.Length = 2;
 
                 this.dLen_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.dLen_Head.Length = 2;
