@@ -25,7 +25,7 @@ namespace AlnoTo.Direct.Measure
                 this.MethodID.MethodID = M_GetSpData;
                 this.MethodID.NumOfParams = 3;
 
-                this.p_Head.Dir = InterfaceConfig.eDataDir.d_in; this.p_Head.Length = System.Runtime.InteropServices.Marshal.SizeOf(this.p_Data);
+                this.p_Head.Dir = InterfaceConfig.eDataDir.d_out; this.p_Head.Length = System.Runtime.InteropServices.Marshal.SizeOf(this.p_Data);
                 this.SpNr_Head.Dir = InterfaceConfig.eDataDir.d_in; this.SpNr_Head.Length = 4;
                 this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret; this.Return_Head.Length = 1; this.Return_Data = 0;
             }
