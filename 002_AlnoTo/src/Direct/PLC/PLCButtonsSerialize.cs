@@ -59,7 +59,7 @@ namespace AlnoTo.Direct.PLC
                 MethodID.MethodID = ( UInt32)M_PlcGetMsg;
                 this.MethodID.NumOfParams = 3;
 
-                val_Head.Dir = InterfaceConfig.eDataDir.d_in;
+                val_Head.Dir = InterfaceConfig.eDataDir.d_out;
                 val_Head.Length = 4;
 
                 index_Head.Dir = InterfaceConfig.eDataDir.d_in;
