@@ -62,7 +62,7 @@ namespace AlnoTo.Direct.PLC
 				MethodID.MethodID = M_GetNCSymbolTableSize;
 				MethodID.NumOfParams = 1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
-				Return_Head.Length = sizeof(bool);
+				Return_Head.Length = (ushort)Marshal.SizeOf(typeof(int));
 				Return_Data = 0;
 			}
 		}
