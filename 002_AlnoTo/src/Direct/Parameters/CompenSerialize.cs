@@ -88,7 +88,7 @@ namespace AlnoTo.Direct.Parameters
                 Z_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 Z_Head.Length = 4; 
                 Value_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                Value_Head.Length = 8; 
+                Value_Head.Length = 12; 
                 Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
                 Return_Head.Length = 1;
                 Return_Data = 0;
