@@ -285,6 +285,7 @@ namespace AlnoTo.Direct.Parameters
             iTermCode = ParamsDLL.GetString(iPrmNum, iIndex, iSource, ptrData);
             if (iTermCode >= 0)
                 oData = System.Runtime.InteropServices.Marshal.PtrToStringUni(ptrData);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(ptrData);
             return iTermCode;
         }
 
