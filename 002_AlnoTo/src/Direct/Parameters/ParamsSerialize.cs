@@ -645,7 +645,7 @@ namespace AlnoTo.Direct.Parameters
                 PrmNum_Head.Length = Marshal.SizeOf(PrmNum);
                 Index_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 Index_Head.Length = Marshal.SizeOf(Index);
-                Type_Head.Dir = InterfaceConfig.eDataDir.d_in;
+                Type_Head.Dir = InterfaceConfig.eDataDir.d_out;
                 Type_Head.Length = 4;
                 Source_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 Source_Head.Length = 1;
@@ -831,7 +831,7 @@ namespace AlnoTo.Direct.Parameters
                 PrmNum_Head.Length = Marshal.SizeOf(PrmNum);
                 Index_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 Index_Head.Length = Marshal.SizeOf(Index);
-                Data_Head.Dir = InterfaceConfig.eDataDir.d_out;
+                Data_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 Data_Head.Length = 64;
                 Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
                 Return_Head.Length = Marshal.SizeOf(Return_Data);
@@ -851,7 +851,7 @@ namespace AlnoTo.Direct.Parameters
             public void Init()
             {
                 MethodID.MethodID = M_SaveAll;
-                MethodID.NumOfParams = 0;
+                MethodID.NumOfParams = 1;
 
                 Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
                 Return_Head.Length = Marshal.SizeOf(Return_Data);
