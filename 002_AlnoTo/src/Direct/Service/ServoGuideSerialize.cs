@@ -60,7 +60,7 @@ namespace AlnoTo.Direct.Service
                 MethodID.NumOfParams = 2;
                 servPos_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 servPos_Head.Length = Marshal.SizeOf(this.servPos_Data);
-                Return_Head.Dir = InterfaceConfig.eDataDir.d_void;
+                Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
                 Return_Head.Length = 1;
                 Return_Data = 0;
             }
