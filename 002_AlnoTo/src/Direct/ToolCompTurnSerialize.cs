@@ -443,7 +443,7 @@ namespace AlnoTo.Direct
             public void Init()
             {
                 MethodID.MethodID = M_GetToolOffsetTurn_Comment;
-                MethodID.NumOfParams = 4;
+                MethodID.NumOfParams = 5;
 
                 chIndex_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 chIndex_Head.Length = 4;
@@ -451,6 +451,8 @@ namespace AlnoTo.Direct
                 offsetIndex_Head.Length = 4;
                 Value_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 Value_Head.Length = 512 * 2;
+                iSecondTbl_Head.Dir = InterfaceConfig.eDataDir.d_in;
+                iSecondTbl_Head.Length = 4;
                 Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
                 Return_Head.Length = 1;
                 Return_Data = -1;
@@ -466,6 +468,7 @@ namespace AlnoTo.Direct
             PackData.Init();
             PackData.chIndex_Data = chIndex;
             PackData.offsetIndex_Data = offsetIndex;
+            PackData.iSecondTbl_Data = iSecondTbl;
 
             if (!BradeTro.Interface.TransferData(ref PackData))
             {
@@ -505,7 +508,7 @@ namespace AlnoTo.Direct
             public void Init()
             {
                 MethodID.MethodID = M_SetToolOffsetTurn_Comment;
-                MethodID.NumOfParams = 4;
+                MethodID.NumOfParams = 5;
 
                 chIndex_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 chIndex_Head.Length = 4;
@@ -513,6 +516,8 @@ namespace AlnoTo.Direct
                 offsetIndex_Head.Length = 4;
                 Value_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 Value_Head.Length = 512 * 2;
+                iSecondTbl_Head.Dir = InterfaceConfig.eDataDir.d_in;
+                iSecondTbl_Head.Length = 4;
                 Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
                 Return_Head.Length = 1;
                 Return_Data = -1;
@@ -529,6 +534,7 @@ namespace AlnoTo.Direct
             PackData.chIndex_Data = chIndex;
             PackData.offsetIndex_Data = offsetIndex;
             PackData.Value_Data = Value;
+            PackData.iSecondTbl_Data = iSecondTbl;
 
             if (!BradeTro.Interface.TransferData(ref PackData))
             {
@@ -570,7 +576,7 @@ namespace AlnoTo.Direct
             s_71309 PacketData = new s_71309();
             PacketData.Init();
             PacketData.iOffsetType_Data = iOffsetType;
-            iArrayLen = PacketData.iArrayLen_Data;
+            PacketData.iArrayLen_Data = iArrayLen;
 
             //transfer data to / from main process                
             if (!BradeTro.Interface.TransferData(ref PacketData))
