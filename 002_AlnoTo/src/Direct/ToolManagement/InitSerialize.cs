@@ -231,10 +231,17 @@ namespace AlnoTo.Direct.ToolManagement
         public static extern UInt32 initTools([MarshalAs(UnmanagedType.LPWStr)] string iToolFileName
                                             , [MarshalAs(UnmanagedType.LPWStr)] string iCartFileName);
 
-        [DllImport("NCTrtTool.dll", SetLastError = true)]
-        public static extern UInt32 GetLoadErrors(UInt32 iToolsErrLen, [MarshalAs(UnmanagedType.LPArray)] ref UInt64[] oToolReadErr, [MarshalAs(UnmanagedType.LPArray)] ref UInt64[] oToolWriteErr
-                                                , UInt32 iPatternsErrLen, [MarshalAs(UnmanagedType.LPArray)] ref UInt16[] oPatternLoadErr
-                                                , UInt32 iCartErrLen, [MarshalAs(UnmanagedType.LPArray)] ref byte[] oCartLoadErr);
+        public static UInt32 GetLoadErrors(UInt32 iToolsErrLen, ref UInt64[] oToolReadErr, ref UInt64[] oToolWriteErr
+                                         , UInt32 iPatternsErrLen, ref UInt16[] oPatternLoadErr
+                                         , UInt32 iCartErrLen, ref byte[] oCartLoadErr)
+        {
+            return GetLoadErrorsNative(iToolsErrLen, oToolReadErr, oToolWriteErr, iPatternsErrLen, oPatternLoadErr, iCartErrLen, oCartLoadErr);
+        }
+
+        [DllImport("NCTrtTool.dll", EntryPoint = "GetLoadErrors", SetLastError = true)]
+        private static extern UInt32 GetLoadErrorsNative(UInt32 iToolsErrLen, [In, Out, MarshalAs(UnmanagedType.LPArray)] UInt64[] oToolReadErr, [In, Out, MarshalAs(UnmanagedType.LPArray)] UInt64[] oToolWriteErr
+                                                , UInt32 iPatternsErrLen, [In, Out, MarshalAs(UnmanagedType.LPArray)] UInt16[] oPatternLoadErr
+                                                , UInt32 iCartErrLen, [In, Out, MarshalAs(UnmanagedType.LPArray)] byte[] oCartLoadErr);
 
         [DllImport("NCTrtTool.dll", SetLastError = true)]
         public static extern UInt32 SaveLifeCntData();
