@@ -318,9 +318,11 @@ namespace AlnoTo.EtherCAT
                                             if ((sizeLeft > 0) && (!headerInvalid))
                                             {
                                                 UInt32 headerSize = 0;
-                                                Dispatcher.DispReadHeader(newRequest.slIndex, ref newHeader, ref headerSize);
-                                                receiveData = new Byte[headerSize];
-                                                headerInvalid = true;
+                                                if (Dispatcher.DispReadHeader(newRequest.slIndex, ref newHeader, ref headerSize) == MBDataState.MBDataSt_Rdy)
+                                                {
+                                                    receiveData = new Byte[headerSize];
+                                                    headerInvalid = true;
+                                                }
                                             }
 
                                             if (headerInvalid && sizeLeft > 0 && transferCount < receiveData.Length)
@@ -360,7 +362,7 @@ namespace AlnoTo.EtherCAT
                                                 MBDataRes putRes = Dispatcher.DispWriteData(newRequest.slIndex, newRequest.data,(int)transferCount, writeToSend);
                                                 if (putRes == MBDataRes.MBDataRes_OK)
                                                 {
-                                                    transferCount += sendSize;
+                                                    transferCount += writeToSend;
                                                 }
                                                 else
                                                 {
