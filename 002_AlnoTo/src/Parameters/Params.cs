@@ -121,7 +121,7 @@ namespace AlnoTo.Parameters
                 int num8 = 0;
                 bool rot = false;
                 ret = AlnoTo.Direct.Parameters.Params.GetInt64(100, i, AlnoTo.Direct.Parameters.Params.ePrmSrc.Machine, ref num, ref empty);
-                if (num > 0L)
+                if ((ret >= 0) && (num > 0L))
                 {
                     str2 = str2 + Convert.ToChar(num);
                     ret = AlnoTo.Direct.Parameters.Params.GetInt64(101, i, AlnoTo.Direct.Parameters.Params.ePrmSrc.Machine, ref num, ref empty);
@@ -266,7 +266,7 @@ namespace AlnoTo.Parameters
                     encoder = 1 << encoder;
                 }
                 SpindleNew[j].Ch = encoder;
-                if (Spindle[j].Ch > 0)
+                if (SpindleNew[j].Ch > 0)
                 {
                     ArraySpindlesUsed[j] = true;
                 }
