@@ -421,6 +421,7 @@ namespace RaldeRex
                 }
                 catch (Exception ex)
                 {
+                    try { if (sw != null) sw.Dispose(); } catch { }
                     NCTlib.VELRETORMessageBox.Show(Bounds, ex.Message);
                 }
             }
@@ -473,6 +474,10 @@ namespace RaldeRex
                                 }
                                 AllMCodeList.Add(st.Number, st);
                             }
+                        }
+                        catch (EndOfStreamException)
+                        {
+                            s = "EndErrorText";
                         }
                         catch
                         {
@@ -530,6 +535,10 @@ namespace RaldeRex
                                     AllMCodeList.Add(st.Number, st);
                                 }
                             }
+                        }
+                        catch (EndOfStreamException)
+                        {
+                            s = "EndAllMCodesText";
                         }
                         catch
                         {
@@ -599,7 +608,7 @@ namespace RaldeRex
 
                         string sHelp = "M";
                         this.RowList[i - VScroll.Value].McdNumber.Text = sHelp + AllMCodeList[number].Number.ToString();
-                        this.RowList[i - VScroll.Value].GroupBox.Value = (decimal)AllMCodeList[number].Group;
+                        this.RowList[i - VScroll.Value].GroupBox.Value = Math.Max(this.RowList[i - VScroll.Value].GroupBox.Minimum, Math.Min(this.RowList[i - VScroll.Value].GroupBox.Maximum, (decimal)AllMCodeList[number].Group));
                         this.RowList[i - VScroll.Value].Text.Text = AllMCodeList[number].Text[comboBox1.SelectedIndex];
                     }
                 }
