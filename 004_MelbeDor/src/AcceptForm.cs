@@ -18,7 +18,10 @@ namespace MelbeDor
         protected override void OnActivated(EventArgs e)
             {
             foreach (Control c in Controls)
+                {
+                c.KeyUp -= new KeyEventHandler(c_KeyUp);
                 c.KeyUp += new KeyEventHandler(c_KeyUp);
+                }
             base.OnActivated(e);
             }
 
@@ -40,7 +43,7 @@ namespace MelbeDor
         protected override void OnKeyUp(KeyEventArgs e)
             {
             BasicKeyUp(e);
-            base.OnKeyDown(e);
+            base.OnKeyUp(e);
             }
 
         private void BasicKeyUp(KeyEventArgs e)
