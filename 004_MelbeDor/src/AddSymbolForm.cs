@@ -191,7 +191,11 @@ namespace MelbeDor {
                 return false;
             }
             if (AllNum(nText)) {
-                if (Config.NumberPlcMemSize <= Convert.ToInt32(nText)) {
+                try {
+                    if (Config.NumberPlcMemSize <= Convert.ToInt32(nText)) {
+                        return false;
+                    }
+                } catch (OverflowException) {
                     return false;
                 }
                 return true;
