@@ -68,7 +68,7 @@ namespace MelbeDor.Commands
                 setvalue2.BinaryCodedAddress, setvalue2.Mask, 0, setvalue2.PlcArgType, setvalue2.PlcArgModifier,
                 0,
                 fIsDifferentiated,
-                fStringAddress.Offset, setvalue.Offset, 0, 0, 0, 0,
+                fStringAddress.Offset, setvalue.Offset, setvalue2.Offset, 0, 0, 0,
                 0, 0, 0, PlcArg.PlcArgTypeEnum.None, PlcArg.PlcArgModifierEnum.None, 0, 0,
                 0, 0, 0, PlcArg.PlcArgTypeEnum.None, PlcArg.PlcArgModifierEnum.None, 0, 0,
                 fTail);
@@ -96,7 +96,7 @@ namespace MelbeDor.Commands
                 setvalue2.BinaryCodedAddress, setvalue2.Mask, 0, setvalue2.PlcArgType, setvalue2.PlcArgModifier,
                 0,
                 fIsDifferentiated,
-                fStringAddress.Offset, setvalue.Offset, 0, 0, 0, 0,
+                fStringAddress.Offset, setvalue.Offset, setvalue2.Offset, 0, 0, 0,
                 setvalue3.BinaryCodedAddress, setvalue3.Mask, 0, setvalue3.PlcArgType, setvalue3.PlcArgModifier, setvalue3.Offset, 0,
                 0, 0, 0, PlcArg.PlcArgTypeEnum.None, PlcArg.PlcArgModifierEnum.None, 0, 0,
                 fTail);
@@ -124,7 +124,7 @@ namespace MelbeDor.Commands
                 setvalue2.BinaryCodedAddress, setvalue2.Mask, 0, setvalue2.PlcArgType, setvalue2.PlcArgModifier,
                 0,
                 fIsDifferentiated,
-                fStringAddress.Offset, setvalue.Offset, 0, 0, 0, 0,
+                fStringAddress.Offset, setvalue.Offset, setvalue2.Offset, 0, 0, 0,
                 setvalue3.BinaryCodedAddress, setvalue3.Mask, 0, setvalue3.PlcArgType, setvalue3.PlcArgModifier, setvalue3.Offset, 0,
                 setvalue4.BinaryCodedAddress, setvalue4.Mask, 0, setvalue4.PlcArgType, setvalue4.PlcArgModifier, setvalue4.Offset, 0,
                 fTail);
