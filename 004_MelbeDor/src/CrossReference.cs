@@ -40,6 +40,8 @@ namespace MelbeDor
 
 	    public void ClearItems()
         {
+            for (int i = this.Controls.Count - 1; i >= 0; i--)
+                this.Controls[i].Dispose();
             this.Controls.Clear();
             lastPos = 0;
         }
