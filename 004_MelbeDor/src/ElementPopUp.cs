@@ -471,7 +471,8 @@ namespace MelbeDor
 
 		private void IndexBox_TextChanged(object sender, EventArgs e)
 		{
-			FocusedBox=IndexBox;
+			if (IndexBox.Focused)
+				FocusedBox=IndexBox;
 		}
 
 		private void Index2Box_TextChanged(object sender, EventArgs e)
@@ -490,6 +491,7 @@ namespace MelbeDor
 				PhNameLab.Text = pf.phys;
 				RemarkBox.Text = pf.remark;
 			}
+			pf.Dispose();
 		}
 
 		void pf_EditSymbolEvent(string name)
