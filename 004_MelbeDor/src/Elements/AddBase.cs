@@ -16,6 +16,7 @@ namespace MelbeDor.Elements
     public override bool Compare(LadderElement le) {
       if (base.Compare(le))
         return arg2 == ((AddBase)le).arg2;
+      arg2.FindPhysicalName -= new PlcArg.FindPhysicalNameDelegate(ParentDiagram.PlcProgram.SymbolicView.PlcSymbTable.FindPhysicalName);
       arg2.FindPhysicalName += new PlcArg.FindPhysicalNameDelegate(ParentDiagram.PlcProgram.SymbolicView.PlcSymbTable.FindPhysicalName);
       return false;
       }
@@ -64,9 +65,9 @@ namespace MelbeDor.Elements
         epu.Index2Label.Text =ArgumentNames[2]+":";
         }
       catch{}
-      epu.ShowDialog();
       ((PlcForm)ParentDiagram.PlcProgram.ParentForm).mainMenu1.MenuItems[1].Enabled = false;
       ((PlcForm)ParentDiagram.PlcProgram.ParentForm).EditDisabled = true;
+      epu.ShowDialog();
       }
 
     void epu_Closed(object sender, EventArgs e) {
