@@ -140,7 +140,7 @@ namespace MelbeDor.Elements
 			{
 				while (g.MeasureString(s2,ldc.LittleFont).Width >ldc.bmpSize-ldc.StringPoint[0].X)
 					s2=s2.Substring(0,s2.Length-1);
-				g.DrawString(s2,ldc.LittleFont,brush,x+ldc.StringPoint[0].X, y+ldc.StringPoint[0].Y);
+				g.DrawString(s2,ldc.LittleFont,brush,x+ldc.StringPoint[1].X, y+ldc.StringPoint[1].Y);
 			}
 
 			PreviousTextBrush = brush;
