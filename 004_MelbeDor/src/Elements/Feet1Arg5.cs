@@ -47,8 +47,8 @@ namespace MelbeDor.Elements
 
         public override string ElemIndex4th
         {
-            get { return Arg5.ElemIndex3rd; }
-            set { Arg5.ElemIndex3rd = value; }
+            get { return Arg5.ElemIndex4th; }
+            set { Arg5.ElemIndex4th = value; }
         }
         public override void UndoElemIndex4th()
         {
