@@ -38,7 +38,7 @@ namespace MelbeDor.Elements
         {
             get { return Arg5.SV4; }
         }
-        public override string ElemIndex4th { get { return Arg5.ElemIndex3rd; } set { Arg5.ElemIndex3rd = value; } }
+        public override string ElemIndex4th { get { return Arg5.ElemIndex4th; } set { Arg5.ElemIndex4th = value; } }
         public override void UndoElemIndex4th() { Arg5.UndoElemIndex4th(); }
         public override bool Compare(LadderElement le) { return base.Compare(le) && Arg5.Compare(le); }
         #endregion
