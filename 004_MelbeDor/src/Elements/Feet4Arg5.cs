@@ -48,11 +48,11 @@ namespace MelbeDor.Elements
 		{
 			get
 			{
-				return Arg5.ElemIndex3rd;
+				return Arg5.ElemIndex4th;
 			}
 			set
 			{
-				Arg5.ElemIndex3rd = value;
+				Arg5.ElemIndex4th = value;
 			}
 		}
 		public override void UndoElemIndex4th()
