@@ -599,6 +599,7 @@ namespace MelbeDor.Elements
 						FillDiffBox();
 					}
 					fBackColor = value;
+					SolidBrush previous = LocalBackBrush;
 					if (value == Color.Pink)
 					{
 						LocalBackBrush = PinkBrush;
@@ -615,7 +616,15 @@ namespace MelbeDor.Elements
 					{
 						LocalBackBrush = WhiteBrush;
 					}
-					LocalBackBrush = new SolidBrush(fBackColor);
+					if ((value != Color.White) && (LocalBackBrush == WhiteBrush))
+					{
+						LocalBackBrush = new SolidBrush(fBackColor);
+					}
+					if ((previous != null) && (previous != LocalBackBrush) && (previous != WhiteBrush) && (previous != PinkBrush)
+						&& (previous != GreenYellowBrush) && (previous != YellowBrush))
+					{
+						previous.Dispose();
+					}
 				}
 				catch
 				{
@@ -1504,7 +1513,7 @@ namespace MelbeDor.Elements
         private String BubbleTextExpansion(PlcArg.BubbleTextStruct[] fBubbleText)
         {
             String temp = String.Empty;
-            if (BubbleText != null)
+            if (fBubbleText != null)
             {
                 for (int i = 0; i < fBubbleText.Length; i++)
                 {
