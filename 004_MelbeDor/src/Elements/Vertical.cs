@@ -112,7 +112,7 @@ namespace MelbeDor.Elements
 
         public void PerformInvertUpLink()
         {
-            PerformDoInvertUpLink(!UpLink);
+            PerformDoInvertUpLink((links & VerticalLinks.UpLink) == 0);
             LadderElement neigh = GetNeighbourUnsafe(LadderElement.Direction.Up);
             LadderElement accross = GetAcrossNeighbourUnsafe(LadderElement.Direction.Left, LadderElement.Direction.Up);
             if (neigh != null)
@@ -163,7 +163,7 @@ namespace MelbeDor.Elements
             {
                 if (1 < myIndex.X)
                 {
-                    if (GetNeighbourUnsafe(LadderElement.Direction.Up) is Vertical || GetNeighbourUnsafe(LadderElement.Direction.Up) is LadderElementNamed 
+                    if (GetNeighbourUnsafe(LadderElement.Direction.Down) is Vertical || GetNeighbourUnsafe(LadderElement.Direction.Down) is LadderElementNamed 
                         || GetNeighbourUnsafe(LadderElement.Direction.Left) != null)
                     {
                         Undo.Action action = new Undo.Action("Invert Small", myIndex.Y);
