@@ -36,6 +36,7 @@ namespace MelbeDor.Elements
 		{
 			if (clone != null) throw new ApplicationException(@"clone != null");
 			clone = new Custom(ParentDiagram);
+			((Custom)clone).CustomName = CustomName;
 			return base.CloneImpl(clone);
 		}
 
