@@ -276,7 +276,7 @@ namespace MelbeDor
 
             // When the diagram cannot be edited, both replace buttons are disabled and only
             // searching is left.
-            if (iParentForm.EditDisabled)
+            if (iParentForm != null && iParentForm.EditDisabled)
             {
                 ReplceButton.Enabled = false;
                 ReplaceAllButton.Enabled = false;
@@ -321,6 +321,8 @@ namespace MelbeDor
                 ReplaceWithBox.Text = fPlcForm.ReplaceWidth;
                 MatchWholeBox.Checked = fPlcForm.matchWhole;
                 SplitBox.Checked = fPlcForm.splitBox;
+                MatchCaseBox.Checked = fPlcForm.matchCase;
+                searchInCommentsBox.Checked = fPlcForm.searchInComments;
                 FindWhatBox.Focus();
                 FindWhatBox.SelectedItem = 0;
             }
