@@ -101,11 +101,16 @@ namespace General
             throw new ApplicationException(MelbeDor.PLC_Language.Err_InvalidType_deserialization);
         }
 
+        private static bool IsSimpleType(Type type)
+        {
+            return type.IsPrimitive || type == typeof(string) || type == typeof(byte[]) || type == typeof(char[]);
+        }
+
         public static void Serialize(BinaryWriter bw, object graph)
         {
             Type type = graph.GetType();
             bw.Write(type.FullName);
-            if (IsSerializable(type))
+            if (IsSerializable(type) && !IsSimpleType(type))
             {
                 FieldInfo[] fields = type.GetFields();
                 foreach (FieldInfo fi in fields)
@@ -125,6 +130,17 @@ namespace General
             Assembly asm = Assembly.GetExecutingAssembly();
             string typeName = br.ReadString();
             Type type = asm.GetType(typeName, false);
+            if (type == null)
+            {
+                Type simple = Type.GetType(typeName, false);
+                if (simple != null && IsSimpleType(simple))
+                {
+                    object sample = simple == typeof(string) ? (object)string.Empty
+                        : simple.IsArray ? Array.CreateInstance(simple.GetElementType(), 0)
+                        : Activator.CreateInstance(simple);
+                    return DeSerializeSimpleData(br, sample);
+                }
+            }
             if (type == null || !IsSerializable(type))
             {
                 throw new ApplicationException(MelbeDor.PLC_Language.Err_InvalidType_deserialization);
