@@ -10,7 +10,7 @@ namespace MelbeDor.Icons
             e.Graphics.DrawImage(MyImage, 0, 0);
             Font drawFont = new Font(FontFamily.GenericMonospace, 8);
             SolidBrush drawBrush = new SolidBrush(Color.Black);
-            e.Graphics.DrawString("TR", drawFont, drawBrush, 6, 37);
+            e.Graphics.DrawString("TR", drawFont, drawBrush, 6, ClientSize.Height - drawFont.Height);
             drawFont.Dispose();
             drawBrush.Dispose();
             PaintSelected(e);
