@@ -583,7 +583,7 @@ namespace MelbeDor
             fFileName = initFileName;
             try
             {
-                BinaryReader Reader = new BinaryReader(File.Open(fFileName, FileMode.Open));
+                BinaryReader Reader = new BinaryReader(File.Open(fFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
                 try
                 {
                     PlcProgramLeft.OpenAllLadder(Reader, false);
@@ -595,9 +595,11 @@ namespace MelbeDor
 
 
                 FileDialogOpenNew a = new FileDialogOpenNew(this);
+                try
+                {
                 if (a.ShowDialog() == DialogResult.OK)
                 {
-                    BinaryReader Reader1 = new BinaryReader(File.Open(a.FileName, FileMode.Open));
+                    BinaryReader Reader1 = new BinaryReader(File.Open(a.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
                     try
                     {
                         PlcProgramRight.OpenAllLadder(Reader1, false);
@@ -609,7 +611,11 @@ namespace MelbeDor
 
                 }
                 this.Text = fFileName + " ----- " + a.FileName;
-                a.Dispose();
+                }
+                finally
+                {
+                    a.Dispose();
+                }
                 PlcProgramLeft.Compare(PlcProgramRight);
             }
             catch (Exception E)
