@@ -183,6 +183,10 @@ namespace MelbeDor {
 
       PerformDeleteLine(insertHereY, nrOfLines, true);
       Modified = true;
+      if (Elements[1, insertHereY] == null) {
+        ClientArea.Invalidate();
+        return;
+      }
       Point limit = Elements[1, insertHereY].DispPaintLocation;
       ClientArea.Invalidate(new Rectangle(limit.X, limit.Y, Size.Width - limit.X, Size.Height - limit.Y));
     }
@@ -202,6 +206,7 @@ namespace MelbeDor {
     #region Full Ladder Runk Selection
     public List <MelbeDor.Elements.LadderElement> RunkList = new List <MelbeDor.Elements.LadderElement>();
     public void SelectFullLadderRunk(MelbeDor.Elements.LadderElement Le, MelbeDor.Elements.LadderElement.Direction dir, int MinX) {
+      if (RunkList.Contains(Le)) return;
       RunkList.Add(Le);
 
       if (dir != MelbeDor.Elements.LadderElement.Direction.Right && Le.NeighBourEnabled[(int)MelbeDor.Elements.LadderElement.Direction.Right]) {
@@ -499,6 +504,7 @@ namespace MelbeDor {
               icon.Name = customBox.NameBox.Text;
               icon.Elem = newType;
             }
+            customBox.Dispose();
           } else {
             index = AddNewElem(index, SelectedForInsert.Elem);
           }
@@ -1290,6 +1296,7 @@ namespace MelbeDor {
                 }
               } catch (Exception ex) {
                 VELRETORMessageBox.Show((PlcForm)PlcProgram.ParentForm, "(31) " + PLC_Language.Err31 + ex.Message);
+                return false;
               }
             }
           }
