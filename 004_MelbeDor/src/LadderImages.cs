@@ -143,6 +143,15 @@ namespace MelbeDor {
         }
         
         public static void Dispose() {
+            foreach (FieldInfo field in typeof(LadderImages).GetFields(BindingFlags.NonPublic | BindingFlags.Static)) {
+                if (field.FieldType == typeof(System.Object)) {
+                    IDisposable icon = field.GetValue(null) as IDisposable;
+                    if (icon != null) {
+                        icon.Dispose();
+                    }
+                    field.SetValue(null, null);
+                }
+            }
             if (!object.ReferenceEquals(fABMPIcon,null)) {
                 fABMPIcon = ResourceManager.GetObject("fABMPIcon", resourceCulture);
             }
