@@ -209,6 +209,15 @@ namespace MelbeDor
         {
             int i, j;
 
+            if (m == 0)
+            {
+                for (j = 0; j < n; j++)
+                {
+                    Green(B + j);
+                }
+                return;
+            }
+
             if ((m > 0) & (n == 0))
             {
                 for (i = 0; i < m; i++)
