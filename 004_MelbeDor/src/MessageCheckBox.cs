@@ -88,6 +88,7 @@ namespace MelbeDor
                 b.Dispose();
                 e.Graphics.DrawImage(Image1, pictureBox1.ClientRectangle, 0, 0,
                     Image1.Width, Image1.Height, GraphicsUnit.Pixel, imgAttr);
+                imgAttr.Dispose();
             }
         }
 
