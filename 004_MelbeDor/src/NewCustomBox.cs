@@ -78,6 +78,7 @@ namespace MelbeDor
                 }
 
             }
+            pf.Dispose();
 
 
         }
