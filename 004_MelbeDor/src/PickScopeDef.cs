@@ -95,6 +95,7 @@ namespace MelbeDor
         {
             // Items are added before base.OnActivated raises the Activated event, so its handlers
             // see the filled list.
+            if (listView1.Items.Count == 0)
             foreach (string file in Config.ListPlcScopeSymb)
             {
                 listView1.Items.Add(new ListViewItem(file));
