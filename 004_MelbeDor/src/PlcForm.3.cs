@@ -479,24 +479,29 @@ namespace MelbeDor
             {
                 if (fSaveRegistry)
                 {
-                    RegistryKey key = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                    key.OpenSubKey(Config.RegistryPathName, true);
-                    key = key.CreateSubKey("PLCEditor");
-                    key.OpenSubKey("PLCEditor", true);
-                    key.SetValue("Scale", comboBox1.SelectedIndex);
-                    key = key.CreateSubKey("MRUFileList");
-                    key.OpenSubKey("MRUFileList", true);
-                    string[] valueNames = key.GetValueNames();
-                    for (int i = 0; i < valueNames.Length; i++)
+                    using (RegistryKey baseKey = Config.RkeyMain.CreateSubKey(Config.RegistryPathName))
                     {
-                        key.DeleteValue(valueNames[i]);
+                        using (baseKey.OpenSubKey(Config.RegistryPathName, true)) { }
+                        using (RegistryKey editorKey = baseKey.CreateSubKey("PLCEditor"))
+                        {
+                            using (editorKey.OpenSubKey("PLCEditor", true)) { }
+                            editorKey.SetValue("Scale", comboBox1.SelectedIndex);
+                            using (RegistryKey key = editorKey.CreateSubKey("MRUFileList"))
+                            {
+                                using (key.OpenSubKey("MRUFileList", true)) { }
+                                string[] valueNames = key.GetValueNames();
+                                for (int i = 0; i < valueNames.Length; i++)
+                                {
+                                    key.DeleteValue(valueNames[i]);
+                                }
+                                for (int i = 0; i < strFileArray.Count; i++)
+                                {
+                                    if (i > 9) break;
+                                    key.SetValue("File" + (i + 1), (object)strFileArray[i]);
+                                }
+                            }
+                        }
                     }
-                    for (int i = 0; i < strFileArray.Count; i++)
-                    {
-                        if (i > 9) break;
-                        key.SetValue("File" + (i + 1), (object)strFileArray[i]);
-                    }
-                    key.Close();
                 }
             }
             catch { }
@@ -511,36 +516,44 @@ namespace MelbeDor
                 if (fSaveRegistry)
                 {
                     Config.SetFullPathName(!PCVersion);
-                    RegistryKey key;
                     if (Config.RkeyMain != Microsoft.Win32.Registry.CurrentUser)
                     {
-                        key = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                        key.OpenSubKey(Config.RegistryPathName, true);
-                        key = key.CreateSubKey("PLCEditor");
-                        key.OpenSubKey("PLCEditor", true);
-                        Path = key.GetValue("Path", "").ToString();
-                        FileName = key.GetValue("FileName", "").ToString();
-                        key.Close();
+                        using (RegistryKey baseKey = Config.RkeyMain.CreateSubKey(Config.RegistryPathName))
+                        {
+                            using (baseKey.OpenSubKey(Config.RegistryPathName, true)) { }
+                            using (RegistryKey editorKey = baseKey.CreateSubKey("PLCEditor"))
+                            {
+                                using (editorKey.OpenSubKey("PLCEditor", true)) { }
+                                Path = editorKey.GetValue("Path", "").ToString();
+                                FileName = editorKey.GetValue("FileName", "").ToString();
+                            }
+                        }
                         if (Path == "")
                         {
-                            key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(Config.RegistryPathName);
-                            key.OpenSubKey(Config.RegistryPathName, true);
-                            key = key.CreateSubKey("PLCEditor");
-                            key.OpenSubKey("PLCEditor", true);
-                            Path = key.GetValue("Path", "").ToString();
-                            FileName = key.GetValue("FileName", "").ToString();
-                            key.Close();
+                            using (RegistryKey baseKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(Config.RegistryPathName))
+                            {
+                                using (baseKey.OpenSubKey(Config.RegistryPathName, true)) { }
+                                using (RegistryKey editorKey = baseKey.CreateSubKey("PLCEditor"))
+                                {
+                                    using (editorKey.OpenSubKey("PLCEditor", true)) { }
+                                    Path = editorKey.GetValue("Path", "").ToString();
+                                    FileName = editorKey.GetValue("FileName", "").ToString();
+                                }
+                            }
                         }
                     }
                     else
                     {
-                        key = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                        key.OpenSubKey(Config.RegistryPathName, true);
-                        key = key.CreateSubKey("PLCEditor");
-                        key.OpenSubKey("PLCEditor", true);
-                        Path = key.GetValue("Path", "").ToString();
-                        FileName = key.GetValue("FileName", "").ToString();
-                        key.Close();
+                        using (RegistryKey baseKey = Config.RkeyMain.CreateSubKey(Config.RegistryPathName))
+                        {
+                            using (baseKey.OpenSubKey(Config.RegistryPathName, true)) { }
+                            using (RegistryKey editorKey = baseKey.CreateSubKey("PLCEditor"))
+                            {
+                                using (editorKey.OpenSubKey("PLCEditor", true)) { }
+                                Path = editorKey.GetValue("Path", "").ToString();
+                                FileName = editorKey.GetValue("FileName", "").ToString();
+                            }
+                        }
                     }
                 }
                 else { Path = ""; FileName = ""; }
