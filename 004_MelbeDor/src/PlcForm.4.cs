@@ -23,12 +23,16 @@ namespace MelbeDor
 {
 	public partial class PlcForm : TouchForm 
 	{
+		private static bool toolBarIconScaled = false;
+
 		public void PlcFormInit(bool WithName)
 		{
 			PLC_Language.Culture = NCTlib.Language.Culture;
 			using(Graphics gx = CreateGraphics())
 			{
-				Icons.ToolBarIconBase.xySize = (int)(Icons.ToolBarIconBase.xySize * gx.DpiX / 96f + .5);
+				if(!toolBarIconScaled)
+					Icons.ToolBarIconBase.xySize = (int)(Icons.ToolBarIconBase.xySize * gx.DpiX / 96f + .5);
+				toolBarIconScaled = true;
 			}
 
 			Config.SetFullPathName(!PCVersion);
@@ -69,39 +73,40 @@ namespace MelbeDor
 			saveFileDialogPlc.Filter = CommonText.TextFilesFilterPlc;
 			CallBack = new PlcMessageView.ClassCallback(getEditDisable);
 			strFileArray = new List<string>();
+			RegistryKey rkr = null;
 			if(fSaveRegistry)
 				try
 				{
-					RegistryKey rkr = null;
+					rkr = null;
 					int cnt = 0;
 					if(Config.RkeyMain != Registry.CurrentUser)
 					{
 						rkr = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-						rkr.OpenSubKey(Config.RegistryPathName,true);
-						rkr = rkr.CreateSubKey("PLCEditor");
-						rkr.OpenSubKey("PLCEditor",true);
-						rkr = rkr.CreateSubKey("MRUFileList");
-						rkr.OpenSubKey("MRUFileList",true);
+						CloseKey(rkr.OpenSubKey(Config.RegistryPathName,true));
+						rkr = ReplaceKey(rkr, rkr.CreateSubKey("PLCEditor"));
+						CloseKey(rkr.OpenSubKey("PLCEditor",true));
+						rkr = ReplaceKey(rkr, rkr.CreateSubKey("MRUFileList"));
+						CloseKey(rkr.OpenSubKey("MRUFileList",true));
 						cnt = rkr.ValueCount;
 						if(cnt == 0)
 						{
-							rkr = Registry.CurrentUser.CreateSubKey(Config.RegistryPathName);
-							rkr.OpenSubKey(Config.RegistryPathName,true);
-							rkr = rkr.CreateSubKey("PLCEditor");
-							rkr.OpenSubKey("PLCEditor",true);
-							rkr = rkr.CreateSubKey("MRUFileList");
-							rkr.OpenSubKey("MRUFileList",true);
+							rkr = ReplaceKey(rkr, Registry.CurrentUser.CreateSubKey(Config.RegistryPathName));
+							CloseKey(rkr.OpenSubKey(Config.RegistryPathName,true));
+							rkr = ReplaceKey(rkr, rkr.CreateSubKey("PLCEditor"));
+							CloseKey(rkr.OpenSubKey("PLCEditor",true));
+							rkr = ReplaceKey(rkr, rkr.CreateSubKey("MRUFileList"));
+							CloseKey(rkr.OpenSubKey("MRUFileList",true));
 							cnt = rkr.ValueCount;
 						}
 					}
 					else
 					{
 						rkr = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-						rkr.OpenSubKey(Config.RegistryPathName,true);
-						rkr = rkr.CreateSubKey("PLCEditor");
-						rkr.OpenSubKey("PLCEditor",true);
-						rkr = rkr.CreateSubKey("MRUFileList");
-						rkr.OpenSubKey("MRUFileList",true);
+						CloseKey(rkr.OpenSubKey(Config.RegistryPathName,true));
+						rkr = ReplaceKey(rkr, rkr.CreateSubKey("PLCEditor"));
+						CloseKey(rkr.OpenSubKey("PLCEditor",true));
+						rkr = ReplaceKey(rkr, rkr.CreateSubKey("MRUFileList"));
+						CloseKey(rkr.OpenSubKey("MRUFileList",true));
 						cnt = rkr.ValueCount;
 					}
 
@@ -123,6 +128,10 @@ namespace MelbeDor
 				}
 				catch
 				{
+				}
+				finally
+				{
+					CloseKey(rkr);
 				}
 
 			mCodesView1.SetLanguageListItems(Config.LanguageStrings);
@@ -288,6 +297,18 @@ namespace MelbeDor
 			tabControl2.BackColor = VELRETORColors.ActiveBackColor;
 			comboBox1.BackColor = VELRETORColors.EditBackColor;
 			this.ResumeLayout();
+		}
+
+		private static void CloseKey(RegistryKey key)
+		{
+			if(key != null)
+				key.Close();
+		}
+
+		private static RegistryKey ReplaceKey(RegistryKey oldKey, RegistryKey newKey)
+		{
+			CloseKey(oldKey);
+			return newKey;
 		}
 
 		void miLangSub_Command()
