@@ -399,7 +399,7 @@ namespace MelbeDor
                         }
                     }
                     SaveProcess(ladderOnly, saveFileDialogPlc);
-                    if (!ladderOnly) Modified = false;
+                    if (!ladderOnly && fLastSaveOk) Modified = false;
                     return true;  // so it is a saveAs
                 }
                 else
@@ -418,17 +418,20 @@ namespace MelbeDor
                     saveFileDialogPlc.FileName = FileName + fPlcFileExt;
                 }
                 SaveProcess(ladderOnly, saveFileDialogPlc);
-                Modified = false;
+                if (fLastSaveOk) Modified = false;
                 return true;
 
             }
         }
+
+        private bool fLastSaveOk = false;
 
         void SaveProcess(bool ladderOnly, CalraDor.FileDialogSaveNew saveFileDialog1)
         {
             myStatusBar.Text = PLC_Language.State_SavePLCFile + "...";
             myStatusBar.Refresh();
             WaitCursorOn();
+            fLastSaveOk = false;
             try
             {
                 bool PLCexist = new FileInfo(saveFileDialog1.FileName).Exists;
@@ -436,6 +439,7 @@ namespace MelbeDor
                 {
                     PlcProgram.SaveAllLadder(ladderOnly, bWriter, saveFileDialog1.FileName);
                 }
+                fLastSaveOk = true;
                 VELRETOREventClass.EventFileModifiedFire(saveFileDialog1.FileName, PLCexist);
                 SetRescentMenuFile(saveFileDialog1.FileName);           // List Update
             }
@@ -445,7 +449,7 @@ namespace MelbeDor
             }
 
 
-            if (!ladderOnly) PlcFileName = saveFileDialog1.FileName;
+            if (!ladderOnly && fLastSaveOk) PlcFileName = saveFileDialog1.FileName;
 
             WaitCursorOff();
             myStatusBar.Text = PLC_Language.State_Ready;
