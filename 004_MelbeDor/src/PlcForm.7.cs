@@ -142,6 +142,7 @@ namespace MelbeDor
 
       // show the frmAddSymbol
       frmSymb.ShowDialog();
+      frmSymb.Dispose();
     }
     public void AddSameSymbolicNameBut_SubCommand()
     {
@@ -272,8 +273,15 @@ namespace MelbeDor
     {
       if (!EditDisabled && AreYouSure(MainText))
       {
-        // loop over selected items
-        foreach (int i in fSymbolicView.SelectedIndices)
+        // loop over selected items, highest index first
+        List<int> selIndices = new List<int>();
+        foreach (int idx in fSymbolicView.SelectedIndices)
+        {
+          selIndices.Add(idx);
+        }
+        selIndices.Sort();
+        selIndices.Reverse();
+        foreach (int i in selIndices)
         {
           try
           {
@@ -601,32 +609,32 @@ namespace MelbeDor
     {
       LadderElement leUp = ActiveLadder.YellowFocused;
       LadderElement leDown = ActiveLadder.YellowFocused;
+      Point ptUp = Point.Empty;
+      Point ptDown = Point.Empty;
 
       // select all below but stay up not down
       if (MoveSelection)
       {
+        ptUp = leUp.myIndex;
+        ptDown = leDown.myIndex;
         ActiveLadder.Copy(true);
         LadderElement[] movedElements = ActiveLadder.getClipBoard(true);
         if ((movedElements != null) && (movedElements.Length > 0))
         {
           leUp = movedElements[0];// do reference.myIndex.X/Y in foreach loops
           leDown = movedElements[0];
+          ptUp = leUp.myIndex;
+          ptDown = leDown.myIndex;
           // loop over all selected elements: find the upper left and ...
           foreach (LadderElement le in movedElements)
           {
             if (le != null)
             {
-              if ((le.myIndex.X < leUp.myIndex.X) || (le.myIndex.Y < leUp.myIndex.Y))
-              {
-                leUp = le;
-              }
+              ptUp = new Point(Math.Min(ptUp.X, le.myIndex.X), Math.Min(ptUp.Y, le.myIndex.Y));
               //... the lower right element
               if (MoveSelection)
               {
-                if ((le.myIndex.X > leDown.myIndex.X) || (le.myIndex.Y > leDown.myIndex.Y))
-                {
-                  leDown = le;
-                }
+                ptDown = new Point(Math.Max(ptDown.X, le.myIndex.X), Math.Max(ptDown.Y, le.myIndex.Y));
               }
             }
           }
@@ -643,8 +651,8 @@ namespace MelbeDor
       // move selection.
       if (MoveSelection)
       {
-        ActiveLadder.DownLocation = new Point(leUp.myIndex.X, leUp.myIndex.Y + nrLines);
-        ActiveLadder.RefreshSelectionWithoutCheckingMouseDown(new Point(leDown.myIndex.X, leDown.myIndex.Y + nrLines));
+        ActiveLadder.DownLocation = new Point(ptUp.X, ptUp.Y + nrLines);
+        ActiveLadder.RefreshSelectionWithoutCheckingMouseDown(new Point(ptDown.X, ptDown.Y + nrLines));
       }
     }
     #endregion
