@@ -227,14 +227,14 @@ namespace MelbeDor
                         WaitCursorOff();
                         myStatusBar.Text = PLC_Language.State_Ready;
                         myStatusBar.Refresh();
+                        myStatusBar.Text = PLC_Language.State_OpenPLCFile;
+                        myStatusBar.Refresh();
+                        theUndoEngine.Reset();
+                        myStatusBar.Text = PLC_Language.State_Ready;
+                        myStatusBar.Refresh();
                     }
                 }
             }
-            myStatusBar.Text = PLC_Language.State_OpenPLCFile;
-            myStatusBar.Refresh();
-            theUndoEngine.Reset();
-            myStatusBar.Text = PLC_Language.State_Ready;
-            myStatusBar.Refresh();
         }
         #region Command_functions
 
@@ -250,12 +250,14 @@ namespace MelbeDor
 
         private void miRefreshInterVal_Command()
         {
-            SetRefresh sr = new SetRefresh();
+            using (SetRefresh sr = new SetRefresh())
+            {
             sr.RefreshInterval = TimerInterval;
             sr.TopMost = true;
             if (sr.ShowDialog() == DialogResult.OK)
             {
                 TimerInterval = sr.RefreshInterval;
+            }
             }
 
         }
@@ -285,7 +287,8 @@ namespace MelbeDor
 
         private void itemGo_Command()
         {
-            GoDialog gd = new GoDialog();
+            using (GoDialog gd = new GoDialog())
+            {
             gd.TopMost = true;
             if (gd.ShowDialog() == DialogResult.OK)
             {
@@ -318,6 +321,7 @@ namespace MelbeDor
                     if (line <= ActiveLadder.Elements.GetUpperBound(1))//(1 stands for index of data line)
                         ActiveLadder.AutoScrollPosition = new System.Drawing.Point(0, line);
                 }
+            }
             }
         }
         #endregion
