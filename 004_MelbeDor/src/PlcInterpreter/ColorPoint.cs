@@ -62,7 +62,7 @@ namespace MelbeDor.PlcInterpreter
             }
             else if (TRArg == null && rungNumber != fRungNumber)
             {
-                if (Outputs[0] == null)
+                if (Outputs.Count == 0 || Outputs[0] == null)
                 {
                     string mess = PLC_Language.Err_Compile_Temp_relay_needed;
                     if (Inputs != null && Inputs[0] != null)
