@@ -87,6 +87,8 @@ namespace MelbeDor.PlcInterpreter
 			CommandArg ca = new CommandArg(null);
 
 			BinaryWriter bwriter = null;
+			try
+			{
 			
 			bool event_file_existed = false;
 			if(!PCVersion)
@@ -107,7 +109,7 @@ namespace MelbeDor.PlcInterpreter
 			// The steps spread the bar over about 88 units. With 20 commands, each one adds 88/20
 			// = 4 while the bar stays below 100. With 200 commands, skip is 200/88+1 = 3 and every
 			// third command adds 1.
-			if(mnemonics.Count < 88)
+			if(mnemonics.Count > 0 && mnemonics.Count < 88)
 			{
 				skip = 88 / skip;
 				isSmaller = true;
@@ -175,6 +177,12 @@ namespace MelbeDor.PlcInterpreter
 			{
 				bwriter.Close();
 			    NCTlib.VELRETOREventClass.EventFileModifiedFire(filepath, event_file_existed);
+			}
+			}
+			finally
+			{
+				if(bwriter != null)
+					bwriter.Close();
 			}
         }
 	}
