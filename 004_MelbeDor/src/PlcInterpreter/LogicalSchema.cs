@@ -141,8 +141,8 @@ namespace MelbeDor.PlcInterpreter
 			if (pointsExplored.Contains(p))
 				return;
 			pointsExplored.Add(p);
-			// A point with a temporary relay follows all of its outputs, while any other point
-			// follows only its first output.
+			// Every point follows all of its outputs; a point with a temporary relay is also
+			// collected.
 			if (p.Outputs.Count > 0)
             {
                 if (p.TRArg != null)
@@ -160,7 +160,8 @@ namespace MelbeDor.PlcInterpreter
                 }
                 else
                 {
-                    DFS_TR(TRpoints, pointsExplored, points[p.Outputs[0].RightPoint]);
+                    foreach (Edge e in p.Outputs)
+                        DFS_TR(TRpoints, pointsExplored, points[e.RightPoint]);
                 }
 			}
 		}
