@@ -71,6 +71,9 @@ namespace MelbeDor.PlcInterpreter
 			if (this.plcArgType != other.PlcArgType)
 				return false;
 
+			if (this.plcArgType == PlcArgTypeEnum.Auto && this.argAuto != other.argAuto)
+				return false;
+
 			if (this.strOffsetSimbolic != other.strOffsetSimbolic)
 				return false;
 
@@ -81,11 +84,15 @@ namespace MelbeDor.PlcInterpreter
 		}
 		public static bool operator ==(PlcArg a, PlcArg b)
 		{
+			if (ReferenceEquals(a, b))
+				return true;
+			if ((object)a == null || (object)b == null)
+				return false;
 			return a.Equals(b);
 		}
 		public static bool operator !=(PlcArg a, PlcArg b)
 		{
-			return !a.Equals(b);
+			return !(a == b);
 		}
 
 		public bool IsType(PlcArgTypeEnum mask)
@@ -535,12 +542,18 @@ namespace MelbeDor.PlcInterpreter
 		public bool IsNewAddressOk(string newAddr)
 		{
 			string oldpArg = sArg;
+			PlcArgTypeEnum oldType = plcArgType;
+			PlcArgModifierEnum oldModifier = plcArgModifier;
+			string oldOffset = strOffsetSimbolic;
 			bool a = SetAddress(ref newAddr);
 			if (a)
 				return true;
 			else
 			{
 				sArg = oldpArg;
+				plcArgType = oldType;
+				plcArgModifier = oldModifier;
+				strOffsetSimbolic = oldOffset;
 				return false;
 			}
 		}
@@ -558,7 +571,7 @@ namespace MelbeDor.PlcInterpreter
 			if (RegAndOffset.Length != 2)
 				return false;
 			if (IsRegister(RegAndOffset[1])
-				|| (RegAndOffset[1][0] == '#' && IsConst(RegAndOffset[1].Substring(1))))
+				|| (RegAndOffset[1].Length > 1 && RegAndOffset[1][0] == '#' && IsConst(RegAndOffset[1].Substring(1))))
 			{
 				plcArgModifier = PlcArgModifierEnum.None;
 				if (IsSign(RegAndOffset[0][0]))
