@@ -116,14 +116,14 @@ public class tPlcSymb
 	{
 		if (fBaseName != val)
 		{
-			// Alten Base loeschen
-			DeleteOldBase();
 			tPlcSymb b = fTable.GetSymb(val); 
 			if (b == null) 
 			{
 				VELRETORMessageBox.Show(null, PLC_Language.Err42 + ": " + val);
 				throw new ApplicationException(PLC_Language.Err42);
 			}
+			// Alten Base loeschen
+			DeleteOldBase();
 			b.BasedOnMe.Add(Name);
 			fBaseName = val;
 		}
@@ -184,6 +184,7 @@ public class tPlcSymb
 		{
 			//ggf. eine Fehlermeldung
 			VELRETORMessageBox.Show(null, "File Save error: " + Name);
+			throw;
 		}
 
 		if ((BaseName == null) || (BaseName == "")) 
@@ -231,6 +232,7 @@ public class tPlcSymb
 	{
 		try
 		{
+			ResetBaseName();
 			Name = newSymbolicName;
 			if (newOffset == "") 
 			{
