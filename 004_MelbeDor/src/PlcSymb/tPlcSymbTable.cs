@@ -203,8 +203,10 @@ namespace PlcSymb
             }
 
             for(int i = 0; i < ks.Count; i++)
-            {
                 fByPhys.Remove(ks[i]);
+
+            for(int i = 0; i < ks.Count; i++)
+            {
                 fByPhys.Add(vs[i].PhysKey, vs[i]);
             }
         }
@@ -282,7 +284,11 @@ namespace PlcSymb
             }
 
             if (!Remove(PlcSymb))
+            {
+                foreach (tPlcSymb baseS in basedOnMe)
+                    AddSymb(baseS);
                 return false;
+            }
 
             PlcSymb.FillSymb(newSymbolicName, newPhysicalName, newComment, newBase, newOffset, newBit, PlcSymb.Group);
 
@@ -506,7 +512,8 @@ namespace PlcSymb
 
                         if (sym == null)
                         {
-                            this.AddSymb(nSym);
+                            if (!this.AddSymb(nSym))
+                                VELRETORMessageBox.Show("\"" + nSym.Name + "\" " + PLC_Language.Err_PlcSymb_already);
                         }
                         else
                         {
