@@ -43,7 +43,10 @@ namespace ScrollableControl
 			{
 				Brush brBackground = new SolidBrush(Color.LightYellow);
 				g.FillRectangle(brBackground, BubbleRectangle);
-				g.DrawRectangle(new Pen(Color.Black), BubbleRectangle);
+				using (Pen penBorder = new Pen(Color.Black))
+				{
+					g.DrawRectangle(penBorder, BubbleRectangle);
+				}
 				brBackground.Dispose();
 			}
 		}
@@ -57,7 +60,7 @@ namespace ScrollableControl
 		{
 			if (IsBubble && ((BubbleClientArea)ParentDiagram.ClientArea).IsBubble)
 			{
-				string strMessage = CalcBubbleText();
+				string strMessage = CalcBubbleText() ?? string.Empty;
 				int bubbleLines = strMessage.Split('\n').Length;
 				int bubbleHeight = bubbleLines*(int)(msc.LittleFont.Size*1.6);
 				int bmpsz = ParentDiagram.bmpSize;
