@@ -111,6 +111,10 @@ namespace ScrollableControl
             StringPoint = new Point[] { new Point(bmpSize / 75, -1 * bmpSize / 75), new Point(bmpSize / 75, 11 * bmpSize / 75), 
             new Point(7 * bmpSize / 75, 24 * bmpSize / 75), new Point(7 * bmpSize / 75, 35 * bmpSize / 75), new Point(7 * bmpSize / 75, 46 * bmpSize / 75), new Point(bmpSize / 75, 62 * bmpSize / 75), new Point(bmpSize / 75, 74 * bmpSize / 75) };
 
+            if (LittleFont != null)
+                LittleFont.Dispose();
+            if (BigFont != null)
+                BigFont.Dispose();
             if (((bmpSize / 9.54f) > 1))//Fonts, we do not permit fonts smaller that 1
             {
                 LittleFont = new Font(tahomaFamily, bmpSize / 9.53f, FontStyle.Regular); // bitmapsize 70.0    fonttahoma 7 32 pixels
@@ -127,6 +131,7 @@ namespace ScrollableControl
             {
                 BigFont = new Font(tahomaFamily, 1, FontStyle.Bold);// bitmapsize 70.0    fonttahoma 7 32 pixels
             }
+            installedFonts.Dispose();
         }
 
         virtual public ScrClientArea ClientArea
@@ -195,19 +200,19 @@ namespace ScrollableControl
                     int outMargin = (int)(RailWidth * 0.07);
                     int fontWidth = RailWidth - 2 * outMargin - RailLineWidth;
                     // rectangle for text
-                    Rectangle rec = new Rectangle(Location.X + outMargin, Location.Y + startPos, fontWidth, fontHeight);
+                    Rectangle rec = new Rectangle(outMargin, startPos, fontWidth, fontHeight);
                     StringFormat far = new StringFormat();
                     far.Alignment = StringAlignment.Far;
 
                     for (int i = 0; i < RailLineWidth; i++)
                     {
-                        g.DrawLine(DarkGreenPen, Location.X + RailWidth - (1 + i), 0, Location.X + RailWidth - (1 + i), Height);
+                        g.DrawLine(DarkGreenPen, RailWidth - (1 + i), 0, RailWidth - (1 + i), Height);
                     }
                     // real drawing
                     for (int i = 0; i < linesOnTheScreen; i++)
                     {
-                        int y = this.Location.Y + startPos + bmpSize * i;
-                        if (y < this.Location.Y + this.Size.Height)
+                        int y = startPos + bmpSize * i;
+                        if (y < this.Size.Height)
                         {
                             rec.Location = new Point(rec.Location.X, y);
                             BlackBrush.Color = this.BackColor;
@@ -218,6 +223,7 @@ namespace ScrollableControl
                                 LittleFont, BlackBrush, rec, far);
                         }
                     }
+                    far.Dispose();
                 }
                 finally
                 {
@@ -227,9 +233,9 @@ namespace ScrollableControl
             }
             else
             {
-                if (ClientArea.Location.X != Location.X)
+                if (ClientArea.Location.X != 0)
                 {
-                    ClientArea.Location = new Point(Location.X, ClientArea.Location.Y);
+                    ClientArea.Location = new Point(0, ClientArea.Location.Y);
                     ClientArea.Width = Size.Width - AutoScrollMargin.Width;
                 }
             }
@@ -279,7 +285,7 @@ namespace ScrollableControl
         {
             get
             {
-                return VerticalScrollBar.Minimum;
+                return HorizontalScrollBar.Minimum;
             }
         }
 
