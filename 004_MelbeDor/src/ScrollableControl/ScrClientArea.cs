@@ -409,7 +409,7 @@ namespace ScrollableControl
                 }
                 else
                 {
-                    (Parent as MyScrollableControl).FireDoubleClick(e);
+                    InvokeOnClick(Parent, e);
                 }
             }
         }
