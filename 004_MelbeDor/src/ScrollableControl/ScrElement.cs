@@ -132,8 +132,7 @@ namespace ScrollableControl
 			get
 			{
 				Rectangle r = InvalidateRectangle;
-				return 0 < r.Top && r.Top < ParentDiagram.ClientArea.Height && 0 < r.Right && r.Right < ParentDiagram.ClientArea.Width 
-					|| 0 < r.Bottom && r.Bottom < ParentDiagram.ClientArea.Height && 0 < r.Left && r.Left < ParentDiagram.ClientArea.Width;
+				return r.IntersectsWith(new Rectangle(0, 0, ParentDiagram.ClientArea.Width, ParentDiagram.ClientArea.Height));
 			}
 		}
 
