@@ -142,9 +142,9 @@ namespace MelbeDor
                     EndLocation.Y = Tmp;
                 }
                 // Light the elements in range
-                for (int x = StartLocation.X; x <= EndLocation.X; x++)
+                for (int x = Math.Max(StartLocation.X, 0); x <= Math.Min(EndLocation.X, this.Elements.GetLength(0) - 1); x++)
                 {
-                    for (int y = StartLocation.Y; y <= EndLocation.Y; y++)
+                    for (int y = Math.Max(StartLocation.Y, 0); y <= Math.Min(EndLocation.Y, this.Elements.GetLength(1) - 1); y++)
                     {
                         if (this.Elements[x, y] != null)
                         {
