@@ -50,7 +50,7 @@ namespace ServiceApps
             set
             {
 				markVert.Position = value; 
-                markerRefresh();
+                if (markVert.IsVisible) markerRefresh();
                 Refresh();
             }
         }
@@ -320,7 +320,7 @@ namespace ServiceApps
         {
             int x = (index * fXUnit);
             int y = (int)((line + 0.5) * fLead) + yOffsetMain;
-			if (y >= bmp.Height) return;
+			if (y >= bmp.Height || x >= bmp.Width) return;
             
             if (value != lastV)
             {
@@ -517,12 +517,14 @@ namespace ServiceApps
                         }
                         else
                         {
+                            mut.WaitOne();
                             fOffset += NumberOfDigitsY;
                             if (fOffset > AlnoTo.Direct.Service.LogicAnalyzer.GetSizeOfAnalPuff())
                             {
                                 rstep++;
                                 fOffset %= AlnoTo.Direct.Service.LogicAnalyzer.GetSizeOfAnalPuff();
                             }
+                            mut.ReleaseMutex();
                         }
                         mut.WaitOne();
                         if (!fKillThread)
@@ -622,7 +624,7 @@ namespace ServiceApps
         protected override void OnHandleCreated(EventArgs e)
         {
             bCreate = true;
-            if (bFirstRun && PaintThread != null) PaintThread.Start();
+            if (bFirstRun && PaintThread != null) { PaintThread.Start(); bFirstRun = false; }
             
             base.OnHandleCreated(e);
         }
