@@ -183,7 +183,6 @@ namespace ServiceApps
         {
             get
             {
-                fLead = 0;
                 return fLead;
             }
             // Moves the existing rows to y = i * Lead + 20; for example, Lead 30 puts row 2 at y
@@ -290,11 +289,11 @@ namespace ServiceApps
         private void InitBoxes()
         {
             foreach (Control part in Boxes)
-                Controls.Remove(part);
+            { Controls.Remove(part); if (part != null) part.Dispose(); }
             foreach (Control part in Trigs)
-                Controls.Remove(part);
+            { Controls.Remove(part); if (part != null) part.Dispose(); }
             foreach (Control part in Trues)
-                Controls.Remove(part);
+            { Controls.Remove(part); if (part != null) part.Dispose(); }
             Boxes = new PickAndTranslateBox[fNrOfBoxes];
             Trigs = new CheckBox[fNrOfBoxes];
             Trues = new CheckBox[fNrOfBoxes];
