@@ -86,7 +86,7 @@ namespace ServiceApps
       }
     protected override void OnResize(EventArgs e)
       {
-      if (bitmapBuffer != null) bitmapBuffer.Dispose();
+      if (graphicsBuffer != null) graphicsBuffer.Dispose();
       if (bitmapBuffer != null) bitmapBuffer.Dispose();
       bitmapBuffer = new Bitmap(Bounds.Width, Bounds.Height);
       graphicsBuffer = Graphics.FromImage(bitmapBuffer);
@@ -98,8 +98,8 @@ namespace ServiceApps
       {
       if (disposing)
         {
-        if (bitmapBuffer != null)
-          bitmapBuffer.Dispose();
+        if (graphicsBuffer != null)
+          graphicsBuffer.Dispose();
         if (bitmapBuffer != null)
           bitmapBuffer.Dispose();
         if (scopePen != null) scopePen.Dispose();
