@@ -254,12 +254,12 @@ namespace ServiceApps
 		{
 			if (vScrollBar1.Value < Config.NumberPlcMemSize - LastNumberOfLines)
 			{
-				vScrollBar1.Value += LastNumberOfLines;
+				vScrollBar1.Value = Math.Min(vScrollBar1.Value + LastNumberOfLines, Config.NumberPlcMemSize - LastNumberOfLines);
 			}
 			else
 			{
 				vScrollBar1.Value = Config.NumberPlcMemSize - LastNumberOfLines;
-				SelectedLineIndex = Config.NumberPlcMemSize - 1;
+				SelectedLineIndex = LastNumberOfLines - 1;
 			}
 
 		}
