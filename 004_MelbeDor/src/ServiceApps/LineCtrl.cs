@@ -384,6 +384,7 @@ namespace ServiceApps
                 this.Refresh();
             }
         }
+        private bool fOwnFonts;
         protected override void OnResize(System.EventArgs e)
         {
             if (Width != LastSize.Width)
@@ -392,12 +393,22 @@ namespace ServiceApps
                 System.Drawing.Font f = new System.Drawing.Font(Font.Name, cf, Font.Style);
                 if (f.Size != Font.Size)
                 {
-                    Font = new System.Drawing.Font(Font.Name, cf, Font.Style);
+                    System.Drawing.Font oldFont = Font;
+                    Font = f;
+                    if (fOwnFonts)
+                        oldFont.Dispose();
                     for (int i = 0; i < bits.Length; i++)
                     {
+                        oldFont = bits[i].Font;
                         bits[i].Font = new System.Drawing.Font(Font.Name, Font.Size, Font.Style);
+                        if (fOwnFonts)
+                            oldFont.Dispose();
                     }
+                    oldFont = RegisterLab.Font;
                     RegisterLab.Font = new System.Drawing.Font(Font.Name, Font.Size, Font.Style);
+                    if (fOwnFonts)
+                        oldFont.Dispose();
+                    fOwnFonts = true;
                     if (fIndex == 0)
                     {
                         Graphics g = CreateGraphics();
@@ -411,6 +422,8 @@ namespace ServiceApps
                     SetBitsLocations();
                     Invalidate();
                 }
+                else
+                    f.Dispose();
                 LastSize.Width = Width;
             }
             base.OnResize(e);
