@@ -133,7 +133,7 @@ namespace ServiceApps
           {
             color = picture.GetPixel(i, pixelPos);
           }
-          if(color != markColor)
+          if(color.ToArgb() != markColor.ToArgb())
           {
             backgr[i] = color;
           }
