@@ -279,16 +279,20 @@ namespace ServiceApps
                 if (Config.RkeyMain != Microsoft.Win32.Registry.CurrentUser)
                 {
                     Microsoft.Win32.RegistryKey myKey = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                    myKey.OpenSubKey(Config.RegistryPathName, true);
+                    CloseKey(myKey.OpenSubKey(Config.RegistryPathName, true));
+                    Microsoft.Win32.RegistryKey parentKey = myKey;
                     myKey = myKey.CreateSubKey("Programs");
-                    myKey.OpenSubKey("Programs", true);
+                    parentKey.Close();
+                    CloseKey(myKey.OpenSubKey("Programs", true));
                     strPathSco = myKey.GetValue("PathScope", "").ToString();
                     myKey.Close();
                     if (strPathSco == "") {
                         myKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(Config.RegistryPathName);
-                        myKey.OpenSubKey(Config.RegistryPathName, true);
+                        CloseKey(myKey.OpenSubKey(Config.RegistryPathName, true));
+                        parentKey = myKey;
                         myKey = myKey.CreateSubKey("Programs");
-                        myKey.OpenSubKey("Programs", true);
+                        parentKey.Close();
+                        CloseKey(myKey.OpenSubKey("Programs", true));
                         strPathSco = myKey.GetValue("PathScope", "").ToString();
                         myKey.Close();
                     }
@@ -296,9 +300,11 @@ namespace ServiceApps
                 else
                 {
                     Microsoft.Win32.RegistryKey myKey = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                    myKey.OpenSubKey(Config.RegistryPathName, true);
+                    CloseKey(myKey.OpenSubKey(Config.RegistryPathName, true));
+                    Microsoft.Win32.RegistryKey parentKey = myKey;
                     myKey = myKey.CreateSubKey("Programs");
-                    myKey.OpenSubKey("Programs", true);
+                    parentKey.Close();
+                    CloseKey(myKey.OpenSubKey("Programs", true));
                     strPathSco = myKey.GetValue("PathScope", "").ToString();
                     myKey.Close();
                 }
@@ -306,14 +312,22 @@ namespace ServiceApps
             catch { }
         }
       	//===========================================================================
+        private static void CloseKey(Microsoft.Win32.RegistryKey key)
+        {
+            if (key != null)
+                key.Close();
+        }
+        //===========================================================================
         private void RegistryWrite(String pathname)
         {
             try
             {
                 Microsoft.Win32.RegistryKey myKey = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                myKey.OpenSubKey(Config.RegistryPathName, true);
+                CloseKey(myKey.OpenSubKey(Config.RegistryPathName, true));
+                Microsoft.Win32.RegistryKey parentKey = myKey;
                 myKey = myKey.CreateSubKey("Programs");
-                myKey.OpenSubKey("Programs", true);
+                parentKey.Close();
+                CloseKey(myKey.OpenSubKey("Programs", true));
                 myKey.SetValue("PathScope", pathname);
                 myKey.Close();
                 strPathSco = pathname;
@@ -506,7 +520,12 @@ namespace ServiceApps
 		{
             if(GlobYOffsLab.Text!="")
 			{
-                double conv = Convert.ToDouble(GlobYOffsLab.Text, nfi);
+                double conv;
+                try {
+                    conv = Convert.ToDouble(GlobYOffsLab.Text, nfi);
+                } catch {
+                    conv = oscilloscopeCtrl1.MouseDeltaY / oscilloscopeCtrl1.PixelPerDiv;
+                }
                 conv *= oscilloscopeCtrl1.PixelPerDiv;
 				oscilloscopeCtrl1.MouseDeltaY = conv; 
                 
@@ -523,7 +542,12 @@ namespace ServiceApps
             if (e.KeyCode == Keys.Return && !e.Alt) {
 				if(GlobYOffsLab.Text!="")
 				{
-                    double conv = Convert.ToDouble(GlobYOffsLab.Text, nfi);
+                    double conv;
+                    try {
+                        conv = Convert.ToDouble(GlobYOffsLab.Text, nfi);
+                    } catch {
+                        conv = oscilloscopeCtrl1.MouseDeltaY / oscilloscopeCtrl1.PixelPerDiv;
+                    }
                     conv *= oscilloscopeCtrl1.PixelPerDiv;
                     oscilloscopeCtrl1.MouseDeltaY = conv;
                 } 
@@ -1004,6 +1028,7 @@ namespace ServiceApps
                 if (fileExists && State.NCAccessProtect[0] == true)
                 {
                     VELRETORMessageBox.Show(this, Language.AccessPlc + "\r\n" + Language.AccessPlc00_DIR);
+                    saveFileD.Dispose();
                     return;
                 }
                 System.Drawing.Imaging.ImageFormat typePng;
@@ -1021,6 +1046,7 @@ namespace ServiceApps
                 {
                     bit.Save(temp, typePng);
                     VELRETOREventClass.EventFileModifiedFire(temp, fileExists);
+                    bit.Dispose();
                 }
             }
             saveFileD.Dispose();
@@ -1052,6 +1078,7 @@ namespace ServiceApps
                 if (fileExists && State.NCAccessProtect[0] == true)
                 {
                     VELRETORMessageBox.Show(this, Language.AccessPlc + "\r\n" + Language.AccessPlc00_DIR);
+                    saveFileD.Dispose();
                     return;
                 }
                 Char delimeterChar = ';';
