@@ -325,6 +325,8 @@ public class NewPickAndTranslateBox : UserControl
 			if (ar.SetAddress(ref s))
 			{
 				bGood = true;
+				this.SymbolicLab.BackColor = Color.White;
+				this.SymbolicIndex.BackColor = Color.White;
 				string ss = ar.PhysicalNamePlusOffset;
 				string[] sss = ss.Split('.');
 				p1box.Text = sss[0];
