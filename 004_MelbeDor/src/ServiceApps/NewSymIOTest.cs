@@ -420,7 +420,16 @@ namespace ServiceApps
                             boolHex = true;
                         }
                         int i32 = 0;
-                        int ireg = Convert.ToInt32(analPickBoxes1.Boxes[index].p1box.Text);
+                        int ireg = 0;
+                        try
+                        {
+                            ireg = Convert.ToInt32(analPickBoxes1.Boxes[index].p1box.Text);
+                        }
+                        catch
+                        {
+                            VELRETORMessageBox.Show(this, "Error Value");
+                            return;
+                        }
                         if (analPickBoxes1.Boxes[index].GetBitBoxIndex == 1 || analPickBoxes1.Boxes[index].GetBitBoxIndex == 4)
                         {
                             try
@@ -440,7 +449,16 @@ namespace ServiceApps
                                 return;
 
                             }
-                            int bit = 31 - Convert.ToInt32(analPickBoxes1.Boxes[index].p2box.Text);
+                            int bit = 0;
+                            try
+                            {
+                                bit = 31 - Convert.ToInt32(analPickBoxes1.Boxes[index].p2box.Text);
+                            }
+                            catch
+                            {
+                                VELRETORMessageBox.Show(this, "Error Value");
+                                return;
+                            }
                             UInt32 u32 = 0x80000000 >> bit;
                             if (i32 == 0)
                             {
@@ -503,6 +521,11 @@ namespace ServiceApps
             }
         }
 
+        private static void CloseKey(RegistryKey k)
+        {
+            if (k != null) k.Close();
+        }
+
         private void RegistryRead()
         {
             try
@@ -511,8 +534,10 @@ namespace ServiceApps
                 if (Config.RkeyMain != Registry.CurrentUser)
                 {
                     key = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                    key.OpenSubKey(Config.RegistryPathName, true);
+                    CloseKey(key.OpenSubKey(Config.RegistryPathName, true));
+                    RegistryKey parent = key;
                     key = key.OpenSubKey("Programs", false);
+                    parent.Close();
                     if (key != null)
                     {
                         strPathFile = key.GetValue("PathSymIO", "").ToString();
@@ -525,8 +550,10 @@ namespace ServiceApps
                     if (strPathFile == "")
                     {
                         key = Registry.CurrentUser.CreateSubKey(Config.RegistryPathName);
-                        key.OpenSubKey(Config.RegistryPathName, true);
+                        CloseKey(key.OpenSubKey(Config.RegistryPathName, true));
+                        parent = key;
                         key = key.OpenSubKey("Programs", false);
+                        parent.Close();
                         if (key != null)
                         {
                             strPathFile = key.GetValue("PathSymIO", "").ToString();
@@ -537,8 +564,10 @@ namespace ServiceApps
                 else
                 {
                     RegistryKey rkMain = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                    rkMain.OpenSubKey(Config.RegistryPathName, true);
+                    CloseKey(rkMain.OpenSubKey(Config.RegistryPathName, true));
+                    RegistryKey parent = rkMain;
                     rkMain = rkMain.OpenSubKey("Programs", false);
+                    parent.Close();
                     if (rkMain != null)
                     {
                         strPathFile = rkMain.GetValue("PathSymIO", "").ToString();
@@ -560,9 +589,11 @@ namespace ServiceApps
             try
             {
                 RegistryKey key = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                key.OpenSubKey(Config.RegistryPathName, true);
+                CloseKey(key.OpenSubKey(Config.RegistryPathName, true));
+                RegistryKey parent = key;
                 key = key.CreateSubKey("Programs");
-                key.OpenSubKey("Programs", true);
+                parent.Close();
+                CloseKey(key.OpenSubKey("Programs", true));
                 key.SetValue("PathSymIO", pathname);
                 key.Close();
                 strPathFile = pathname;
