@@ -414,16 +414,19 @@ namespace ServiceApps
 
         public void SaveScreen(string filename, System.Drawing.Imaging.ImageFormat imf, bool bExists)
         {
-            if (m_bmpOffscreen != null)
+            lock (scopeLock)
             {
-                try
+                if (m_bmpOffscreen != null)
                 {
-                    m_bmpOffscreen.Save(filename, imf);
-                    VELRETOREventClass.EventFileModifiedFire(filename, bExists);
-                }
-                catch (Exception ex)
-                {
-                    VELRETORMessageBox.Show(Bounds, ex.Message);
+                    try
+                    {
+                        m_bmpOffscreen.Save(filename, imf);
+                        VELRETOREventClass.EventFileModifiedFire(filename, bExists);
+                    }
+                    catch (Exception ex)
+                    {
+                        VELRETORMessageBox.Show(Bounds, ex.Message);
+                    }
                 }
             }
         }
@@ -529,7 +532,7 @@ namespace ServiceApps
                 for (int y = PaintSize.Height / 2; y >= 0; y -= 10)
                 {
                     VELRETORGraphics.DrawLine2P(bmp, new Point(midPointX - 2, y), new Point(midPointX + 2, y), netPen.Color);
-                    DrawPoints(netPicture, midPointX, y);
+                    DrawPoints(bmp, midPointX, y);
                 }
                 for (int y = PaintSize.Height / 2; y < PaintSize.Height; y += 10)
                 {
@@ -547,7 +550,7 @@ namespace ServiceApps
                 VELRETORGraphics.DrawLine2P(bmp, new Point(0, PaintSize.Height / 2), new Point(PaintSize.Width - 1, PaintSize.Height / 2), netPen.Color);
                 netReDraw = false;
             }
-            return (Bitmap)netPicture.Clone();
+            return (Bitmap)bmp.Clone();
         }
 
         public bool DotsOnly
@@ -566,7 +569,7 @@ namespace ServiceApps
         {
             if (disposing == true)
             {
-                if (fKillThread == false)
+                if (fKillThread == true)
                 {
                     if (netPicture != null)
                         netPicture.Dispose();
@@ -596,6 +599,7 @@ namespace ServiceApps
             bCreate = true;
             if (bFirstRun == true)
             {
+                bFirstRun = false;
                 PaintingThread.Start();
             }
             base.OnHandleCreated(e);
@@ -675,6 +679,7 @@ namespace ServiceApps
                                     if (m_bmpOffscreen != null)
                                         m_bmpOffscreen.Dispose();
                                     m_bmpOffscreen = DrawNet(netPicture);
+                                    picture = m_bmpOffscreen;
                                 }
                                 else
                                     if (item.DrawAll(picture, od, Oscilloscope.GetTrigPosition(),
