@@ -225,14 +225,14 @@ namespace ServiceApps
 
         void SymbolicLab_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return && !e.Alt && this.Focused)
+            if (e.KeyCode == Keys.Return && !e.Alt && this.ContainsFocus)
             {
                 TranslateButton(sender, null);
             }
         }
         public string P1BoxText
         {
-            get { return SetBitBox.Text; }
+            get { return p1box.Text; }
             set { oldP1box = value; }
         }
 
