@@ -213,6 +213,7 @@ namespace ServiceApps
 			if (!fOscilloscopeCtrl.ManualTrig) offsetV = picture.Width / 2;
 			for (int i = startY; i < endY; i++)
 			{
+				drawPoint = true;
 				numX = i - offsetV;
 				num = Convert.ToInt32(((double)numX) / ((double)pixelPerDiv) * ((double)secPerDiv) / ((double)baseSampleRate) + aktPos);
 				int num2 = trigPosition + num;
@@ -289,6 +290,7 @@ namespace ServiceApps
 			int dPtsPerPixel = Convert.ToInt32(secPerDiv / baseSampleRate / pixPerPoint);
 			for (int i = startY; i < endY;)
 			{
+				drawPoint = true;
 				if (sampleRate <= 1) {//Anzahl der Sampleperioden per Pixel ist kleiner als 1
 					numX = i - offsetV;
 					num = Convert.ToInt32(((double)numX) / ((double)pixelPerDiv) * ((double)secPerDiv) / ((double)baseSampleRate) + aktPos);
