@@ -594,7 +594,7 @@ namespace MelbeDor
 				}
 				else
 				{
-					PlcSymbTable.AddSymb(s[1], "", s[2], s1[0], "0", s1[1], PlcSymb.tPlcSymb.GroupEnum.Import);
+					PlcSymbTable.AddSymb(s[1], "", s[2], s1[0], "0", s1.Length > 1 ? s1[1] : "", PlcSymb.tPlcSymb.GroupEnum.Import);
 				}
 			}
 			if (SortBySymbol) SortBySym();
