@@ -14,19 +14,24 @@ namespace MelbeDor
             for (int i = 0; i < BaseItems.Count; ++i)
             {
                 ListViewItem lvi = BaseItems[i];
+                bool differs = false;
                 for (int j = 0; j < lvi.SubItems.Count; ++j)
                 {
                     try
                     {
                         if (lvi.SubItems[j].Text != slic.BaseItems[i].SubItems[j].Text)
                         {
-                            BaseItems[i].Text = ">>" + BaseItems[i].Text;
+                            differs = true;
                         }
                     }
                     catch
                     {
-                        BaseItems[i].Text = ">>" + BaseItems[i].Text;
+                        differs = true;
                     }
+                }
+                if (differs && !BaseItems[i].Text.StartsWith(">>"))
+                {
+                    BaseItems[i].Text = ">>" + BaseItems[i].Text;
                 }
             }
         }
