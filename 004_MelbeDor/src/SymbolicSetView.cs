@@ -102,7 +102,7 @@ namespace MelbeDor
 					else
 					{
 						str[0]="";
-						if(i < this.Items.Count-2)
+						if(n < Config.NumberPlcMemSize)
 							if(n+1>Config.NumberPlcMemSize-1 || n+1<0)
 							{
 								str[1]="err";
