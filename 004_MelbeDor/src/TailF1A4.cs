@@ -45,7 +45,9 @@ namespace MelbeDor
       }
     public override void Undo() 
       { 
-      fValue = TailStack.Rollback().B;
+      UndoBool ub = TailStack.Rollback();
+      if (ub != null)
+        fValue = ub.B;
       }
     public virtual TailF1A4 Clone(LadderElement iCloneParent)
       {
