@@ -83,6 +83,8 @@ namespace MelbeDor.Undo
                     theUndoStack.Pop();
                     throw new ApplicationException("ABORT2");
                 }
+                theUndoStack.Pop();
+                throw;
             }
         }
     }
