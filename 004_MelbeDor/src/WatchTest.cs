@@ -615,9 +615,13 @@ namespace MelbeDor
                         {
                             string[] line_split = s.Split(';');
                             Int32 ScopeId = -1;
+                            string value1 = "0";
+                            string value2 = "0";
                             if (line_split.Length > 2)
                             {
                                 ScopeId = Convert.ToInt32(line_split[0]);
+                                value1 = line_split[1];
+                                value2 = line_split[2];
                             }
                             if (ScopeId > -1)
                             {
@@ -650,9 +654,9 @@ namespace MelbeDor
                                 WatchData.Items.Add(ScopeId.ToString()); //Id
                                 WatchData.Items[lind].SubItems.Add(symb); //Symb
                                 WatchData.Items[lind].SubItems.Add(param1); //Param1
-                                WatchData.Items[lind].SubItems.Add(line_split[1]); //ValueUnit1
+                                WatchData.Items[lind].SubItems.Add(value1); //ValueUnit1
                                 WatchData.Items[lind].SubItems.Add(param2); //Param2
-                                WatchData.Items[lind].SubItems.Add(line_split[2]); //ValueUnit2
+                                WatchData.Items[lind].SubItems.Add(value2); //ValueUnit2
                                 WatchData.Items[lind].SubItems.Add(""); //Value
                                 WatchData.Items[lind].SubItems.Add(comment); //Comment
                             }
@@ -661,14 +665,16 @@ namespace MelbeDor
                                 WatchData.Items[lind].Text = ScopeId.ToString(); //Id
                                 WatchData.Items[lind].SubItems[0].Text = symb; //Symb
                                 WatchData.Items[lind].SubItems[1].Text = param1; //Param1
-                                WatchData.Items[lind].SubItems[2].Text = line_split[1]; //ValueUnit1
+                                WatchData.Items[lind].SubItems[2].Text = value1; //ValueUnit1
                                 WatchData.Items[lind].SubItems[3].Text = param2; //Param2
-                                WatchData.Items[lind].SubItems[4].Text = line_split[2]; //ValueUnit2
+                                WatchData.Items[lind].SubItems[4].Text = value2; //ValueUnit2
                                 WatchData.Items[lind].SubItems[5].Text = ""; //Value
                                 WatchData.Items[lind].SubItems[6].Text = comment; //Comment
                             }
                             lind++;
                         }
+
+                        if (WatchData.Items.Count > lind) WatchData.Items.RemoveRange(lind, (WatchData.Items.Count - lind));
 
                         this.Text = "Watch window - " + velretorOpenFileDialog.FileName;
                         VELRETOREventClass.EventSetMsgFromCSharpFire(0, 9, 192, "'" + velretorOpenFileDialog.FileName + "'");
