@@ -625,6 +625,7 @@ namespace CalraDor
 					imageAttrBhalf.SetColorKey(btmp.GetPixel(0,0), btmp.GetPixel(0,0));
 					btmp.Dispose();
 					gr.DrawImage(fButtonImage, rec , 0, 0, fButtonImage.Width, fButtonImage.Height, GraphicsUnit.Pixel , imageAttrBhalf);
+					imageAttrBhalf.Dispose();
 				}
 			}
 			else
@@ -680,6 +681,7 @@ namespace CalraDor
 				imageAttrBhalf.SetColorKey(btmp.GetPixel(0,0), btmp.GetPixel(0,0));
 				btmp.Dispose();
 				gr.DrawImage(fButtonSecImage, rec , 0, 0, fButtonSecImage.Width, fButtonSecImage.Height, GraphicsUnit.Pixel , imageAttrBhalf);
+				imageAttrBhalf.Dispose();
 			}
 			// Image drawing
 		}
