@@ -1050,8 +1050,9 @@ namespace CalraDor
 
 		protected override void OnHandleDestroyed(EventArgs e)
 		{
-			// Drawing objects and the buttons' resources are released on handle destruction; the
-			// fields are nulled so a second call skips them.
+			// Drawing objects and the buttons' resources are released on handle destruction, not
+			// on recreation; the fields are nulled so a second call skips them.
+			if (RecreatingHandle) { base.OnHandleDestroyed(e); return; }
 			fBackgroundImage = null;
 			if (fBorderPen != null) { fBorderPen.Dispose(); } fBorderPen = null;
 			if (fTextBrush != null) { fTextBrush.Dispose(); } fTextBrush = null;
