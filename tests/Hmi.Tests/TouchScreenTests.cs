@@ -175,6 +175,8 @@ namespace Hmi.Tests
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "a.nc"), "");
             File.WriteAllText(Path.Combine(dir, "b.txt"), "");
+            File.WriteAllText(Path.Combine(dir, "p1.nc"), "");
+            File.WriteAllText(Path.Combine(dir, "c.ncx"), "");
             List<string> listed = new List<string>();
             FileDialogOpenNew d = new FileDialogOpenNew();
             d.InitialDirectory = dir;
@@ -198,6 +200,8 @@ namespace Hmi.Tests
             t.Dispose();
             Assert.Contains("a.nc", listed);
             Assert.DoesNotContain("b.txt", listed);
+            Assert.Contains("p1.nc", listed);
+            Assert.DoesNotContain("c.ncx", listed);   // an extension that only contains the filtered one
             Assert.EndsWith("a.nc", d.FileName);
         }
 
