@@ -143,18 +143,18 @@ API int32_t clrToolTblSave(void) { g_tbl_save = 0; return 1; }
 /* loading tool and cartridge files is not part of this stand-in: no load errors */
 API uint32_t initTools(const wch *iToolFileName, const wch *iCartFileName) { (void)iToolFileName; (void)iCartFileName; return 0; }
 
-API uint32_t GetLoadErrors(uint32_t iToolsErrLen, uint64_t **oToolReadErr, uint64_t **oToolWriteErr,
-                           uint32_t iPatternsErrLen, uint16_t **oPatternLoadErr, uint32_t iCartErrLen,
-                           uint8_t **oCartLoadErr)
+API uint32_t GetLoadErrors(uint32_t iToolsErrLen, uint64_t *oToolReadErr, uint64_t *oToolWriteErr,
+                           uint32_t iPatternsErrLen, uint16_t *oPatternLoadErr, uint32_t iCartErrLen,
+                           uint8_t *oCartLoadErr)
 {
     for (uint32_t i = 0; i < iToolsErrLen; i++) {
-        if (oToolReadErr && *oToolReadErr) (*oToolReadErr)[i] = 0;
-        if (oToolWriteErr && *oToolWriteErr) (*oToolWriteErr)[i] = 0;
+        if (oToolReadErr) oToolReadErr[i] = 0;
+        if (oToolWriteErr) oToolWriteErr[i] = 0;
     }
     for (uint32_t i = 0; i < iPatternsErrLen; i++)
-        if (oPatternLoadErr && *oPatternLoadErr) (*oPatternLoadErr)[i] = 0;
+        if (oPatternLoadErr) oPatternLoadErr[i] = 0;
     for (uint32_t i = 0; i < iCartErrLen; i++)
-        if (oCartLoadErr && *oCartLoadErr) (*oCartLoadErr)[i] = 0;
+        if (oCartLoadErr) oCartLoadErr[i] = 0;
     return 0;
 }
 
