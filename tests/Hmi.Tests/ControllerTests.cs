@@ -126,6 +126,16 @@ namespace Hmi.Tests
             byte[] back = new byte[4];
             D.EtherCAT.Memory.GetECatMemory(1, 0x100, back.Length, ref back);
             Assert.Equal(data, back);
+
+            // a read shorter than the buffer leaves the rest of the buffer as it was
+            byte[] sm = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24 };
+            D.EtherCAT.PDO.SetSlaveSmData(1, 0, ref sm, 0, sm.Length);
+            byte[] part = new byte[sm.Length];
+            D.EtherCAT.PDO.GetSlaveSmData(1, 0, ref part, 0, 2);
+            byte[] expected = new byte[sm.Length];
+            expected[0] = 1;
+            expected[1] = 2;
+            Assert.Equal(expected, part);
         }
 
         [Fact]
