@@ -182,7 +182,7 @@ namespace MelbeDor.Elements
 
         public void PerformInvertDownLink()
         {
-            PerformDoInvertDownLink(!DownLink);
+            PerformDoInvertDownLink((links & VerticalLinks.DownLink) == 0);
             LadderElement neigh = GetNeighbourUnsafe(LadderElement.Direction.Down);
             LadderElement accross = GetAcrossNeighbourUnsafe(LadderElement.Direction.Left, LadderElement.Direction.Down);
             if (neigh != null)
