@@ -97,7 +97,8 @@ namespace MelbeDor
             if (ladderCount != fLadders.Count)
                 return false;
             foreach (LadderDiagramCtrl ldc in fLadders)
-                ldc.Open(br);
+                if (!ldc.Open(br))
+                    return false;
 
             if (ladderOnly || fileLadderOnly)
                 return true;
