@@ -747,6 +747,7 @@ namespace RaldeRex
                 }
 
               }
+            catch (EndOfStreamException) { line = "EndErrorText"; }
             catch { }
             } while (line != "EndErrorText");
           ListCopy("Current", comboBox1.Items[i].ToString());
@@ -799,6 +800,7 @@ namespace RaldeRex
                   }
                 }
               }
+            catch (EndOfStreamException) { line = "EndAllErrorText"; }
             catch { }
             } while (line != "EndLanguageErrorText" && line != "EndAllErrorText");
           if (line == "EndLanguageErrorText")
