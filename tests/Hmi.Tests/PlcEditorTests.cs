@@ -115,7 +115,8 @@ namespace Hmi.Tests
         {
             string file = TempPlc("j3.plc");
             PCForm form = new PCForm(new string[0]);
-            Draw(form, Rung);
+            Draw(form, Rung + ";1,2,Vertical");
+            ((Vertical)form.ActiveLadder.Elements[1, 2]).PerformDoInvertUpLink(true);
             form.PlcProgram.SymbolicView.AddItems("START", "0001.00", "start key", "", "", "");
             Save(form, file);
             form.PlcProgram.SymbolicView.New();
@@ -124,6 +125,10 @@ namespace Hmi.Tests
             Assert.IsType<Out>(reopened.ActiveLadder.Elements[2, 0]);
             Assert.Equal("0100.00", reopened.ActiveLadder.Elements[2, 0].ElemName);
             Assert.Equal("start key", reopened.PlcProgram.SymbolicView.GetSymb("START").Comment);
+            // a click on the top of the reopened vertical takes its up link away
+            Vertical v = (Vertical)reopened.ActiveLadder.Elements[1, 2];
+            v.PerformInvertUpLink();
+            Assert.Equal(0, v.GetLinks() & 1);
         }
 
         [Fact]
