@@ -569,13 +569,14 @@ namespace MelbeDor
             {
                 if (fSaveRegistry)
                 {
-                    RegistryKey key = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                    key.OpenSubKey(Config.RegistryPathName, true);
-                    key = key.CreateSubKey("PLCEditor");
-                    key.OpenSubKey("PLCEditor", true);
-                    key.SetValue("Path", Path);
-                    key.SetValue("FileName", FileName);
-                    key.Close();
+                    using (RegistryKey baseKey = Config.RkeyMain.CreateSubKey(Config.RegistryPathName))
+                    using (baseKey.OpenSubKey(Config.RegistryPathName, true))
+                    using (RegistryKey key = baseKey.CreateSubKey("PLCEditor"))
+                    using (key.OpenSubKey("PLCEditor", true))
+                    {
+                        key.SetValue("Path", Path);
+                        key.SetValue("FileName", FileName);
+                    }
                 }
             }
             catch { }
