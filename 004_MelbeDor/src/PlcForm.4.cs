@@ -354,7 +354,7 @@ namespace MelbeDor
 			if(fSaveRegistry)
 			{
 				RegistryKey rkr = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-				rkr.OpenSubKey("VELRETOR200",true);
+				CloseKey(rkr.OpenSubKey("VELRETOR200",true));
 				string mylang = (string)rkr.GetValue("Language", "en-US");
 				if(rkr != null)
 					rkr.Close();
@@ -378,10 +378,11 @@ namespace MelbeDor
 				if(fSaveRegistry)
 				{
 					RegistryKey rkr = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-					rkr.OpenSubKey(Config.RegistryPathName,true);
-					rkr = rkr.CreateSubKey("PLCEditor");
-					rkr.OpenSubKey("PLCEditor",true);
+					CloseKey(rkr.OpenSubKey(Config.RegistryPathName,true));
+					rkr = ReplaceKey(rkr, rkr.CreateSubKey("PLCEditor"));
+					CloseKey(rkr.OpenSubKey("PLCEditor",true));
 					string[] values = rkr.GetValueNames();
+					using(rkr)
 					for(int i = 0; i < values.Length; i++)
 						if(values[i] == "Scale")
 						{
