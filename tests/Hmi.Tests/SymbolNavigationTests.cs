@@ -149,6 +149,12 @@ namespace Hmi.Tests
             Select(view, "Lamp");
             Run<Form>(() => Call(form, "miSymDelete_Click", form.miSymDelete, EventArgs.Empty));
             Assert.Equal("Motor", Order(view));
+            view.AddItems("Pump", "0100.11", "", "", "", "");
+            view.AddItems("Valve", "0100.12", "", "", "", "");
+            view.AddItems("Fan", "0100.13", "", "", "", "");
+            foreach (ListViewItem item in ((ListView)view).Items) item.Selected = item.Text == "Pump" || item.Text == "Valve";
+            Run<Form>(() => Call(form, "miSymDelete_Click", form.miSymDelete, EventArgs.Empty));
+            Assert.Equal("Motor Fan", Order(view));         // both selected symbols go, no other
         }
 
         [Fact]
