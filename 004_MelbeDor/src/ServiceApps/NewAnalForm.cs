@@ -559,6 +559,7 @@ namespace ServiceApps
         if (bExist && State.NCAccessProtect[0]) 
         {
           VELRETORMessageBox.Show(this, AlnoTo.Language.AccessPlc+"\r\n"+AlnoTo.Language.AccessPlc00_DIR);
+          sfdBmp.Dispose();
           return;
         }
         System.Drawing.Imaging.ImageFormat format;
