@@ -94,6 +94,15 @@ namespace Hmi.Tests
                 Call(form, "WatchTest_TimerTick", form, EventArgs.Empty);
                 Assert.Equal(new[] { "1", "PLC_REG", "940", "12.000000" },
                     new[] { data.Items[0].Text, data.Items[0].SubItems[0].Text, data.Items[0].SubItems[2].Text, data.Items[0].SubItems[5].Text });
+
+                // a shorter list loaded over a longer one leaves no row of the old list behind
+                File.WriteAllLines(file, new[] { "1;941;0;", "1;942;0;" });
+                Call(form, "miLoad_Command");
+                File.WriteAllLines(file, new[] { "1;943;0;" });
+                Call(form, "miLoad_Command");
+                File.Delete(file);
+                Assert.Single(data.Items);
+                Assert.Equal("943", data.Items[0].SubItems[2].Text);
             }
             finally
             {
@@ -221,6 +230,12 @@ namespace Hmi.Tests
                 Call(form, "NewSymIOTest_TimerTick", form, EventArgs.Empty);
                 Assert.Equal(40, Mem(930));
                 Assert.Equal("40", value.Text);
+
+                // PageDown in a view of more than ten lines runs to the last memory word, not past the scroll bar
+                io.Size = new System.Drawing.Size(600, 900);
+                io.SetAbsolutSelectedLineIndex(AlnoTo.Direct.Config.NumberPlcMemSize - 30);
+                for (int i = 0; i < 3; i++) io.GeneralKeyDown(new KeyEventArgs(Keys.PageDown));
+                Assert.Equal(AlnoTo.Direct.Config.NumberPlcMemSize - 1, io.GetAbsolutSelectedLineIndex());
             }
             finally
             {
