@@ -64,6 +64,10 @@ namespace Hmi.Tests
             Call(form, "PerformLoadSyms", false, f, ImportSymbolsForm.ImportResults.OverWrite);
             Assert.Equal(2, view.Items.Count);
             Assert.Equal("0100.02", view.GetSymb("Motor").AddressRefStr);
+            // symbol references (.def): a line whose address has no bit is imported, and so are the lines after it
+            using (var sr = new StreamReader(new MemoryStream(System.Text.Encoding.ASCII.GetBytes("Motor\tDrive\tthe drive\r\nMotor.3\tValve\ta valve\r\n"))))
+                Assert.True(view.AddSymDefRef(sr));
+            Assert.NotNull(view.GetSymb("Valve"));
             using (var sw = new StreamWriter(f)) view.Export(sw);
             Assert.Contains("Lamp\t0100.10\ta lamp", File.ReadAllText(f));
 
