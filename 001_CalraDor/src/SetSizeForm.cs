@@ -270,6 +270,10 @@ namespace CalraDor
                 {
                     if (this.checkBox1.Checked)
                     {
+                        if (i == (this.saveRect.Height * 100) / Display.UserScreenClosedSideForm.Height)
+                        {
+                            return;
+                        }
                         if (i > 100)
                         {
                             this.textBoxHeight.Text = "100";
