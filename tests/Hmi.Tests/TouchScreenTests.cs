@@ -222,11 +222,32 @@ namespace Hmi.Tests
             }
             Assert.True(valid);
             Assert.Equal(-42.0, value);
+            // a device whose culture writes a decimal comma still reads the keypad's point
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                using (NumEntryForm n = new NumEntryForm())
+                {
+                    n.Ask(new System.Drawing.Point(10, 10), "Value", "Enter", true, true, 3, (v, val, inc) => value = val);
+                    MouseEventArgs up = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+                    Call(n, "Bt4_MouseUp", n, up);
+                    Call(n, "BtDec_MouseUp", n, up);
+                    Call(n, "Bt2_MouseUp", n, up);
+                    Call(n, "BtEnter_MouseUp", n, up);
+                }
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            Assert.Equal(4.2, value);
             using (SetSizeForm s = new SetSizeForm())
             {
                 s.SetFormBounds(new System.Drawing.Rectangle(0, 0, 400, 300));
                 s.Show();
                 Assert.Equal((400 * 100 / Display.UserScreenClosedSideForm.Width).ToString(), ((Control)Field(s, "textBoxWidth")).Text);
+                // tabbing through both boxes unedited keeps the size
+                Call(s, "textBoxWidth_LostFocus", Field(s, "textBoxWidth"), EventArgs.Empty);
+                Call(s, "textBoxHeight_LostFocus", Field(s, "textBoxHeight"), EventArgs.Empty);
+                Assert.Equal(new System.Drawing.Size(400, 300), s.GetFormBounds().Size);
             }
         }
 
