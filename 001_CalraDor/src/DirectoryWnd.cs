@@ -1274,7 +1274,7 @@ namespace CalraDor
                   {
                     if ((i + 1) >= theListView.Items.Count)
                     {
-                      theListView.Items[i - 1].Focused = true;
+                      if (i > 0) theListView.Items[i - 1].Focused = true;
                     }
                     else
                     {
