@@ -2,7 +2,7 @@
  * Stand-in for Office's Excel application as its COM interop assembly (Microsoft.Office.Interop.Excel)
  * shows it; it is not the real thing. There is no Excel process and no window: the application is an
  * in-process object that keeps its open workbooks in memory and reads and writes real .xls files
- * through NPOI (HSSF). Only the types and members that 005_QuareLin calls are here.
+ * through NPOI (HSSF). Only the types and members that QuareLin calls are here.
  */
 using System;
 

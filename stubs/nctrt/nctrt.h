@@ -1,7 +1,7 @@
 /*
  * Stand-in for the CNC controller's real-time runtime DLLs (NCTrt.dll, NCTrtch.dll/NCTrtCh.dll, NCTrtlib.dll,
  * NCTrtplc.dll, NCTrtTool.dll, NCTrtAx.dll, ObvoZa.dll, ObvoZaAx.dll, VELRETORRtlib.dll) that
- * 002_AlnoTo/src/Direct calls through DllImport. It is not the real controller: it is a plain device that keeps
+ * AlnoTo/Direct calls through DllImport. It is not the real controller: it is a plain device that keeps
  * its state in memory. What a Set call writes, the matching Get returns; configuration values answer what
  * AlnoTo.Direct.Config reads; PLC start/stop/status follow the calls; the oscilloscope and the logic analyser
  * sample the chosen PLC memory sources; everything else answers success with zeroed outputs. The licence,

@@ -3,7 +3,7 @@
  * Channels: programs and MDI blocks, block search, channel state and G/M codes, positions, timers and
  * counters, tool path buffers, active tool compensation, macro variables, work offsets, tool compensation
  * (mill and turn) and table import. No axis moves here, so positions, tool paths and G/M codes read zero.
- * Callers: 002_AlnoTo/src/Direct/Channel/ (the DLL classes), Direct/MacroVariablesDLL.cs, Direct/Development/BufferWatchDLL.cs.
+ * Callers: AlnoTo/Direct/Channel/ (the DLL classes), Direct/MacroVariablesDLL.cs, Direct/Development/BufferWatchDLL.cs.
  */
 #include <stdlib.h>
 #include <string.h>

@@ -2,7 +2,7 @@
  * Stand-in for the CNC controller's real-time runtime DLLs (see nctrt.h); not the real controller.
  * Run-time core: system start and configuration, RT info/status, watchdog, messages, NV data and the
  * licence/key calls (always refused), soft machine keyboard, beep, temperature, server paths, tracer,
- * servo guide. Callers: 002_AlnoTo/src/Direct/Common/ (the DLL classes), Direct/Development/TraceDLL.cs,
+ * servo guide. Callers: AlnoTo/Direct/Common/ (the DLL classes), Direct/Development/TraceDLL.cs,
  * Direct/Service/ServoGuideDLL.cs.
  */
 #include <stdlib.h>

@@ -3,7 +3,7 @@
  * Parameters and compensation, EtherCAT (state, slaves, slave settings, memory, PDO data, mailbox),
  * energy meter. No EtherCAT slave is attached: the network has no slaves, but what is written to slave
  * settings and memory is kept and read back.
- * Callers: 002_AlnoTo/src/Direct/Parameters/ and Direct/EtherCAT/ (the DLL classes), Direct/Service/EnergyMeterDLL.cs.
+ * Callers: AlnoTo/Direct/Parameters/ and Direct/EtherCAT/ (the DLL classes), Direct/Service/EnergyMeterDLL.cs.
  */
 #include <stdlib.h>
 #include <string.h>

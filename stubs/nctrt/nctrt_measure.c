@@ -1,7 +1,7 @@
 /*
  * Stand-in for the CNC controller's real-time runtime DLLs (see nctrt.h); not the real controller.
  * Axes (ObvoZaAx.dll, ObvoZa.dll) and spindles (NCTrtAx.dll): no drive is attached, so data reads zero and
- * a grid test ends at once. Callers: 002_AlnoTo/src/Direct/Measure/AxesDLL.cs, SpindlesDLL.cs.
+ * a grid test ends at once. Callers: AlnoTo/Direct/Measure/AxesDLL.cs, SpindlesDLL.cs.
  */
 #include <string.h>
 #include "nctrt.h"

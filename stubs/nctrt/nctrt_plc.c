@@ -5,7 +5,7 @@
  * sampling thread while started and record the chosen PLC memory sources. PlcStart loads the compiled
  * program (<name>.pl0, <name>.pl1) and, while the PLC runs, a thread executes its bit logic every PLC
  * cycle and keeps each command's result for GetCmdOut.
- * Callers: 002_AlnoTo/src/Direct/PLC/ (the DLL classes), Direct/Service/OscilloscopeDLL.cs, Direct/Service/LogicAnalyzerDLL.cs.
+ * Callers: AlnoTo/Direct/PLC/ (the DLL classes), Direct/Service/OscilloscopeDLL.cs, Direct/Service/LogicAnalyzerDLL.cs.
  */
 #define _GNU_SOURCE
 #include <stdio.h>

@@ -2,7 +2,7 @@
  * Stand-in for the CNC controller's real-time runtime DLLs (see nctrt.h); not the real controller.
  * Tool management (NCTrtTool): tool table, cartridge (magazine) table, pattern table, the summed life table
  * (computed from the tool table, one row per tool Id) and single-tool edit values.
- * Setters answer 1 when done, 0 for a row outside the table. Callers: 002_AlnoTo/src/Direct/ToolManagement/ (the DLL classes).
+ * Setters answer 1 when done, 0 for a row outside the table. Callers: AlnoTo/Direct/ToolManagement/ (the DLL classes).
  */
 #include <stdlib.h>
 #include <string.h>

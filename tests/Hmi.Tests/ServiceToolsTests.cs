@@ -14,7 +14,7 @@ using static Hmi.Tests.Reflect;
 
 namespace Hmi.Tests
 {
-    // J18-J21: the service tools (004_MelbeDor ServiceApps, WatchTest) on the controller stand-in (stubs/nctrt),
+    // J18-J21: the service tools (MelbeDor ServiceApps, WatchTest) on the controller stand-in (stubs/nctrt),
     // driven through their own handlers as the touch controls call them. The oscilloscope and analyser state of
     // the stand-in is shared: tests that capture belong in this collection.
     [Collection("controller stand-in capture")]

@@ -10,7 +10,7 @@ using static Hmi.Tests.Reflect;
 
 namespace Hmi.Tests
 {
-    // J22-J30: 001_CalraDor's touch screens, driven through their own handlers as the soft keys do.
+    // J22-J30: CalraDor's touch screens, driven through their own handlers as the soft keys do.
     public class TouchScreenTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
