@@ -60,7 +60,7 @@ namespace CalraDor
 
 
     /* EventValueApply */
-    // EventValueApplyDelegate(bool cancel) stands in StyleForm.6.cs.
+    // EventValueApplyDelegate(bool cancel) stands in StyleForm.Types.cs.
     private EventValueApplyDelegate _rApply;
     private bool bLoad=false;
 
@@ -131,7 +131,7 @@ namespace CalraDor
 	long Security_PayDat;
   long Security_PayOffset;
 
-  // eSecurCmd stands in StyleForm.6.cs (the controller's command codes).
+  // eSecurCmd stands in StyleForm.Types.cs (the controller's command codes).
 
   eSecurCmd Security_Cmd = eSecurCmd.NONE;
 
