@@ -1728,7 +1728,7 @@ namespace CalraDor
 		{
 			VisibleSearchEnd();
 			velretorEditor.find_next = "";
-			velretorEditor.find_next_szal = "";
+			velretorEditor.find_next_with = "";
 			SearchEnable(false);
             skeyAllMenu.ActiveMenu = skeyAllMenu.MenuValue.MenuItems[1];
 			if(softkeyForm != null)

@@ -1057,9 +1057,9 @@ namespace CalraDor
 			if (fBorderPen != null) { fBorderPen.Dispose(); } fBorderPen = null;
 			if (fTextBrush != null) { fTextBrush.Dispose(); } fTextBrush = null;
 			if (TextAlignment != null) { TextAlignment.Dispose(); } TextAlignment = null;
-			if (menuBtn != null) { menuBtn.DisposeContols(); }
-			if (closeBtn != null) { closeBtn.DisposeContols(); }
-			if (moveBtn != null) { moveBtn.DisposeContols(); }
+			if (menuBtn != null) { menuBtn.DisposeControls(); }
+			if (closeBtn != null) { closeBtn.DisposeControls(); }
+			if (moveBtn != null) { moveBtn.DisposeControls(); }
 			base.OnHandleDestroyed (e);
 		}
 	}

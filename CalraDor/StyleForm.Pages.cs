@@ -77,7 +77,7 @@ namespace CalraDor
     /// followed by "name;value;kind" lines (binary values as hex bytes joined by '-', multi
     /// strings joined by '\0'), the format btnRegLoad_Click reads back.
     /// </summary>
-    private void ReadRegisty(RegistryKey key)
+    private void ReadRegistry(RegistryKey key)
     {
       string[] valueNames = key.GetValueNames();
       for (int i = 0; i < valueNames.Length; i++)
@@ -101,7 +101,7 @@ namespace CalraDor
       {
         using (RegistryKey sub = key.OpenSubKey(subKeyName))
         {
-          if (sub != null) this.ReadRegisty(sub);
+          if (sub != null) this.ReadRegistry(sub);
         }
       }
     }

@@ -47,7 +47,7 @@ namespace CalraDor
               {
                 Microsoft.Win32.RegistryKey registryKey2 = registryKey1.CreateSubKey(subKeyName);
                 var registryKey3 = registryKey2.OpenSubKey(subKeyName, true);
-                this.ReadRegisty(registryKey2);
+                this.ReadRegistry(registryKey2);
               }
               string[] valueNames = registryKey1.GetValueNames();
               for (int index2 = 0; index2 < registryKey1.ValueCount; ++index2)
@@ -67,7 +67,7 @@ namespace CalraDor
             {
               Microsoft.Win32.RegistryKey registryKey2 = components.CreateSubKey(subKeyName);
               var registryKey3 = registryKey2.OpenSubKey(subKeyName, true);
-              this.ReadRegisty(registryKey2);
+              this.ReadRegistry(registryKey2);
             }
             string[] valueNames = components.GetValueNames();
             for (int index = 0; index < components.ValueCount; ++index)

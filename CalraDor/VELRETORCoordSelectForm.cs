@@ -234,12 +234,12 @@ namespace CalraDor
                 if (chAxisNameSelectList[chi][i].Select != value)
                 {
 
-                    AxisNameSelect anse;
-                    anse.AxisName = chAxisNameSelectList[chi][i].AxisName;
-                    anse.AxisIndex = chAxisNameSelectList[chi][i].AxisIndex;
-                    anse.Select = value;
+                    AxisNameSelect axisSel;
+                    axisSel.AxisName = chAxisNameSelectList[chi][i].AxisName;
+                    axisSel.AxisIndex = chAxisNameSelectList[chi][i].AxisIndex;
+                    axisSel.Select = value;
 
-                    chAxisNameSelectList[chi][i] = anse;
+                    chAxisNameSelectList[chi][i] = axisSel;
 
 
                     if (value == true) dataListView.Items[i].SubItems[1].Text = "1";

@@ -603,7 +603,7 @@ namespace CalraDor
             TextAlignment.LineAlignment = StringAlignment.Center;
         }
 
-        internal void DisposeContols()
+        internal void DisposeControls()
         {
             if (ButtonImage != null)
             {

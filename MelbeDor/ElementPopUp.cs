@@ -336,7 +336,7 @@ namespace MelbeDor
 			AcceptButton = OKButton;
 			CancelButton =CancelBut;
 			CloseReally = true;
-			if (le.HasDiffrentiatedForm)
+			if (le.HasDifferentiatedForm)
 				difuBox.Enabled = true;
 			
 			caller = le;

@@ -56,7 +56,7 @@ namespace MelbeDor {
       remove { getModifiedHandler = (GetModifiedEventHandler)Delegate.Remove(getModifiedHandler, value); }
     }
     ResetModifiedEventHandler resetModifiedHandler;
-    public event ResetModifiedEventHandler ResetModifedEvent {
+    public event ResetModifiedEventHandler ResetModifiedEvent {
       add { resetModifiedHandler = (ResetModifiedEventHandler)Delegate.Combine(resetModifiedHandler, value); }
       remove { resetModifiedHandler = (ResetModifiedEventHandler)Delegate.Remove(resetModifiedHandler, value); }
     }
@@ -1252,8 +1252,8 @@ namespace MelbeDor {
         for (int x = 0;x <= xIndex;x++) {
           LadderElement runElm = elemForComp[x, y];
           if (runElm != null) {
-            TemproraryRelayArg trarg = runElm.TempRelayArg;
-            if (trarg != null) ls.AddTemporaryRelay(runElm.LeftTintcolor, runElm.TempRelayArg);
+            TemporaryRelayArg tempRelayArg = runElm.TempRelayArg;
+            if (tempRelayArg != null) ls.AddTemporaryRelay(runElm.LeftTintcolor, runElm.TempRelayArg);
           }
         }
       #endregion

@@ -648,7 +648,7 @@ namespace MelbeDor
         void miversion_Command()
         {
         }
-        protected virtual void ShowVerisonInfo(string VerLang)
+        protected virtual void ShowVersionInfo(string VerLang)
         {
         }
         protected virtual void MenuItemEnabled()
@@ -658,7 +658,7 @@ namespace MelbeDor
         }
         void miversion_Click(object sender, EventArgs e)
         {
-            ShowVerisonInfo(miversion.Text);
+            ShowVersionInfo(miversion.Text);
         }
         public virtual void miImport_xls_Command()
         {

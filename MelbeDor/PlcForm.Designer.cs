@@ -458,7 +458,7 @@ namespace MelbeDor
             this.ladderDiagram1.Name = "ladderDiagram1";
             this.ladderDiagram1.ModifiedEvent += new LadderDiagramCtrl.TranslateEventHandler(this.ladderDiagram1_EvTranslated);
             this.ladderDiagram1.GetModifiedEvent += new LadderDiagramCtrl.GetModifiedEventHandler(this.GetModified);
-            this.ladderDiagram1.ResetModifedEvent += new LadderDiagramCtrl.ResetModifiedEventHandler(this.ResetModified);
+            this.ladderDiagram1.ResetModifiedEvent += new LadderDiagramCtrl.ResetModifiedEventHandler(this.ResetModified);
             this.ladderDiagram1.MouseMove += new MouseEventHandler(this.ladderDiagram1_MouseMove);
             this.ladderDiagram1.MouseUp += new MouseEventHandler(this.ladderDiagram1_MouseUp);
             this.tabPage2.Controls.Add((Control)this.ladderDiagram2);
@@ -473,7 +473,7 @@ namespace MelbeDor
             this.ladderDiagram2.Name = "ladderDiagram2";
             this.ladderDiagram2.ModifiedEvent += new LadderDiagramCtrl.TranslateEventHandler(this.ladderDiagram1_EvTranslated);
             this.ladderDiagram2.GetModifiedEvent += new LadderDiagramCtrl.GetModifiedEventHandler(this.GetModified);
-            this.ladderDiagram2.ResetModifedEvent += new LadderDiagramCtrl.ResetModifiedEventHandler(this.ResetModified);
+            this.ladderDiagram2.ResetModifiedEvent += new LadderDiagramCtrl.ResetModifiedEventHandler(this.ResetModified);
             this.largePanelRight.Controls.Add((Control)this.rightBottomTabs);
             this.largePanelRight.Controls.Add((Control)this.splitterInPanelRight);
             this.largePanelRight.Controls.Add((Control)this.tabControl2);

@@ -462,10 +462,10 @@ namespace MelbeDor
           }
         }
       }
-      int nWitdth = nRightMost - nLeftMost;
-      int nHeigth = nBottom - nTopMost;
-      int nFullRight = ActiveLadder.YellowFocused.myIndex.X + nWitdth;
-      int nFullBottom = ActiveLadder.YellowFocused.myIndex.Y + nHeigth;
+      int nWidth = nRightMost - nLeftMost;
+      int nHeight = nBottom - nTopMost;
+      int nFullRight = ActiveLadder.YellowFocused.myIndex.X + nWidth;
+      int nFullBottom = ActiveLadder.YellowFocused.myIndex.Y + nHeight;
       int nCurrMax_X = ActiveLadder.Elements.GetUpperBound(0);
       int nCurrMax_Y = ActiveLadder.Elements.GetUpperBound(1);
       if ((nFullRight > nCurrMax_X) && (nFullBottom > nCurrMax_Y))

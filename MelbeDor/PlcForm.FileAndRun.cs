@@ -247,7 +247,7 @@ namespace MelbeDor
 					if (openFileName.Substring(index, 1) == "\\") break;
 				}
                 if (index >= 0) WorkPath = openFileName.Substring(0, index);
-                if (bArrayWrite) SetRescentMenuFile(openFileName);
+                if (bArrayWrite) SetRecentMenuFile(openFileName);
             }
             else {
                 VELRETORMessageBox.Show(this, "(09) " + PLC_Language.Err09);
@@ -272,7 +272,7 @@ namespace MelbeDor
 
         //	Rescent Menüeinträge aktualisieren
 
-        void SetRescentMenuFile(string openFileName)
+        void SetRecentMenuFile(string openFileName)
         {
             bool newFile = true;
             int offs = -1;
@@ -441,7 +441,7 @@ namespace MelbeDor
                 }
                 fLastSaveOk = true;
                 VELRETOREventClass.EventFileModifiedFire(saveFileDialog1.FileName, PLCexist);
-                SetRescentMenuFile(saveFileDialog1.FileName);           // List Update
+                SetRecentMenuFile(saveFileDialog1.FileName);           // List Update
             }
             catch (Exception ex)
             {

@@ -558,17 +558,17 @@ namespace MelbeDor
 		{
 			this.PlcSymbTable.RepairInvalidPhysKeys();
 			PlcSymb.tPlcSymb ps = new PlcSymb.tPlcSymb(PlcSymbTable);
-			string defuf="";
+			string lastPhys="";
 			string wrongs="";
 			PlcSymbTable.GetByPhysInit();
 			while(PlcSymbTable.GetByPhysNext(ref ps))
 			{
 				string phys = ps.AddStr;
-				if(defuf==phys)
+				if(lastPhys==phys)
 				{
 					wrongs+=phys+"\r\n";
 				}
-				defuf=phys;
+				lastPhys=phys;
 			}
 			if(wrongs.Length==0)
 			{

@@ -50,7 +50,7 @@ namespace NCTlib
         /// <summary>
         /// Replacement text of the last replace-all
         /// </summary>
-        public string find_next_szal = "";
+        public string find_next_with = "";
 
         private Thread saveThread;
 
@@ -115,7 +115,7 @@ namespace NCTlib
             if (with.Length == 4 && with.ToLower() == "\\r\\n")
                 with = "\r\n";
             find_next = what ?? "";
-            find_next_szal = with;
+            find_next_with = with;
             if (textBox.ReadOnly || find_next == "")
                 return;
 

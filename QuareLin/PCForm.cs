@@ -328,7 +328,7 @@ namespace QuareLin
 			base.OnMouseWheel(e);
 		}
 
-		protected override void ShowVerisonInfo(string VerLang)
+		protected override void ShowVersionInfo(string VerLang)
 		{
 			Assembly a = Assembly.GetExecutingAssembly();
 			FileInfo fi = new FileInfo(a.ManifestModule.FullyQualifiedName);

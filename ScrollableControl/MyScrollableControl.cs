@@ -42,7 +42,7 @@ namespace ScrollableControl
         // DATA MEMBERS -- PROPERTIES
         private bool fAutoScroll = true;
         private Size fAutoScrollMargin = new Size(20, 20);
-        private bool fContexMenuPoppedUp = false;
+        private bool fContextMenuPoppedUp = false;
 
         // PROGRAM - remember how the user scrolled - insert into the list.
         protected List<Point> backwardList = new List<Point>();
@@ -443,11 +443,11 @@ namespace ScrollableControl
         {
             get
             {
-                return fContexMenuPoppedUp;
+                return fContextMenuPoppedUp;
             }
             set
             {
-                fContexMenuPoppedUp = value;
+                fContextMenuPoppedUp = value;
             }
         }
 

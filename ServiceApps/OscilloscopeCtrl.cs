@@ -435,7 +435,7 @@ namespace ServiceApps
         {
             int NumberOfData = Oscilloscope.GetNumberOfData();
             int EndPos = Oscilloscope.GetEndPos();
-            int ShitPos = Oscilloscope.GetInitNumberOfData();
+            int shiftPos = Oscilloscope.GetInitNumberOfData();
             int EndPosShifted = EndPos - NumberOfData;
             double AxisValue = 0;
             int j = EndPosShifted;
@@ -477,7 +477,7 @@ namespace ServiceApps
                                 AxisValue = 0;
                                 j = EndPosShifted;
 
-                                if (j < 0) j += ShitPos;
+                                if (j < 0) j += shiftPos;
 
                                 if (Oscilloscope.GetData(i, j, ref AxisValue))
                                 {

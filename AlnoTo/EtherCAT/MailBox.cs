@@ -129,7 +129,7 @@ namespace AlnoTo.EtherCAT
                 {
                     case MBReqState.Ready:
                         {
-                            bool dataIsAvarialbe=false;
+                            bool dataIsAvailable=false;
                             lock (MBReqListLock)
                             {
                                 Int32 counter = MBReqList.Count;
@@ -137,11 +137,11 @@ namespace AlnoTo.EtherCAT
                                 if (counter > 0)
                                 {
                                     newRequest = MBReqList[0];
-									dataIsAvarialbe = true;
+									dataIsAvailable = true;
                                 }
                             }
 
-                            if (dataIsAvarialbe)
+                            if (dataIsAvailable)
                             {
 								headerInvalid=false;
                                 transferCount = 0;

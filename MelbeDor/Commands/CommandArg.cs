@@ -15,7 +15,7 @@
  *       20     4  int     modifier0  PlcArg.PlcArgModifierEnum
  *       24    20          operand 1 (address1, mask1, constant1, type1, modifier1), as operand 0
  *       44    20          operand 2 (address2, mask2, constant2, type2, modifier2), as operand 0
- *       64     4  int     wife       record index of the paired label (SBS), else 0
+ *       64     4  int     pairIndex  record index of the paired label (SBS), else 0
  *       68     1  bool    differentiated
  *       69     4  int     offset0    offset of operand 0
  *       73     4  int     offset1
@@ -61,7 +61,7 @@ namespace MelbeDor.Commands
 			int address0, uint mask0, int constant0, PlcArg.PlcArgTypeEnum type0, PlcArg.PlcArgModifierEnum modifier0,
 			int address1, uint mask1, int constant1, PlcArg.PlcArgTypeEnum type1, PlcArg.PlcArgModifierEnum modifier1,
 			int address2, uint mask2, int constant2, PlcArg.PlcArgTypeEnum type2, PlcArg.PlcArgModifierEnum modifier2,
-			int wife, bool differentiated,
+			int pairIndex, bool differentiated,
 			int offset0, int offset1, int offset2,
 			double double0, double double1, double double2,
 			int address3, uint mask3, int constant3, PlcArg.PlcArgTypeEnum type3, PlcArg.PlcArgModifierEnum modifier3,
@@ -78,7 +78,7 @@ namespace MelbeDor.Commands
 			WriteOperand(bw, address0, mask0, constant0, type0, modifier0);
 			WriteOperand(bw, address1, mask1, constant1, type1, modifier1);
 			WriteOperand(bw, address2, mask2, constant2, type2, modifier2);
-			bw.Write(wife);
+			bw.Write(pairIndex);
 			bw.Write(differentiated);
 			bw.Write(offset0);
 			bw.Write(offset1);

@@ -19,7 +19,7 @@ namespace MelbeDor.Commands
         ca.Save(JMP, fStringAddress.BinaryCodedAddress, 0, 0,
         fStringAddress.PlcArgType, fStringAddress.PlcArgModifier, 0,
         0, 0, PlcArg.PlcArgTypeEnum.None, PlcArg.PlcArgModifierEnum.None, 0,
-        0, 0, PlcArg.PlcArgTypeEnum.None, PlcArg.PlcArgModifierEnum.None, fWife, fIsDifferentiated,
+        0, 0, PlcArg.PlcArgTypeEnum.None, PlcArg.PlcArgModifierEnum.None, fPairIndex, fIsDifferentiated,
         fStringAddress.Offset, 0, 0, 0, 0, 0,
         0, 0, 0, PlcArg.PlcArgTypeEnum.None, PlcArg.PlcArgModifierEnum.None, 0, 0, 0,
         0, 0, PlcArg.PlcArgTypeEnum.None, PlcArg.PlcArgModifierEnum.None, 0, 0, fTail

@@ -2,7 +2,7 @@
  * Root of every mnemonic command the ladder compiler produces. An element's CommandList yields
  * PlcCommands; LogicalSchema joins them into rungs (Merge, Tail, IsRightHandCommand,
  * DrainAndRightHand), LadderDiagramCtrl checks the stack with DeltaSp and drops the IsKamu ones,
- * and ConvertMnemonicToBin pairs jumps with their labels (JumpNumber, SetWife) before each command
+ * and ConvertMnemonicToBin pairs jumps with their labels (JumpNumber, SetPairIndex) before each command
  * writes its record through InterpreterCode(CommandArg). CommandNumber is the index of that record
  * in the .pl0/.pl1 file, read back by the online view.
  *
@@ -138,7 +138,7 @@ namespace MelbeDor.Commands
 		/// <summary>The command acts only on a rising edge of its condition.</summary>
 		protected bool fIsDifferentiated = false;
 		/// <summary>Index of the paired label command (JMP with JME), -1 while unpaired.</summary>
-		protected int fWife = -1;
+		protected int fPairIndex = -1;
 
 		private int fLineNumber;
 		private int fCommandNumber = -1;
@@ -209,9 +209,9 @@ namespace MelbeDor.Commands
 			return null;
 		}
 
-		public virtual void SetWife(int w)
+		public virtual void SetPairIndex(int w)
 		{
-			fWife = w;
+			fPairIndex = w;
 		}
 
 		/// <summary>

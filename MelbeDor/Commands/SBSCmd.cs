@@ -7,10 +7,10 @@ namespace MelbeDor.Commands
       fIsDifferentiated = diff;
     }
 
-    int fWife = -1;
-    public override void SetWife(int w)
+    int fPairIndex = -1;
+    public override void SetPairIndex(int w)
     {
-      fWife = w;
+      fPairIndex = w;
     }
     public override string MnemonicCommandName => "SBS";
 
@@ -21,7 +21,7 @@ namespace MelbeDor.Commands
         ca.Save(SBS, fStringAddress.BinaryCodedAddress, 0, 0,
         fStringAddress.PlcArgType, fStringAddress.PlcArgModifier, 0,
         0, 0, MelbeDor.PlcInterpreter.PlcArg.PlcArgTypeEnum.None, MelbeDor.PlcInterpreter.PlcArg.PlcArgModifierEnum.None, 0,
-        0, 0, MelbeDor.PlcInterpreter.PlcArg.PlcArgTypeEnum.None, MelbeDor.PlcInterpreter.PlcArg.PlcArgModifierEnum.None, fWife, fIsDifferentiated, 
+        0, 0, MelbeDor.PlcInterpreter.PlcArg.PlcArgTypeEnum.None, MelbeDor.PlcInterpreter.PlcArg.PlcArgModifierEnum.None, fPairIndex, fIsDifferentiated, 
         fStringAddress.Offset, 0, 0, 0, 0, 0,
         0, 0, 0, MelbeDor.PlcInterpreter.PlcArg.PlcArgTypeEnum.None, MelbeDor.PlcInterpreter.PlcArg.PlcArgModifierEnum.None, 0, 0, 0, 
         0, 0, MelbeDor.PlcInterpreter.PlcArg.PlcArgTypeEnum.None, MelbeDor.PlcInterpreter.PlcArg.PlcArgModifierEnum.None, 0, 0, fTail

@@ -109,8 +109,8 @@ namespace MelbeDor.Elements
       }
 
     public override void DrawIndex(Graphics g, Point current) {
-      Point ritp = PaintLocation(current);
-      g.DrawString(arg2.SymbolicName, ldc.LittleFont, TextBrush, ritp.X + ldc.StringPoint[4].X, ritp.Y + ldc.StringPoint[4].Y);
+      Point loc = PaintLocation(current);
+      g.DrawString(arg2.SymbolicName, ldc.LittleFont, TextBrush, loc.X + ldc.StringPoint[4].X, loc.Y + ldc.StringPoint[4].Y);
       base.DrawIndex(g, current);
       }
 

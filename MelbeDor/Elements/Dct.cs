@@ -84,13 +84,13 @@ namespace MelbeDor.Elements
 				p=GreenPen;
 			int top = y+ldc.top;
 			int mid = y+ldc.mid;
-			int genmid = y+3*ldc.bmpSize/2+1;
+			int lowerMid = y+3*ldc.bmpSize/2+1;
 			int bottom = y+ldc.bottom;
 			int left = x+ldc.left;
 			int right = x+ldc.bottom;
 			g.DrawLine(ctrPen,x,mid, left,mid);
 			g.DrawLine(ctrPen,right,mid, x+ldc.bmpSize,mid);
-			g.DrawLine(ctrPen,x,genmid, left,genmid);
+			g.DrawLine(ctrPen,x,lowerMid, left,lowerMid);
 			g.DrawRectangle(ctrPen,left,top, right-left ,bottom-top );
 			RectangleF sf = new RectangleF(x+ldc.bmpSize/4 +2, y+ldc.bmpSize/4 +2, 50f, 15f);
 			g.DrawString(CommandList[0].MnemonicCommandName,ldc.BigFont,LadderElement.BlackBrush,sf);

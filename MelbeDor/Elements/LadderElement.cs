@@ -171,16 +171,16 @@ namespace MelbeDor.Elements
 			base.OnMouseDown();
 		}
 		
-		public virtual TemproraryRelayArg TempRelayArg
+		public virtual TemporaryRelayArg TempRelayArg
 		{
 			get{return null;}
 		}
 
 		private bool IsAnyEdgeValueTrue()
 		{
-			for (int bubu = 0; bubu < 4; bubu++)
+			for (int i = 0; i < 4; i++)
 			{
-				if (fEdgeValues[bubu] == true)
+				if (fEdgeValues[i] == true)
 				{
 					return true;
 				}
@@ -775,7 +775,7 @@ namespace MelbeDor.Elements
 			this.AbortRefreshEdgevalues = false;
 		}
 
-		public bool HasDiffrentiatedForm
+		public bool HasDifferentiatedForm
 		{
 			get{return fHasDifferentiatedForm;}
 		}

@@ -39,11 +39,11 @@ namespace MelbeDor.Elements
             Point drawLocation = PaintLocation(current);
             int x = drawLocation.X;
             int y = drawLocation.Y;
-            int celay = ldc.mid - ldc.bmpSize / 9;
+            int dotOffset = ldc.mid - ldc.bmpSize / 9;
             int deltaX = 2 * (ldc.bmpSize / 9);
             if (Active && GreenBrush.Color != System.Drawing.Color.Transparent)
             {
-                g.FillEllipse(GreenBrush, x + celay, y + celay,deltaX,deltaX);
+                g.FillEllipse(GreenBrush, x + dotOffset, y + dotOffset,deltaX,deltaX);
             }
         }
 

@@ -32,7 +32,7 @@ namespace MelbeDor.Elements
 
         #endregion
 
-        #region Constrctor
+        #region Constructor
 
         public PassiveElement(LadderDiagramCtrl par)
             : base(par)
@@ -75,7 +75,7 @@ namespace MelbeDor.Elements
 
     public sealed class Down : PassiveElement
     {
-        #region Constrctor
+        #region Constructor
 
         public Down(LadderDiagramCtrl par)
             : base(par)

@@ -57,10 +57,10 @@ namespace MelbeDor.Elements
             ParentDiagram.BludChanged.Remove(this);
 			DoPassiveRefreshEdgeValues();
 		}
-		public override MelbeDor.PlcInterpreter.TemproraryRelayArg TempRelayArg {
+		public override MelbeDor.PlcInterpreter.TemporaryRelayArg TempRelayArg {
             get
             {
-				return new TemproraryRelayArg(fName, LineNumber);
+				return new TemporaryRelayArg(fName, LineNumber);
             }
         }
     }

@@ -27,7 +27,7 @@ namespace MelbeDor.PlcInterpreter
         public List<Edge> Inputs;
         public List<Edge> Outputs;
 
-        public TemproraryRelayArg TRArg = null;
+        public TemporaryRelayArg TRArg = null;
 
         public ColorPoint()
         {
@@ -74,7 +74,7 @@ namespace MelbeDor.PlcInterpreter
                     if (Outputs[0].ParentSchema.TheStartPoint != this)
                     {
                         if (fRungNumber < 100)
-                            TRArg = new TemproraryRelayArg(new PlcArg(Outputs[0].ParentSchema.TemporaryRelayCounter++), Outputs[0].NrLine);
+                            TRArg = new TemporaryRelayArg(new PlcArg(Outputs[0].ParentSchema.TemporaryRelayCounter++), Outputs[0].NrLine);
                         else
                             throw new System.ApplicationException(PLC_Language.Err_Compile_Temp_relay_needed + " [" + Outputs[0].NrLine.ToString() + "]");
                     }
@@ -83,7 +83,7 @@ namespace MelbeDor.PlcInterpreter
         }
     }
 
-    public class TemproraryRelayArg
+    public class TemporaryRelayArg
     {
         private PlcArg fThePlcArg;
         public PlcArg thePlcArg
@@ -102,7 +102,7 @@ namespace MelbeDor.PlcInterpreter
                 return fNrLine;
             }
         }
-        public TemproraryRelayArg(PlcArg pa, int nrl)
+        public TemporaryRelayArg(PlcArg pa, int nrl)
         {
             fThePlcArg = pa;
             fNrLine = nrl;

@@ -80,7 +80,7 @@ namespace MelbeDor.PlcInterpreter
 							+ PLC_Language.Err_line + " ["+ plcm.LineNumber +"]"); // Not JME label error!
 					// The command is paired with the list index of its label, so JMP 3 with JME 3
 					// stored at index 40 receives 40.
-					plcm.SetWife(jumpnums[plcm.JumpNumber]);
+					plcm.SetPairIndex(jumpnums[plcm.JumpNumber]);
 				}
 			}
 			eBx.progressBar1.Value += 1;

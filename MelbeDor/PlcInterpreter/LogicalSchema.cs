@@ -4,7 +4,7 @@
  * and Outputs and must run before any method reads points; the list constructor calls it, but the
  * empty constructor does not. TransformAndElliminate splits temporary relays into OUT and LD
  * edges, adds drain edges, numbers the rungs and builds one schema per rung. Each rung's
- * Elliminate then merges serial pairs with AND LD and parallel pairs with OR LD until one
+ * Eliminate then merges serial pairs with AND LD and parallel pairs with OR LD until one
  * condition edge and one right-hand edge remain, and joins their commands.
  */
 using System;
@@ -49,7 +49,7 @@ namespace MelbeDor.PlcInterpreter
 			return points[tintNumber];
 		}
 
-		public void AddTemporaryRelay(int tintColor, TemproraryRelayArg arg)
+		public void AddTemporaryRelay(int tintColor, TemporaryRelayArg arg)
 		{
 			points[tintColor].TRArg = arg;
 		}
@@ -298,7 +298,7 @@ namespace MelbeDor.PlcInterpreter
 			foreach (LogicalSchema s in clones)
 			{
 				// Instruction lists are appended in rung order.
-				res.AddRange(s.Elliminate());
+				res.AddRange(s.Eliminate());
 			}
 			return res;
 		}
@@ -353,7 +353,7 @@ namespace MelbeDor.PlcInterpreter
         /// etc
         /// </summary>
         /// <returns></returns>
-		public List<PlcCommand> Elliminate()
+		public List<PlcCommand> Eliminate()
 		{
 			if (Edges.Count == 0)
 				return new List<PlcCommand>();
