@@ -35,7 +35,7 @@ namespace AlnoTo
         // Shared varible with query
         private ushort RequestID = 0;
 
-        private uint MsgTimeout = 10000;   //.. default = 10 sec should never timeout
+        private uint MsgTimeout = DefaultTimeout;   //.. default = 10 sec should never timeout
 
         //.. query sharemem
         private IntPtr hQueryFileMap = IntPtr.Zero;
@@ -89,7 +89,7 @@ namespace AlnoTo
         public CommInterface()
         {
             //. init all
-            MsgTimeout = 10000;   //.. default = 10 sec should never timeout
+            MsgTimeout = DefaultTimeout;   //.. default = 10 sec should never timeout
 
             //.. query sharemem
             hQueryFileMap = IntPtr.Zero;

@@ -244,7 +244,7 @@ namespace MelbeDor {
         if (mX < 0) {//ha nem volt valós elem a ladderdiagram sorban
           ToolBarIcon tbi = new ToolBarIcon();
           tbi.MyImage = LadderImages.VerticalIcon;
-          tbi.Elem = (System.Type)typeof(MelbeDor.Elements.Vertical);
+          tbi.Elem = typeof(MelbeDor.Elements.Vertical);
           AddNewElem(
             new Point(0, k),
             tbi.Elem);
@@ -337,7 +337,7 @@ namespace MelbeDor {
           if (name != "NOP") {
             Assembly asmb = Assembly.GetExecutingAssembly();
             Type t = asmb.GetType(name);
-            MelbeDor.Elements.LadderElement newle = CreateLadderElement((System.Type)t);
+            MelbeDor.Elements.LadderElement newle = CreateLadderElement(t);
             if (newle != null) {
               newle.myIndex = new Point(e, g);
               newle.Open(br);
@@ -491,7 +491,7 @@ namespace MelbeDor {
         if (SelectionMode) {
           bool wasModified = getModifiedHandler();
           if (Elements[index.X, index.Y] == null)
-            index = AddNewElem(index, (System.Type)typeof(EmptyElement));
+            index = AddNewElem(index, typeof(EmptyElement));
           if (!wasModified) resetModifiedHandler();
         } else if (Elements[index.X, index.Y] == null || Elements[index.X, index.Y] is EmptyElement) {
           if (SelectedForInsert.MyImage == LadderImages.CustomIcon) {
@@ -1285,7 +1285,7 @@ namespace MelbeDor {
           if (x != 0 || y != 0) {
             if (name != "NOP") {
               Assembly asmb = Assembly.GetExecutingAssembly();
-              System.Type t = (System.Type)asmb.GetType(name);
+              System.Type t = asmb.GetType(name);
               try {
                 if (t == null) t = ((System.Reflection.Module)fPlcProgram.theCustomBuilder.mb).GetType(name);
                 LadderElement newle = CreateLadderElement(t);

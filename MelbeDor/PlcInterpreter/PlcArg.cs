@@ -673,7 +673,7 @@ namespace MelbeDor.PlcInterpreter
 						return true;
 					}
 					int num = Convert.ToInt32(preprocessed);
-					if (0 <= num && num <= 999)
+					if (0 <= num && num <= ConvertMnemonicToBin.MAX_JMP_NUM)
 					{
 						sArg = newAddr;
 						return true;
