@@ -652,7 +652,7 @@ namespace MelbeDor
         #region TLplcEdit
 
 
-        //	20101007 #501 : PLC edit disabled
+        //	20101007 : PLC edit disabled
 
         bool fEditDisabled = false;
         public bool EditDisabled
