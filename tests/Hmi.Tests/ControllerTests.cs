@@ -9,12 +9,12 @@ using Xunit;
 
 namespace Hmi.Tests
 {
-    // J31, J32, J34-J42: AlnoTo's own classes on the direct path against the controller stand-in (stubs/nctrt),
+    // AlnoTo's own classes on the direct path against the controller stand-in (stubs/nctrt),
     // which the build places beside Hmi.dll and this test assembly
     public class ControllerTests
     {
         [Fact]
-        public void J31_StartUpTakesTheDirectPathAndReadsTheConfiguration()
+        public void StartUpTakesTheDirectPathAndReadsTheConfiguration()
         {
             bool rtInit = false;
             AlnoTo.Common.State.EventRTInitDelegate onInit = e => rtInit = true;
@@ -29,7 +29,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J32_RefreshFillsTheCachedModelAndRaisesEventsOnTheMainControl()
+        public void RefreshFillsTheCachedModelAndRaisesEventsOnTheMainControl()
         {
             Control main = new Control();
             int led = -1;
@@ -55,7 +55,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J34_ParameterSetIsReadBack()
+        public void ParameterSetIsReadBack()
         {
             D.Parameters.Params.SetDouble(7, 1, D.Parameters.Params.ePrmCaller.HMI, 2.25);
             double value = 0;
@@ -64,7 +64,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J35_WorkOffsetSetIsReadBack()
+        public void WorkOffsetSetIsReadBack()
         {
             D.Channel.WorkOffsets.Set_Offset(1, 2, 0.5);
             double value = 0;
@@ -73,7 +73,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J36_PlcBitRegisterAndDoubleShowInPlcMemory()
+        public void PlcBitRegisterAndDoubleShowInPlcMemory()
         {
             D.PLC.Registers.PlcSetReg(320, 1234);
             D.PLC.Registers.PlcSetBit(321, 0x10, 1);
@@ -85,7 +85,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J37_AxisGridTestIsAskedAndEnds()
+        public void AxisGridTestIsAskedAndEnds()
         {
             double pos = 1, imp = 1;
             Assert.Equal(1, D.Measure.Axes.AskAxGridT(0));
@@ -93,7 +93,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J38_OscilloscopeCapturesAPlcRegister()
+        public void OscilloscopeCapturesAPlcRegister()
         {
             D.PLC.Registers.PlcSetReg(330, 7);
             D.Service.Oscilloscope.ResetParameters();
@@ -108,7 +108,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J39_TraceRecordsAnHmiTracePoint()
+        public void TraceRecordsAnHmiTracePoint()
         {
             D.Development.Trace.Start();
             D.Development.Trace.CsharpTrace(42);
@@ -119,7 +119,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J40_EtherCatSlaveMemoryWrittenIsReadBack()
+        public void EtherCatSlaveMemoryWrittenIsReadBack()
         {
             byte[] data = { 1, 2, 3, 4 };
             D.EtherCAT.Memory.SetECatMemory(1, 0x100, data.Length, ref data);
@@ -139,7 +139,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J41_ToolTableRowSetIsReadBack()
+        public void ToolTableRowSetIsReadBack()
         {
             D.ToolManagement.ToolTable.setToolRow_Id(3, 9, true);
             D.ToolManagement.ToolTable.setToolRow_NickName(3, "T9", true);
@@ -150,7 +150,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J42_NvTimerIsKeptAndExtensionCodeIsRefused()
+        public void NvTimerIsKeptAndExtensionCodeIsRefused()
         {
             ulong[] set = { 11, 22 }, got = new ulong[2];
             byte[] crc = new byte[2];

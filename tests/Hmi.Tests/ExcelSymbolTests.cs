@@ -69,7 +69,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J9_ImportsEachOfTheThreeLayoutsFromXls()
+        public void ImportsEachOfTheThreeLayoutsFromXls()
         {
             PCForm form = new PCForm();
             SymbolicListView view = (SymbolicListView)Field(form, "fSymbolicView");
@@ -91,7 +91,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J10_ExportedXlsImportsBack()
+        public void ExportedXlsImportsBack()
         {
             PCForm form = new PCForm();
             SymbolicListView view = (SymbolicListView)Field(form, "fSymbolicView");

@@ -101,7 +101,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J2_EditALadderThroughThePlcFormCommands()
+        public void EditALadderThroughThePlcFormCommands()
         {
             List<string> messages = new List<string>();
             PCForm form = new PCForm(new string[0]);

@@ -13,7 +13,7 @@ using static Hmi.Tests.Reflect;
 
 namespace Hmi.Tests
 {
-    // J16, J17: the touch PlcForm (PCVersion false) on the controller stand-in (stubs/nctrt): the Start command
+    // The touch PlcForm (PCVersion false) on the controller stand-in (stubs/nctrt): the Start command
     // saves, compiles (.pl0/.pl1) and starts the PLC, which then runs the compiled program every PLC cycle.
     public class OnlinePlcTests
     {
@@ -69,7 +69,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J16_StartCompilesLoadsAndRunsThePlcStatusFollowsTheControllerAndNcSymbolsAreRead()
+        public void StartCompilesLoadsAndRunsThePlcStatusFollowsTheControllerAndNcSymbolsAreRead()
         {
             PlcForm form = new PlcForm(false);
             try
@@ -97,7 +97,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J17_BitWrittenToPlcMemoryShowsAsPowerFlowAndLiveValue()
+        public void BitWrittenToPlcMemoryShowsAsPowerFlowAndLiveValue()
         {
             PlcForm form = new PlcForm(false);
             try

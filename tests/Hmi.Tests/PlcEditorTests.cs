@@ -60,7 +60,7 @@ namespace Hmi.Tests
         const string Rung = "1,0,Opened,0001.00;2,0,Out,0100.00";
 
         [Fact]
-        public void J1_PCFormOpensThePlcFileGivenAsArgument()
+        public void PCFormOpensThePlcFileGivenAsArgument()
         {
             string file = TempPlc("j1.plc");
             PCForm first = new PCForm(new string[0]);
@@ -72,7 +72,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J2_PlaceAndEditOperandThenUndoRedo()
+        public void PlaceAndEditOperandThenUndoRedo()
         {
             PCForm form = new PCForm(new string[0]);
             LadderDiagramCtrl ladder = Draw(form, Rung);
@@ -89,7 +89,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J3_CancelledOpenKeepsTheEditsUnsaved()
+        public void CancelledOpenKeepsTheEditsUnsaved()
         {
             PCForm form = new PCForm(new string[0]);
             Draw(form, Rung);
@@ -111,7 +111,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J3_SavedPlcReopensWithLaddersAndSymbols()
+        public void SavedPlcReopensWithLaddersAndSymbols()
         {
             string file = TempPlc("j3.plc");
             PCForm form = new PCForm(new string[0]);
@@ -132,7 +132,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J4_CompileShowsMnemonicsAndWritesFiles()
+        public void CompileShowsMnemonicsAndWritesFiles()
         {
             string file = TempPlc("j4.plc");
             PCForm form = new PCForm(new string[0]);
@@ -151,7 +151,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J4_UnfinishedRungIsACompileError()
+        public void UnfinishedRungIsACompileError()
         {
             PCForm form = new PCForm(new string[0]);
             LadderDiagramCtrl ladder = Draw(form, "1,0,Opened,0001.00");

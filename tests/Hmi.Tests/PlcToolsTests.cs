@@ -55,7 +55,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J5_SymbolsTabTextExportImport()
+        public void SymbolsTabTextExportImport()
         {
             var form = new QuareLin.PCForm();
             var view = (SymbolicListView)Field(form, "fSymbolicView");
@@ -83,7 +83,7 @@ namespace Hmi.Tests
             Assert.Equal("a lamp", pasted.GetSymb("Lamp").Comment);
         }
         [Fact]
-        public void J8_PrintPageDrawsTheLadderPageByPage()
+        public void PrintPageDrawsTheLadderPageByPage()
         {
             var form = new QuareLin.PCForm();
             LadderDiagramCtrl ladder = form.ActiveLadder;
@@ -102,7 +102,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J12_MessagesImportFromMesAndExportBack()
+        public void MessagesImportFromMesAndExportBack()
         {
             var form = new QuareLin.PCForm();
             object view = Field(form, "plcMessageView1");
@@ -116,7 +116,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J12_MslImportTakesAnEnGbLanguageAsEnUs()
+        public void MslImportTakesAnEnGbLanguageAsEnUs()
         {
             var form = new QuareLin.PCForm();
             object view = Field(form, "plcMessageView1");
@@ -130,7 +130,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J13_MCodesImportFromMcdAndExportBack()
+        public void MCodesImportFromMcdAndExportBack()
         {
             var form = new QuareLin.PCForm();
             object view = Field(form, "mCodesView1");
@@ -141,7 +141,7 @@ namespace Hmi.Tests
             Assert.Equal(new[] { "M8 $1 Coolant on", "M9 $1 Coolant off" }, File.ReadAllLines(Path.Combine(dir, "out.mcd")));
         }
         [Fact]
-        public void J6_FindAndReplaceAnOperandInTheLadder()
+        public void FindAndReplaceAnOperandInTheLadder()
         {
             var form = new QuareLin.PCForm();
             LadderDiagramCtrl ladder = form.ActiveLadder;
@@ -161,7 +161,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J15_ButtonsAndSummaryAreSavedInThePlc()
+        public void ButtonsAndSummaryAreSavedInThePlc()
         {
             var form = new QuareLin.PCForm();
             ((TextBox[])Field(Field(form, "plcButtons1"), "TextBoxes"))[3].Text = "Pump";
@@ -176,7 +176,7 @@ namespace Hmi.Tests
             Assert.Equal("line 4 press", ((TextBox)Field(other, "summaryBox")).Text);
         }
         [Fact]
-        public void J14_KeyboardPictureIsLoadedAndExported()
+        public void KeyboardPictureIsLoadedAndExported()
         {
             var form = new QuareLin.PCForm();
             object kb = Field(form, "velretorKeyboard1");
@@ -194,7 +194,7 @@ namespace Hmi.Tests
                 Assert.Equal(Color.Red.ToArgb(), back.GetPixel(size / 2, size / 2).ToArgb());
         }
         [Fact]
-        public void J14_KeyboardPicturesOpenAtTheFilesSize()
+        public void KeyboardPicturesOpenAtTheFilesSize()
         {
             var form = new QuareLin.PCForm();
             object kb = Field(form, "velretorKeyboard1");
@@ -225,7 +225,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J11_LanguageMenuAndRefreshInterval()
+        public void LanguageMenuAndRefreshInterval()
         {
             var form = new QuareLin.PCForm();
             MenuItem lang = (MenuItem)Field(form, "miLang");
@@ -269,7 +269,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J7_LadderCompMarksTheElementOnlyTheLeftFileHas()
+        public void LadderCompMarksTheElementOnlyTheLeftFileHas()
         {
             string dir = NewDir();
             string left = SavePlc(dir, "left.plc", "0100.02");

@@ -14,7 +14,7 @@ using static Hmi.Tests.Reflect;
 
 namespace Hmi.Tests
 {
-    // J18-J21: the service tools (MelbeDor ServiceApps, WatchTest) on the controller stand-in (stubs/nctrt),
+    // The service tools (MelbeDor ServiceApps, WatchTest) on the controller stand-in (stubs/nctrt),
     // driven through their own handlers as the touch controls call them. The oscilloscope and analyser state of
     // the stand-in is shared: tests that capture belong in this collection.
     [Collection("controller stand-in capture")]
@@ -48,7 +48,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J18_WatchListShowsLiveValuesAndIsSavedAndLoadedAsWch()
+        public void WatchListShowsLiveValuesAndIsSavedAndLoadedAsWch()
         {
             WatchTest form = new WatchTest();
             string dir = Path.Combine(Path.GetTempPath(), "hmi-wch-" + Guid.NewGuid().ToString("N"));
@@ -113,7 +113,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J19_OscilloscopeCapturesTheRegisterWrittenThroughRegisters()
+        public void OscilloscopeCapturesTheRegisterWrittenThroughRegisters()
         {
             NewOscilloscopeForm form = new NewOscilloscopeForm();   // trigger Manual: runs until Stop
             try
@@ -136,7 +136,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J20_AnalyserTracesTheChosenBits()
+        public void AnalyserTracesTheChosenBits()
         {
             NewAnalForm form = new NewAnalForm();
             try
@@ -172,7 +172,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J21_SymbolicIoTestWritesThroughRegistersAndFullIoOpensTheRawView()
+        public void SymbolicIoTestWritesThroughRegistersAndFullIoOpensTheRawView()
         {
             NewSymIOTest form = new NewSymIOTest();
             IOTestCtrl io = null;

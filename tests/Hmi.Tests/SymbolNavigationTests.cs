@@ -11,7 +11,7 @@ using static Hmi.Tests.Reflect;
 
 namespace Hmi.Tests
 {
-    // J5 symbols, J6 go to line / select area / back-forward, J3 file names under Mono: the PC editor's own
+    // Symbols, go to line / select area / back-forward and file names under Mono: the PC editor's own
     // menu handlers, with the dialogs they open answered as a user would.
     public class SymbolNavigationTests
     {
@@ -105,7 +105,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J5_AddSymbolDialogAddsAValidSymbolAndRefusesABadName()
+        public void AddSymbolDialogAddsAValidSymbolAndRefusesABadName()
         {
             SymbolicListView view;
             PCForm form = Editor(out view);
@@ -122,7 +122,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J5_EditedSymbolIsRenamedInTheLadder()
+        public void EditedSymbolIsRenamedInTheLadder()
         {
             SymbolicListView view;
             PCForm form = Editor(out view);
@@ -136,7 +136,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J5_DeleteRefusesASymbolTheLadderUses()
+        public void DeleteRefusesASymbolTheLadderUses()
         {
             SymbolicListView view;
             PCForm form = Editor(out view);
@@ -158,7 +158,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J5_CheckReportsTwoSymbolsOnOneAddress()
+        public void CheckReportsTwoSymbolsOnOneAddress()
         {
             SymbolicListView view;
             PCForm form = Editor(out view);
@@ -169,7 +169,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J5_SortBySymbolAndByAddress()
+        public void SortBySymbolAndByAddress()
         {
             SymbolicListView view;
             PCForm form = Editor(out view);
@@ -182,7 +182,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J5_ScopeSymbolsImportAndExportThroughTheFileMenu()
+        public void ScopeSymbolsImportAndExportThroughTheFileMenu()
         {
             string dir = Path.Combine(Path.GetTempPath(), "hmi-scope-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -195,7 +195,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J5_PickScopeDefAddsTheChosenScopeSymbolToTheWatchList()
+        public void PickScopeDefAddsTheChosenScopeSymbolToTheWatchList()
         {
             ServiceApps.PlcScopeSymb.PlcScopeSymbInitRead();
             string symbol = NCTlib.Config.ListPlcScopeSymb[NCTlib.Config.ListPlcScopeSymb.Count - 1];
@@ -212,7 +212,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J6_GoToLineThenBackAndForward()
+        public void GoToLineThenBackAndForward()
         {
             PCForm form = new PCForm(new string[0]);
             LadderDiagramCtrl ladder = form.ActiveLadder;
@@ -228,7 +228,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J6_SelectDialogSelectsTheArea()
+        public void SelectDialogSelectsTheArea()
         {
             PCForm form = new PCForm(new string[0]);
             LadderDiagramCtrl ladder = form.ActiveLadder;
@@ -245,7 +245,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J3_UnixPathGivesTitleSaveAsNameAndOutputNamesBesideThePlc()
+        public void UnixPathGivesTitleSaveAsNameAndOutputNamesBesideThePlc()
         {
             string dir = Path.Combine(Path.GetTempPath(), "hmi-path-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);

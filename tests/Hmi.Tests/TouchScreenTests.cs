@@ -10,7 +10,7 @@ using static Hmi.Tests.Reflect;
 
 namespace Hmi.Tests
 {
-    // J22-J30: CalraDor's touch screens, driven through their own handlers as the soft keys do.
+    // CalraDor's touch screens, driven through their own handlers as the soft keys do.
     public class TouchScreenTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -60,7 +60,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J22_EditorWndReplacesAllAndSaves()
+        public void EditorWndReplacesAllAndSaves()
         {
             string file = Program("N10 G1 X1\r\nN20 G1 X2\r\n");
             Timer t = AnswerMessages();
@@ -95,7 +95,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J23_BigEditorWndReplacesAllAndSaves()
+        public void BigEditorWndReplacesAllAndSaves()
         {
             string file = Program("G0 X0\r\nG1 X5\r\n");
             Timer t = AnswerMessages();
@@ -126,7 +126,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J24_DirectoryWndCopiesAFileThroughCopyClass()
+        public void DirectoryWndCopiesAFileThroughCopyClass()
         {
             // the file manager's backslash paths need Mono's path mapping (else its listing recurses without end)
             Assert.Equal("all", Environment.GetEnvironmentVariable("MONO_IOMAP"));
@@ -152,7 +152,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J25_ViewerWndFollowsAFileChange()
+        public void ViewerWndFollowsAFileChange()
         {
             string file = Program("N10 G0 X0\r\nN20 M30\r\n");
             using (ViewerWnd w = new ViewerWnd())
@@ -169,7 +169,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J26_FileDialogOpenNewListsOnlyTheFilteredFiles()
+        public void FileDialogOpenNewListsOnlyTheFilteredFiles()
         {
             string dir = Path.Combine(Path.GetTempPath(), "dlg-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -206,7 +206,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J27_NumEntryFormAskCallsBackWithTheTypedValue()
+        public void NumEntryFormAskCallsBackWithTheTypedValue()
         {
             bool valid = false;
             double value = 0;
@@ -252,7 +252,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J28_StyleFormStoresTheChosenLanguage()
+        public void StyleFormStoresTheChosenLanguage()
         {
             Microsoft.Win32.RegistryKey rk = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
             object old = rk.GetValue("Language");
@@ -278,7 +278,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J29_SecurityExtFormRefusesACode()
+        public void SecurityExtFormRefusesACode()
         {
             using (SecurityExtForm f = new SecurityExtForm())
             {
@@ -299,7 +299,7 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void J30_TouchSideButtonsFormShowsTheKeyboard()
+        public void TouchSideButtonsFormShowsTheKeyboard()
         {
             using (SideBar bar = new SideBar())
             {
