@@ -515,11 +515,6 @@ namespace CalraDor
             Invalidate();
         }
 
-		protected override void OnHandleDestroyed(EventArgs e)
-		{
-			base.OnHandleDestroyed(e);
-		}
-		
 		/// <summary>
 		/// Left empty because the buffer covers the whole control, so erasing the background first
 		/// would only cause flicker.
