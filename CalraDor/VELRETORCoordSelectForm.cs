@@ -156,11 +156,11 @@ namespace CalraDor
 
             AxisNameSelect aNameSel;
 
-            aNameSel.AxisName=chAxisNameSelectList[comboChannelIndex[comboListCH.SelectedIndex]][row].AxisName;
-            aNameSel.AxisIndex = chAxisNameSelectList[comboChannelIndex[comboListCH.SelectedIndex]][row].AxisIndex;
+            aNameSel.AxisName=chAxisNameSelectList[ChannelIndex][row].AxisName;
+            aNameSel.AxisIndex = chAxisNameSelectList[ChannelIndex][row].AxisIndex;
             aNameSel.Select=selectItem;
 
-            chAxisNameSelectList[comboChannelIndex[comboListCH.SelectedIndex]][row] = aNameSel;
+            chAxisNameSelectList[ChannelIndex][row] = aNameSel;
         }
         //---------------------------------
         private void comboListCH_SelectedIndexChanged(object sender, System.EventArgs e)
