@@ -82,31 +82,31 @@ namespace MelbeDor
 					if(Config.RkeyMain != Registry.CurrentUser)
 					{
 						rkr = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-						CloseKey(rkr.OpenSubKey(Config.RegistryPathName,true));
-						rkr = ReplaceKey(rkr, rkr.CreateSubKey("PLCEditor"));
-						CloseKey(rkr.OpenSubKey("PLCEditor",true));
-						rkr = ReplaceKey(rkr, rkr.CreateSubKey("MRUFileList"));
-						CloseKey(rkr.OpenSubKey("MRUFileList",true));
+						Config.CloseKey(rkr.OpenSubKey(Config.RegistryPathName,true));
+						rkr = Config.ReplaceKey(rkr, rkr.CreateSubKey("PLCEditor"));
+						Config.CloseKey(rkr.OpenSubKey("PLCEditor",true));
+						rkr = Config.ReplaceKey(rkr, rkr.CreateSubKey("MRUFileList"));
+						Config.CloseKey(rkr.OpenSubKey("MRUFileList",true));
 						cnt = rkr.ValueCount;
 						if(cnt == 0)
 						{
-							rkr = ReplaceKey(rkr, Registry.CurrentUser.CreateSubKey(Config.RegistryPathName));
-							CloseKey(rkr.OpenSubKey(Config.RegistryPathName,true));
-							rkr = ReplaceKey(rkr, rkr.CreateSubKey("PLCEditor"));
-							CloseKey(rkr.OpenSubKey("PLCEditor",true));
-							rkr = ReplaceKey(rkr, rkr.CreateSubKey("MRUFileList"));
-							CloseKey(rkr.OpenSubKey("MRUFileList",true));
+							rkr = Config.ReplaceKey(rkr, Registry.CurrentUser.CreateSubKey(Config.RegistryPathName));
+							Config.CloseKey(rkr.OpenSubKey(Config.RegistryPathName,true));
+							rkr = Config.ReplaceKey(rkr, rkr.CreateSubKey("PLCEditor"));
+							Config.CloseKey(rkr.OpenSubKey("PLCEditor",true));
+							rkr = Config.ReplaceKey(rkr, rkr.CreateSubKey("MRUFileList"));
+							Config.CloseKey(rkr.OpenSubKey("MRUFileList",true));
 							cnt = rkr.ValueCount;
 						}
 					}
 					else
 					{
 						rkr = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-						CloseKey(rkr.OpenSubKey(Config.RegistryPathName,true));
-						rkr = ReplaceKey(rkr, rkr.CreateSubKey("PLCEditor"));
-						CloseKey(rkr.OpenSubKey("PLCEditor",true));
-						rkr = ReplaceKey(rkr, rkr.CreateSubKey("MRUFileList"));
-						CloseKey(rkr.OpenSubKey("MRUFileList",true));
+						Config.CloseKey(rkr.OpenSubKey(Config.RegistryPathName,true));
+						rkr = Config.ReplaceKey(rkr, rkr.CreateSubKey("PLCEditor"));
+						Config.CloseKey(rkr.OpenSubKey("PLCEditor",true));
+						rkr = Config.ReplaceKey(rkr, rkr.CreateSubKey("MRUFileList"));
+						Config.CloseKey(rkr.OpenSubKey("MRUFileList",true));
 						cnt = rkr.ValueCount;
 					}
 
@@ -131,7 +131,7 @@ namespace MelbeDor
 				}
 				finally
 				{
-					CloseKey(rkr);
+					Config.CloseKey(rkr);
 				}
 
 			mCodesView1.SetLanguageListItems(Config.LanguageStrings);
@@ -299,18 +299,6 @@ namespace MelbeDor
 			this.ResumeLayout();
 		}
 
-		private static void CloseKey(RegistryKey key)
-		{
-			if(key != null)
-				key.Close();
-		}
-
-		private static RegistryKey ReplaceKey(RegistryKey oldKey, RegistryKey newKey)
-		{
-			CloseKey(oldKey);
-			return newKey;
-		}
-
 		void miLangSub_Command()
 		{
 		}
@@ -354,7 +342,7 @@ namespace MelbeDor
 			if(fSaveRegistry)
 			{
 				RegistryKey rkr = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-				CloseKey(rkr.OpenSubKey("VELRETOR200",true));
+				Config.CloseKey(rkr.OpenSubKey("VELRETOR200",true));
 				string mylang = (string)rkr.GetValue("Language", "en-US");
 				if(rkr != null)
 					rkr.Close();
@@ -378,9 +366,9 @@ namespace MelbeDor
 				if(fSaveRegistry)
 				{
 					RegistryKey rkr = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-					CloseKey(rkr.OpenSubKey(Config.RegistryPathName,true));
-					rkr = ReplaceKey(rkr, rkr.CreateSubKey("PLCEditor"));
-					CloseKey(rkr.OpenSubKey("PLCEditor",true));
+					Config.CloseKey(rkr.OpenSubKey(Config.RegistryPathName,true));
+					rkr = Config.ReplaceKey(rkr, rkr.CreateSubKey("PLCEditor"));
+					Config.CloseKey(rkr.OpenSubKey("PLCEditor",true));
 					string[] values = rkr.GetValueNames();
 					using(rkr)
 					for(int i = 0; i < values.Length; i++)

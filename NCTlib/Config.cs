@@ -107,6 +107,20 @@ namespace NCTlib
     /// <summary>Path of the program's settings under RkeyMain.</summary>
     public static string RegistryPathName { get { return "Software\\VELRETOR"; } }
 
+    /// <summary>Closes a registry key that may be null.</summary>
+    public static void CloseKey(RegistryKey key)
+    {
+      if (key != null)
+        key.Close();
+    }
+
+    /// <summary>Closes oldKey and returns newKey, for walking down a key path.</summary>
+    public static RegistryKey ReplaceKey(RegistryKey oldKey, RegistryKey newKey)
+    {
+      CloseKey(oldKey);
+      return newKey;
+    }
+
     private static int ReadInt(string name, int def)
     {
       try

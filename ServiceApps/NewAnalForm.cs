@@ -118,18 +118,18 @@ namespace ServiceApps
         if(Config.RkeyMain != Registry.CurrentUser)
         {
           RegistryKey k = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-          CloseKey(k.OpenSubKey(Config.RegistryPathName, true));
-          k = CreateSubKeyAndClose(k, "Programs");
-          CloseKey(k.OpenSubKey("Programs", true));
+          Config.CloseKey(k.OpenSubKey(Config.RegistryPathName, true));
+          k = Config.ReplaceKey(k, k.CreateSubKey("Programs"));
+          Config.CloseKey(k.OpenSubKey("Programs", true));
           strPathFile = k.GetValue("PathAnalisator", "").ToString();
           k.Close();
 
           if(strPathFile == "")
           {
             k = Registry.CurrentUser.CreateSubKey(Config.RegistryPathName);
-            CloseKey(k.OpenSubKey(Config.RegistryPathName, true));
-            k = CreateSubKeyAndClose(k, "Programs");
-            CloseKey(k.OpenSubKey("Programs", true));
+            Config.CloseKey(k.OpenSubKey(Config.RegistryPathName, true));
+            k = Config.ReplaceKey(k, k.CreateSubKey("Programs"));
+            Config.CloseKey(k.OpenSubKey("Programs", true));
             strPathFile = k.GetValue("PathAnalisator", "").ToString();
             k.Close();
           }
@@ -137,9 +137,9 @@ namespace ServiceApps
         else
         {
           RegistryKey k = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-          CloseKey(k.OpenSubKey(Config.RegistryPathName, true));
-          k = CreateSubKeyAndClose(k, "Programs");
-          CloseKey(k.OpenSubKey("Programs", true));
+          Config.CloseKey(k.OpenSubKey(Config.RegistryPathName, true));
+          k = Config.ReplaceKey(k, k.CreateSubKey("Programs"));
+          Config.CloseKey(k.OpenSubKey("Programs", true));
           strPathFile = k.GetValue("PathAnalisator", "").ToString();
           k.Close();
         }
@@ -152,23 +152,14 @@ namespace ServiceApps
       try
       { 
         RegistryKey k = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-        CloseKey(k.OpenSubKey(Config.RegistryPathName, true));
-        k = CreateSubKeyAndClose(k, "Programs");
-        CloseKey(k.OpenSubKey("Programs", true));
+        Config.CloseKey(k.OpenSubKey(Config.RegistryPathName, true));
+        k = Config.ReplaceKey(k, k.CreateSubKey("Programs"));
+        Config.CloseKey(k.OpenSubKey("Programs", true));
         k.SetValue("PathAnalisator" ,pathname);
         k.Close();
 
         strPathFile = pathname;
       }catch{}
-    }
-    private static void CloseKey(RegistryKey key)
-    {
-      if (key != null) key.Close();
-    }
-    private static RegistryKey CreateSubKeyAndClose(RegistryKey parent, string name)
-    {
-      try { return parent.CreateSubKey(name); }
-      finally { parent.Close(); }
     }
     //**********************************************************
     private void analPickBoxes1_Validated(int index)

@@ -279,20 +279,16 @@ namespace ServiceApps
                 if (Config.RkeyMain != Microsoft.Win32.Registry.CurrentUser)
                 {
                     Microsoft.Win32.RegistryKey myKey = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                    CloseKey(myKey.OpenSubKey(Config.RegistryPathName, true));
-                    Microsoft.Win32.RegistryKey parentKey = myKey;
-                    myKey = myKey.CreateSubKey("Programs");
-                    parentKey.Close();
-                    CloseKey(myKey.OpenSubKey("Programs", true));
+                    Config.CloseKey(myKey.OpenSubKey(Config.RegistryPathName, true));
+                    myKey = Config.ReplaceKey(myKey, myKey.CreateSubKey("Programs"));
+                    Config.CloseKey(myKey.OpenSubKey("Programs", true));
                     strPathSco = myKey.GetValue("PathScope", "").ToString();
                     myKey.Close();
                     if (strPathSco == "") {
                         myKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(Config.RegistryPathName);
-                        CloseKey(myKey.OpenSubKey(Config.RegistryPathName, true));
-                        parentKey = myKey;
-                        myKey = myKey.CreateSubKey("Programs");
-                        parentKey.Close();
-                        CloseKey(myKey.OpenSubKey("Programs", true));
+                        Config.CloseKey(myKey.OpenSubKey(Config.RegistryPathName, true));
+                        myKey = Config.ReplaceKey(myKey, myKey.CreateSubKey("Programs"));
+                        Config.CloseKey(myKey.OpenSubKey("Programs", true));
                         strPathSco = myKey.GetValue("PathScope", "").ToString();
                         myKey.Close();
                     }
@@ -300,11 +296,9 @@ namespace ServiceApps
                 else
                 {
                     Microsoft.Win32.RegistryKey myKey = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                    CloseKey(myKey.OpenSubKey(Config.RegistryPathName, true));
-                    Microsoft.Win32.RegistryKey parentKey = myKey;
-                    myKey = myKey.CreateSubKey("Programs");
-                    parentKey.Close();
-                    CloseKey(myKey.OpenSubKey("Programs", true));
+                    Config.CloseKey(myKey.OpenSubKey(Config.RegistryPathName, true));
+                    myKey = Config.ReplaceKey(myKey, myKey.CreateSubKey("Programs"));
+                    Config.CloseKey(myKey.OpenSubKey("Programs", true));
                     strPathSco = myKey.GetValue("PathScope", "").ToString();
                     myKey.Close();
                 }
@@ -312,22 +306,14 @@ namespace ServiceApps
             catch { }
         }
       	//===========================================================================
-        private static void CloseKey(Microsoft.Win32.RegistryKey key)
-        {
-            if (key != null)
-                key.Close();
-        }
-        //===========================================================================
         private void RegistryWrite(String pathname)
         {
             try
             {
                 Microsoft.Win32.RegistryKey myKey = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                CloseKey(myKey.OpenSubKey(Config.RegistryPathName, true));
-                Microsoft.Win32.RegistryKey parentKey = myKey;
-                myKey = myKey.CreateSubKey("Programs");
-                parentKey.Close();
-                CloseKey(myKey.OpenSubKey("Programs", true));
+                Config.CloseKey(myKey.OpenSubKey(Config.RegistryPathName, true));
+                myKey = Config.ReplaceKey(myKey, myKey.CreateSubKey("Programs"));
+                Config.CloseKey(myKey.OpenSubKey("Programs", true));
                 myKey.SetValue("PathScope", pathname);
                 myKey.Close();
                 strPathSco = pathname;

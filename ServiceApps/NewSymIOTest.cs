@@ -521,11 +521,6 @@ namespace ServiceApps
             }
         }
 
-        private static void CloseKey(RegistryKey k)
-        {
-            if (k != null) k.Close();
-        }
-
         private void RegistryRead()
         {
             try
@@ -534,10 +529,8 @@ namespace ServiceApps
                 if (Config.RkeyMain != Registry.CurrentUser)
                 {
                     key = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                    CloseKey(key.OpenSubKey(Config.RegistryPathName, true));
-                    RegistryKey parent = key;
-                    key = key.OpenSubKey("Programs", false);
-                    parent.Close();
+                    Config.CloseKey(key.OpenSubKey(Config.RegistryPathName, true));
+                    key = Config.ReplaceKey(key, key.OpenSubKey("Programs", false));
                     if (key != null)
                     {
                         strPathFile = key.GetValue("PathSymIO", "").ToString();
@@ -550,10 +543,8 @@ namespace ServiceApps
                     if (strPathFile == "")
                     {
                         key = Registry.CurrentUser.CreateSubKey(Config.RegistryPathName);
-                        CloseKey(key.OpenSubKey(Config.RegistryPathName, true));
-                        parent = key;
-                        key = key.OpenSubKey("Programs", false);
-                        parent.Close();
+                        Config.CloseKey(key.OpenSubKey(Config.RegistryPathName, true));
+                        key = Config.ReplaceKey(key, key.OpenSubKey("Programs", false));
                         if (key != null)
                         {
                             strPathFile = key.GetValue("PathSymIO", "").ToString();
@@ -564,10 +555,8 @@ namespace ServiceApps
                 else
                 {
                     RegistryKey rkMain = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                    CloseKey(rkMain.OpenSubKey(Config.RegistryPathName, true));
-                    RegistryKey parent = rkMain;
-                    rkMain = rkMain.OpenSubKey("Programs", false);
-                    parent.Close();
+                    Config.CloseKey(rkMain.OpenSubKey(Config.RegistryPathName, true));
+                    rkMain = Config.ReplaceKey(rkMain, rkMain.OpenSubKey("Programs", false));
                     if (rkMain != null)
                     {
                         strPathFile = rkMain.GetValue("PathSymIO", "").ToString();
@@ -589,11 +578,9 @@ namespace ServiceApps
             try
             {
                 RegistryKey key = Config.RkeyMain.CreateSubKey(Config.RegistryPathName);
-                CloseKey(key.OpenSubKey(Config.RegistryPathName, true));
-                RegistryKey parent = key;
-                key = key.CreateSubKey("Programs");
-                parent.Close();
-                CloseKey(key.OpenSubKey("Programs", true));
+                Config.CloseKey(key.OpenSubKey(Config.RegistryPathName, true));
+                key = Config.ReplaceKey(key, key.CreateSubKey("Programs"));
+                Config.CloseKey(key.OpenSubKey("Programs", true));
                 key.SetValue("PathSymIO", pathname);
                 key.Close();
                 strPathFile = pathname;
