@@ -1,6 +1,7 @@
 using AlnoTo;
 using AlnoTo.Direct;
 using AlnoTo.Direct.Parameters;
+using D = AlnoTo.Direct;
 using Xunit;
 
 // Direct.Config.HMIClientMode is one switch for the whole program: tests must not flip it under each other
@@ -17,6 +18,9 @@ namespace Hmi.Tests
             Config.HMIClientMode = true;
             try
             {
+                // a transfer that fails (no connection yet) is reported as a failure, not as success
+                Assert.NotEqual(0, D.Common.SystemStart.SetDefaultProgPath("x"));
+
                 Assert.True(Interface.Init());   // ConnStatus waits for the server and maps its share
 
                 // d_out and d_ret come back zeroed: -1 would mean the request or its ID did not come back

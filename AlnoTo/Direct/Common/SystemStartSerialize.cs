@@ -549,7 +549,7 @@ namespace AlnoTo.Direct.Common
             data.path_Data = path;
 
             if (!BradeTro.Interface.TransferData<s_10119>(ref data))
-                return 0;
+                return 255;
 
             return data.Return_Data;
         }
