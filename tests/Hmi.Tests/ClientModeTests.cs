@@ -18,8 +18,11 @@ namespace Hmi.Tests
             Config.HMIClientMode = true;
             try
             {
-                // a transfer that fails (no connection yet) is reported as a failure, not as success
+                // a transfer that fails (no connection yet) is reported as a failure, not as success or a finished grid test
+                double pos = 1, imp = 1;
                 Assert.NotEqual(0, D.Common.SystemStart.SetDefaultProgPath("x"));
+                Assert.NotEqual(D.Measure.Axes.GridTestStat.TestEnd, D.Measure.Spindles.GetSpGridT(0, ref pos, ref imp));
+                Assert.NotEqual(D.Measure.Axes.GridTestStat.TestEnd, D.Measure.Axes.GetAxGridT(0, ref pos, ref imp));
 
                 Assert.True(Interface.Init());   // ConnStatus waits for the server and maps its share
 

@@ -378,7 +378,7 @@ tStruct.imp_Data = imp ;
 
 if (!BradeTro.Interface.TransferData<s_60104>(ref tStruct))
 {
-	return (Axes.GridTestStat) Axes.GridTestStat.TestEnd ;
+	return (Axes.GridTestStat) (-1) ;	// error: < 0
 }
 pos = tStruct.pos_Data ;
 imp = tStruct.imp_Data ;

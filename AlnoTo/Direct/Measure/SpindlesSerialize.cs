@@ -95,7 +95,7 @@ namespace AlnoTo.Direct.Measure
             s.pos_Data = pos;
             s.imp_Data = imp;
 
-            if (BradeTro.Interface.TransferData<s_60203>(ref s) == false) return Axes.GridTestStat.TestEnd;
+            if (BradeTro.Interface.TransferData<s_60203>(ref s) == false) return (Axes.GridTestStat)(-1);  // error: < 0
 
             pos = s.pos_Data;
             imp = s.imp_Data;
