@@ -39,6 +39,12 @@ namespace Hmi.Tests
                 double value = 12.5;
                 Params.GetPrmd(7, ref value);
                 Assert.Equal(12.5, value);
+
+                // the blocks that get calls read are the server's answer, not the caller's own input
+                D.Channel.TimersCounters.sTimersCounters counters = new D.Channel.TimersCounters.sTimersCounters();
+                counters.PwrOnTime = 7;
+                D.Channel.TimersCounters.GetChCounters(0, ref counters);
+                Assert.Equal(0, counters.PwrOnTime);
             }
             finally
             {

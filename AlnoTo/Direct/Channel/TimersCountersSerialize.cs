@@ -25,10 +25,10 @@ namespace AlnoTo.Direct.Channel
             //4
             public InterfaceConfig.sParData p_Head;
             public TimersCounters.sTimersCounters p_Data;
-            //40 
+            //68
             public InterfaceConfig.sParData Return_Head;
             public byte Return_Data;
-            //44 
+            //69
 
             public void Init()
             {
@@ -38,8 +38,8 @@ namespace AlnoTo.Direct.Channel
                 this.ChNr_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.ChNr_Head.Length = sizeof(int);
 
-                this.p_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                this.p_Head.Length = 40;
+                this.p_Head.Dir = InterfaceConfig.eDataDir.d_out;
+                this.p_Head.Length = 64;
 
                 this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
                 this.Return_Head.Length = sizeof(byte);
