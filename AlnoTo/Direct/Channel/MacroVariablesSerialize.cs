@@ -289,7 +289,7 @@ namespace AlnoTo.Direct.Channel
                 ChIndex_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 ChIndex_Head.Length = 4;
 
-                Value_Head.Dir = InterfaceConfig.eDataDir.d_out;
+                Value_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 Value_Head.Length = 1024;
 
                 Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
