@@ -232,7 +232,7 @@ namespace AlnoTo.Direct.Channel
                 this.MethodID.MethodID = M_SetWorkShiftSet;
                 this.MethodID.NumOfParams = 4;
                 this.shift_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                this.shift_Head.Length = 4;
+                this.shift_Head.Length = 1;
                 this.phax_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.phax_Head.Length = 4;
                 this.val_Head.Dir = InterfaceConfig.eDataDir.d_in;
