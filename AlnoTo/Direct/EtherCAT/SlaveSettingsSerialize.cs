@@ -171,7 +171,7 @@ namespace AlnoTo.Direct.EtherCAT {
                 this.MethodID.MethodID = SlaveSettingsSerialize.M_SetFmmu;
                 this.MethodID.NumOfParams = 4;
                 this.data_Head.Dir = InterfaceConfig.eDataDir.d_in;
-                this.data_Head.Length = 10;
+                this.data_Head.Length = 0x10;
                 this.fmid_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.fmid_Head.Length = 4;
                 this.slidx_Head.Dir = InterfaceConfig.eDataDir.d_in;
