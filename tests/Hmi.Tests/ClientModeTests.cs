@@ -45,6 +45,10 @@ namespace Hmi.Tests
                 counters.PwrOnTime = 7;
                 D.Channel.TimersCounters.GetChCounters(0, ref counters);
                 Assert.Equal(0, counters.PwrOnTime);
+                D.Channel.State.tMCode mcodes = new D.Channel.State.tMCode();
+                mcodes.MGR1 = 3;
+                D.Channel.State.GetMCodes(0, ref mcodes);
+                Assert.Equal(0, mcodes.MGR1);
             }
             finally
             {

@@ -54,7 +54,7 @@ namespace AlnoTo.Direct.Channel
                 this.ch_Head.Length = 4;
                 this.ax_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.ax_Head.Length = 4;
-                this.val_Head.Dir = InterfaceConfig.eDataDir.d_in;
+                this.val_Head.Dir = InterfaceConfig.eDataDir.d_out;
                 this.val_Head.Length = 8;
                 this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
                 this.Return_Head.Length = 4;
@@ -114,7 +114,7 @@ namespace AlnoTo.Direct.Channel
                 this.ch_Head.Length = 4;
                 this.ax_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.ax_Head.Length = 4;
-                this.val_Head.Dir = InterfaceConfig.eDataDir.d_in;
+                this.val_Head.Dir = InterfaceConfig.eDataDir.d_out;
                 this.val_Head.Length = 4;
                 this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
                 this.Return_Head.Length = 1;
@@ -172,9 +172,9 @@ namespace AlnoTo.Direct.Channel
                 this.MethodID.NumOfParams = 4;
                 this.ch_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 this.ch_Head.Length = 4;
-                this.tn_Head.Dir = InterfaceConfig.eDataDir.d_in;
+                this.tn_Head.Dir = InterfaceConfig.eDataDir.d_out;
                 this.tn_Head.Length = 4;
-                this.li_Head.Dir = InterfaceConfig.eDataDir.d_in;
+                this.li_Head.Dir = InterfaceConfig.eDataDir.d_out;
                 this.li_Head.Length = 4;
                 this.Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
                 this.Return_Head.Length = 1;

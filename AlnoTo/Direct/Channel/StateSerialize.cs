@@ -135,7 +135,7 @@ namespace AlnoTo.Direct.Channel
                 ch_Head.Length = 4;
                 gr_Head.Dir = InterfaceConfig.eDataDir.d_in;
                 gr_Head.Length = 4;
-                gcode_Head.Dir = InterfaceConfig.eDataDir.d_in;
+                gcode_Head.Dir = InterfaceConfig.eDataDir.d_out;
                 gcode_Head.Length = 4;
                 Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
                 Return_Head.Length = 1;
@@ -187,7 +187,7 @@ namespace AlnoTo.Direct.Channel
                 MethodID.NumOfParams		=	3;
                 ChNr_Head.Dir				=	InterfaceConfig.eDataDir.d_in;
                 ChNr_Head.Length			=	4;
-                p_Head.Dir				=	InterfaceConfig.eDataDir.d_in;
+                p_Head.Dir				=	InterfaceConfig.eDataDir.d_out;
                 p_Head.Length			=	64;
                 Return_Head.Dir				=	InterfaceConfig.eDataDir.d_ret;
                 Return_Head.Length			=	1;
