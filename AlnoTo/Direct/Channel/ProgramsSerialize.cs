@@ -300,13 +300,13 @@ namespace AlnoTo.Direct.Channel
 				aut_Head.Length = 4;
 				level_Head.Dir = InterfaceConfig.eDataDir.d_in;
 				level_Head.Length = 4;
-				program_Head.Dir = InterfaceConfig.eDataDir.d_in;
+				program_Head.Dir = InterfaceConfig.eDataDir.d_out;
 				program_Head.Length = 520;
-				CharNumber_Head.Dir = InterfaceConfig.eDataDir.d_in;
+				CharNumber_Head.Dir = InterfaceConfig.eDataDir.d_out;
 				CharNumber_Head.Length = 4;
-				repeatNumber_Head.Dir = InterfaceConfig.eDataDir.d_in;
+				repeatNumber_Head.Dir = InterfaceConfig.eDataDir.d_out;
 				repeatNumber_Head.Length = 4;
-				listEn_Head.Dir = InterfaceConfig.eDataDir.d_in;
+				listEn_Head.Dir = InterfaceConfig.eDataDir.d_out;
 				listEn_Head.Length = 1;
 				Return_Head.Dir = InterfaceConfig.eDataDir.d_ret;
 				Return_Head.Length = 4;
