@@ -259,7 +259,7 @@ namespace RaldeRex
         protected override void OnKeyDown(KeyEventArgs e)
         {
             #region delete
-            if (e.KeyCode == Keys.Delete)
+            if (e.KeyCode == Keys.Delete && !EditDisabled)
             {
                 ClearAx(LastAxSelected);
                 ClearSpec(LastSpecSelected);

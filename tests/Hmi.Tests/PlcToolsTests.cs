@@ -189,6 +189,9 @@ namespace Hmi.Tests
             }
             kb.GetType().GetField("LastAxSelected", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(kb, 2);
             Press(kb, "BLoad_Click", dir, "key.bmp");
+            form.EditDisabled = true;       // the Delete key, like the delete button, clears nothing while editing is locked
+            Call(kb, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+            form.EditDisabled = false;
             Press(kb, "BExport_Click", dir, null);
             using (Bitmap back = new Bitmap(Path.Combine(dir, "ExportAx02.bmp")))
                 Assert.Equal(Color.Red.ToArgb(), back.GetPixel(size / 2, size / 2).ToArgb());
