@@ -910,7 +910,8 @@ namespace RaldeRex
 
                     for (int j = 0; j < BmpSize; j++)
                         for (int k = 0; k < BmpSize; k++)
-                            bmp.SetPixel(pos.X + j, pos.Y + k, AxbitmapBuffer[i].BMP.GetPixel(j, k));
+                            if (j < AxbitmapBuffer[i].BMP.Width && k < AxbitmapBuffer[i].BMP.Height)    // a smaller picture leaves the back colour
+                                bmp.SetPixel(pos.X + j, pos.Y + k, AxbitmapBuffer[i].BMP.GetPixel(j, k));
                 }
                 Color ab = new Color();
                 for (int i = 0; i < this.SpecRectangle.Length; i++)

@@ -182,7 +182,7 @@ namespace Hmi.Tests
             object kb = Field(form, "velretorKeyboard1");
             string dir = NewDir();
             int size = (int)Field(kb, "BmpSize");
-            using (Bitmap red = new Bitmap(size, size))
+            using (Bitmap red = new Bitmap(size - 4, size - 4))     // smaller than the key, as the load allows
             {
                 using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
                 red.Save(Path.Combine(dir, "key.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
@@ -195,6 +195,8 @@ namespace Hmi.Tests
             Press(kb, "BExport_Click", dir, null);
             using (Bitmap back = new Bitmap(Path.Combine(dir, "ExportAx02.bmp")))
                 Assert.Equal(Color.Red.ToArgb(), back.GetPixel(size / 2, size / 2).ToArgb());
+            Press(kb, "BSavePicture_Click", dir, "all.bmp");
+            Assert.True(File.Exists(Path.Combine(dir, "all.bmp")));
         }
         [Fact]
         public void KeyboardPicturesOpenAtTheFilesSize()
