@@ -1424,6 +1424,7 @@ namespace RaldeRex
                       }
                     }
                   }
+                catch (EndOfStreamException) { line = "EndAllErrorText"; }
                 catch { }
                 } while (line != "EndLanguageErrorText" && line != "EndAllErrorText");
               if (line == "EndLanguageErrorText")

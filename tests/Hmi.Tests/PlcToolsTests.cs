@@ -127,6 +127,12 @@ namespace Hmi.Tests
             Press(view, "BImportAll_Click", dir, "in.msl");
             Press(view, "BExport_Click", dir, "out.mes");
             Assert.Contains("007 $2 Door open", File.ReadAllText(Path.Combine(dir, "out.mes")));
+            // a truncated file, without the end markers, imports what it holds and ends
+            using (var bw = new BinaryWriter(File.Create(Path.Combine(dir, "cut.msl"))))
+                foreach (string s in new[] { "en-US", "012 $1 Oil low" }) bw.Write(s);
+            Press(view, "BImportAll_Click", dir, "cut.msl");
+            Press(view, "BExport_Click", dir, "out.mes");
+            Assert.Contains("012 $1 Oil low", File.ReadAllText(Path.Combine(dir, "out.mes")));
         }
 
         [Fact]
