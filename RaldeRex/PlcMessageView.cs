@@ -750,7 +750,7 @@ namespace RaldeRex
             catch (EndOfStreamException) { line = "EndErrorText"; }
             catch { }
             } while (line != "EndErrorText");
-          ListCopy("Current", comboBox1.Items[i].ToString());
+          ListCopy("Current", strLanguage);
           }
         CopyToOriginalList("");
         VScroll_ValueChanged(VScroll, new EventArgs());
