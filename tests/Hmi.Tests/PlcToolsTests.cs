@@ -127,6 +127,12 @@ namespace Hmi.Tests
             Press(view, "BImportAll_Click", dir, "in.msl");
             Press(view, "BExport_Click", dir, "out.mes");
             Assert.Contains("007 $2 Door open", File.ReadAllText(Path.Combine(dir, "out.mes")));
+            // a truncated file, without the end markers, imports what it holds and ends
+            using (var bw = new BinaryWriter(File.Create(Path.Combine(dir, "cut.msl"))))
+                foreach (string s in new[] { "en-US", "012 $1 Oil low" }) bw.Write(s);
+            Press(view, "BImportAll_Click", dir, "cut.msl");
+            Press(view, "BExport_Click", dir, "out.mes");
+            Assert.Contains("012 $1 Oil low", File.ReadAllText(Path.Combine(dir, "out.mes")));
         }
 
         [Fact]
@@ -182,16 +188,21 @@ namespace Hmi.Tests
             object kb = Field(form, "velretorKeyboard1");
             string dir = NewDir();
             int size = (int)Field(kb, "BmpSize");
-            using (Bitmap red = new Bitmap(size, size))
+            using (Bitmap red = new Bitmap(size - 4, size - 4))     // smaller than the key, as the load allows
             {
                 using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
                 red.Save(Path.Combine(dir, "key.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
             }
             kb.GetType().GetField("LastAxSelected", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(kb, 2);
             Press(kb, "BLoad_Click", dir, "key.bmp");
+            form.EditDisabled = true;       // the Delete key, like the delete button, clears nothing while editing is locked
+            Call(kb, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+            form.EditDisabled = false;
             Press(kb, "BExport_Click", dir, null);
             using (Bitmap back = new Bitmap(Path.Combine(dir, "ExportAx02.bmp")))
                 Assert.Equal(Color.Red.ToArgb(), back.GetPixel(size / 2, size / 2).ToArgb());
+            Press(kb, "BSavePicture_Click", dir, "all.bmp");
+            Assert.True(File.Exists(Path.Combine(dir, "all.bmp")));
         }
         [Fact]
         public void KeyboardPicturesOpenAtTheFilesSize()
