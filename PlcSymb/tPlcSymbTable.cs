@@ -268,11 +268,13 @@ namespace PlcSymb
         /// re-added under its new keys. Finally the dependents are re-added and given the new base
         /// name through SetBaseName. The return value reflects only whether the edited symbol went
         /// back in. PlcSymb receives the looked-up symbol, or null if oldSymbolicName is unknown.
+        /// A new name that another symbol already holds is refused before anything is removed.
         /// </summary>
         public bool ChangeItem(string oldSymbolicName, string newSymbolicName, string newPhysicalName, string newComment, string newBase, string newOffset, string newBit, ref tPlcSymb PlcSymb)
         {
             PlcSymb = GetSymb(oldSymbolicName);
             if (PlcSymb == null) return false;
+            if (newSymbolicName != oldSymbolicName && ContainsSym(newSymbolicName)) return false;
 
             List<tPlcSymb> basedOnMe = new List<tPlcSymb>();
 

@@ -133,6 +133,10 @@ namespace Hmi.Tests
             Assert.Null(view.GetSymb("Motor"));
             Assert.Equal("0100.03", view.GetSymb("Pump").AddressRefStr);
             Assert.Equal("Pump", contact.ElemName);
+            view.AddItems("Lamp", "0100.10", "", "", "", "");
+            PlcSymb.tPlcSymb edited = null;     // a name in use is refused, and the symbol stays as it was
+            Assert.False(view.PlcSymbTable.ChangeItem("Pump", "Lamp", "0100.04", "", "", "", "", ref edited));
+            Assert.Equal("0100.03", view.GetSymb("Pump").AddressRefStr);
         }
 
         [Fact]
