@@ -417,15 +417,18 @@ namespace PlcSymb
 
         /// <summary>
         /// The &amp;&amp; chain stops at the first failing step: an unknown name, a missing
-        /// physical key, or a failed name removal.
+        /// physical key, or a failed name removal. A deleted symbol is taken off its base's
+        /// BasedOnMe list, so the base no longer counts it as a dependent.
         /// </summary>
         public bool DelSymb(string Symb)
         {
             tPlcSymb s;
-            return
+            bool res =
                 fBySymb.TryGetValue(Symb, out s) &&
                 fByPhys.Remove(s.PhysKey) &&
                 fBySymb.Remove(s.Name);
+            if (res) s.ResetBaseName();
+            return res;
         }
 
         public void Clear()

@@ -159,6 +159,13 @@ namespace Hmi.Tests
             foreach (ListViewItem item in ((ListView)view).Items) item.Selected = item.Text == "Pump" || item.Text == "Valve";
             Run<Form>(() => Call(form, "miSymDelete_Click", form.miSymDelete, EventArgs.Empty));
             Assert.Equal("Motor Fan", Order(view));         // both selected symbols go, no other
+            view.AddItems("FanHi", "", "", "Fan", "1", "");  // based on Fan: Fan may go once FanHi has gone
+            foreach (string name in new[] { "FanHi", "Fan" })
+            {
+                Select(view, name);
+                Run<Form>(() => Call(form, "miSymDelete_Click", form.miSymDelete, EventArgs.Empty));
+            }
+            Assert.Equal("Motor", Order(view));
         }
 
         [Fact]
