@@ -108,6 +108,8 @@ namespace General
 
         public static void Serialize(BinaryWriter bw, object graph)
         {
+            // A null, such as an unset string field, is written as an empty type name.
+            if (graph == null) { bw.Write(""); return; }
             Type type = graph.GetType();
             bw.Write(type.FullName);
             if (IsSerializable(type) && !IsSimpleType(type))
@@ -129,6 +131,7 @@ namespace General
         {
             Assembly asm = Assembly.GetExecutingAssembly();
             string typeName = br.ReadString();
+            if (typeName == "") return null;
             Type type = asm.GetType(typeName, false);
             if (type == null)
             {
