@@ -589,6 +589,10 @@ namespace QuareLin
 			Range = WorkSheet.UsedRange;
 			FreeObject(DataArray);
 			DataArray = (object[,])Range.get_Value(Excel.XlRangeValueDataType.xlRangeValueDefault);
+			// Rows or columns deleted in Excel since the bounds were read would leave the boxes past
+			// the reloaded array, so the bounds and boxes are read again, as hiding Excel does.
+			if ((DataArray == null) || (nRowEnd > DataArray.GetUpperBound(0)) || (nColEnd > DataArray.GetUpperBound(1)))
+				GetRange();
 			int nrowStart = 0;
 			int nrowEnd = 0;
 			int ncolStart = 0;
@@ -751,6 +755,14 @@ namespace QuareLin
 				}
 				catch
 				{
+					return false;
+				}
+
+				// Rows or columns deleted in Excel since the boxes were filled: the bounds are read
+				// again and shown, and nothing is imported until the next click.
+				if ((nrowEnd > DataArray.GetUpperBound(0)) || (ncolEnd > DataArray.GetUpperBound(1)))
+				{
+					GetRange();
 					return false;
 				}
 

@@ -91,6 +91,23 @@ namespace Hmi.Tests
         }
 
         [Fact]
+        public void PreviewFollowsTheSheetAsEditedInExcel()
+        {
+            PCForm form = new PCForm();
+            string file = MakeXls(new[] {
+                new[] { new[] { "0100.02", "A", "" }, new[] { "0100.03", "B", "" }, new[] { "0100.04", "C", "" } } });
+            ImportSymbolxls d = new ImportSymbolxls(file, new Microsoft.Office.Interop.Excel.ApplicationClass(), (SymbolicListView)Field(form, "fSymbolicView"), 0, 0);
+            Microsoft.Office.Interop.Excel.Range cells = ((Microsoft.Office.Interop.Excel.Worksheet)Field(d, "WorkSheet")).Cells;
+            for (int c = 1; c <= 3; c++) cells[3, c] = null;     // the last row deleted in Excel, the boxes still say 3 rows
+            Call(d, "button2_Click", d, EventArgs.Empty);
+            Assert.Equal(2, ((ListView)Field(d, "listView1")).Items.Count);
+            for (int c = 1; c <= 3; c++) cells[2, c] = null;     // and one more: Import shows the new bounds
+            Timer t = Answer(null, 0, null);
+            try { Call(d, "button1_Click", d, EventArgs.Empty); } finally { t.Stop(); }
+            Assert.Equal("1", ((TextBox)Field(d, "RowEnd")).Text);
+        }
+
+        [Fact]
         public void ExportedXlsImportsBack()
         {
             PCForm form = new PCForm();
