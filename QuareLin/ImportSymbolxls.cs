@@ -52,7 +52,8 @@ namespace QuareLin
 		private Excel.Range Range;
 		/// <summary>
 		/// Values of the used range as returned by Excel, indexed from the range's top-left cell,
-		/// so row 1 and column 1 are the first used cell, not necessarily A1.
+		/// so row 1 and column 1 are the first used cell, not necessarily A1; null when the used
+		/// range is a single cell.
 		/// </summary>
 		private object[,] DataArray;
 
@@ -514,7 +515,7 @@ namespace QuareLin
 			FreeObject(Range);
 			Range = WorkSheet.UsedRange;
 			FreeObject(DataArray);
-			DataArray = (object[,])Range.get_Value(Excel.XlRangeValueDataType.xlRangeValueDefault);
+			DataArray = Range.get_Value(Excel.XlRangeValueDataType.xlRangeValueDefault) as object[,];
 			bool rez = true;
 
 			if (DataArray != null)
@@ -548,7 +549,8 @@ namespace QuareLin
 			}
 			else
 			{
-				// With no data, every bound is 0 and the result is false.
+				// With no data, or a lone cell that Excel gives as a value and not as an array (no
+				// layout fits in it), every bound is 0 and the result is false.
 				nRowStart = 0;
 				nRowEnd = 0;
 				nColStart = 0;
@@ -588,7 +590,7 @@ namespace QuareLin
 			FreeObject(Range);
 			Range = WorkSheet.UsedRange;
 			FreeObject(DataArray);
-			DataArray = (object[,])Range.get_Value(Excel.XlRangeValueDataType.xlRangeValueDefault);
+			DataArray = Range.get_Value(Excel.XlRangeValueDataType.xlRangeValueDefault) as object[,];
 			// Rows or columns deleted in Excel since the bounds were read would leave the boxes past
 			// the reloaded array, so the bounds and boxes are read again, as hiding Excel does.
 			if ((DataArray == null) || (nRowEnd > DataArray.GetUpperBound(0)) || (nColEnd > DataArray.GetUpperBound(1)))
@@ -717,7 +719,7 @@ namespace QuareLin
 			Overwrite = false;
 			AskUser = eAskUsr.AllEnable;
 			FreeObject(DataArray);
-			DataArray = (object[,])Range.get_Value(Excel.XlRangeValueDataType.xlRangeValueDefault);
+			DataArray = Range.get_Value(Excel.XlRangeValueDataType.xlRangeValueDefault) as object[,];
 
 			if (DataArray != null)
 			{

@@ -91,11 +91,12 @@ namespace Hmi.Tests
         }
 
         [Fact]
-        public void PreviewFollowsTheSheetAsEditedInExcel()
+        public void ImportDialogCopesWithDeletedRowsAndALoneCell()
         {
             PCForm form = new PCForm();
             string file = MakeXls(new[] {
-                new[] { new[] { "0100.02", "A", "" }, new[] { "0100.03", "B", "" }, new[] { "0100.04", "C", "" } } });
+                new[] { new[] { "0100.02", "A", "" }, new[] { "0100.03", "B", "" }, new[] { "0100.04", "C", "" } },
+                new[] { new[] { "one cell" } } });
             ImportSymbolxls d = new ImportSymbolxls(file, new Microsoft.Office.Interop.Excel.ApplicationClass(), (SymbolicListView)Field(form, "fSymbolicView"), 0, 0);
             Microsoft.Office.Interop.Excel.Range cells = ((Microsoft.Office.Interop.Excel.Worksheet)Field(d, "WorkSheet")).Cells;
             for (int c = 1; c <= 3; c++) cells[3, c] = null;     // the last row deleted in Excel, the boxes still say 3 rows
@@ -105,6 +106,8 @@ namespace Hmi.Tests
             Timer t = Answer(null, 0, null);
             try { Call(d, "button1_Click", d, EventArgs.Empty); } finally { t.Stop(); }
             Assert.Equal("1", ((TextBox)Field(d, "RowEnd")).Text);
+            ((ComboBox)Field(d, "comboBox1")).SelectedIndex = 1;   // a lone cell is no symbol row
+            Assert.Equal("0", ((TextBox)Field(d, "RowEnd")).Text);
         }
 
         [Fact]
