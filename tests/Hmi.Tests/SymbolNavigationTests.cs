@@ -133,6 +133,10 @@ namespace Hmi.Tests
             Assert.Null(view.GetSymb("Motor"));
             Assert.Equal("0100.03", view.GetSymb("Pump").AddressRefStr);
             Assert.Equal("Pump", contact.ElemName);
+            view.AddItems("Lamp", "0100.10", "", "", "", "");
+            PlcSymb.tPlcSymb edited = null;     // a name in use is refused, and the symbol stays as it was
+            Assert.False(view.PlcSymbTable.ChangeItem("Pump", "Lamp", "0100.04", "", "", "", "", ref edited));
+            Assert.Equal("0100.03", view.GetSymb("Pump").AddressRefStr);
         }
 
         [Fact]
@@ -155,6 +159,13 @@ namespace Hmi.Tests
             foreach (ListViewItem item in ((ListView)view).Items) item.Selected = item.Text == "Pump" || item.Text == "Valve";
             Run<Form>(() => Call(form, "miSymDelete_Click", form.miSymDelete, EventArgs.Empty));
             Assert.Equal("Motor Fan", Order(view));         // both selected symbols go, no other
+            view.AddItems("FanHi", "", "", "Fan", "1", "");  // based on Fan: Fan may go once FanHi has gone
+            foreach (string name in new[] { "FanHi", "Fan" })
+            {
+                Select(view, name);
+                Run<Form>(() => Call(form, "miSymDelete_Click", form.miSymDelete, EventArgs.Empty));
+            }
+            Assert.Equal("Motor", Order(view));
         }
 
         [Fact]
