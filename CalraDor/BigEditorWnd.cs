@@ -832,7 +832,7 @@ namespace CalraDor
 		/// <summary>
 		/// After a successful open, the four property checkmarks copy the file's attributes; an
 		/// empty path clears them and leaves bNoSaved false, so a new document can be saved
-		/// straight away.
+		/// straight away. A failed open sets Comment back to fileName, the file of the text shown.
 		/// </summary>
 		private void SetOpenFile()
 		{
@@ -856,6 +856,8 @@ namespace CalraDor
 					miPropHidden.Checked = false;
 				}
 			}
+			else
+				base.Comment = fileName;
 		}
 
 		/// <summary>
@@ -1379,11 +1381,11 @@ namespace CalraDor
                     VELRETOREventClass.EventSetMsgFromCSharpFire(Index, 9, 125, ResourceMain.FileDialogOpen + ": '" + velretorOpenFileDialog.FileName + "'");
                     InitStartPos = 0;
                     // Setting Comment to a new path opens the file through the setter; the same
-                    // path is reopened directly. bNoSaved is set last so the freshly loaded text
-                    // does not count as changed.
-                    fileName = velretorOpenFileDialog.FileName;
-                    if (Comment != fileName)
-                        Comment = fileName;
+                    // path is reopened directly. fileName changes only if the open succeeds.
+                    // bNoSaved is set last so the freshly loaded text does not count as changed.
+                    string newfilename = velretorOpenFileDialog.FileName;
+                    if (Comment != newfilename)
+                        Comment = newfilename;
                     else
                         SetOpenFile();
                     bNoSaved = true;

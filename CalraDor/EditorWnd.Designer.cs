@@ -653,7 +653,9 @@ namespace CalraDor
                     miPropHidden.Checked = false;
                 }
             }
-            fileName = Comment; //wird evtl verändert bei SaveVerify
+            else
+                VELRETORMessageBox.Show(this, velretorEditor.TextError);
+            base.Comment = fileName; //nach Fehler beim Öffnen wieder die Datei des gezeigten Textes
             if (fileName.Length > 0)
                 Text = strMDI + ResourceMain.EditorCaption + fileName;
             else
@@ -1289,10 +1291,10 @@ namespace CalraDor
                     VELRETOREventClass.EventSetMsgFromCSharpFire(Index, 9, 125,
                         ResourceMain.FileDialogOpen + ": '" + velretorOpenFileDialog.FileName + "'");
                     InitStartPos = 0;
-                    fileName = velretorOpenFileDialog.FileName; //vorläufig nur fürs speichern
-                    if (Comment != fileName)
+                    string newfilename = velretorOpenFileDialog.FileName; //fileName erst nach erfolgreichem Öffnen
+                    if (Comment != newfilename)
                     {
-                        Comment = fileName;
+                        Comment = newfilename;
                     }
                     else
                         SetOpenFile();

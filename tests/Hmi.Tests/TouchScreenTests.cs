@@ -51,6 +51,25 @@ namespace Hmi.Tests
             return file;
         }
 
+        // picks file in the window's Open dialog while another program holds it open, so the open fails
+        static void OpenLocked(VELRETORFormBase w, string file)
+        {
+            FileDialogOpenNew d = (FileDialogOpenNew)Field(w, "velretorOpenFileDialog");
+            d.InitialDirectory = Path.GetDirectoryName(file);
+            d.FileName = Path.GetFileName(file);
+            Timer t = new Timer();
+            t.Interval = 500;
+            t.Tick += delegate
+            {
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                    if (f is TouchOpenForm) { t.Stop(); f.DialogResult = DialogResult.OK; }
+            };
+            t.Start();
+            using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                Call(w, "miFileOpen_Command");
+            t.Dispose();
+        }
+
         // the host's soft-key bar showing the window's menu, as when the window is active
         static SoftkeyBar Keys(VELRETORFormBase w)
         {
@@ -62,7 +81,7 @@ namespace Hmi.Tests
         [Fact]
         public void EditorWndReplacesAllAndSaves()
         {
-            string file = Program("N10 G1 X1\r\nN20 G1 X2\r\n");
+            string file = Program("N10 G1 X1\r\nN20 G1 X2\r\n"), other = Program("N1 M30\r\n");
             Timer t = AnswerMessages();
             using (EditorWnd w = new EditorWnd())
             {
@@ -70,6 +89,7 @@ namespace Hmi.Tests
                 w.Show();
                 Pump(300);
                 w.Comment = file;
+                OpenLocked(w, other);                                // the text, its name and its attributes stay the first file's
                 SoftkeyBar keys = Keys(w);
                 keys.PressKey(2); keys.PressKey(5);                  // Edit, Search: the search fields show
                 ((Control)Field(w, "textBoxWhat")).Text = "G1";
@@ -90,14 +110,16 @@ namespace Hmi.Tests
                 Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(file) & FileAttributes.ReadOnly);
             }
             t.Dispose();
+            Assert.Equal("N1 M30\r\n", File.ReadAllText(other));
             File.SetAttributes(file, FileAttributes.Normal);
             File.Delete(file);
+            File.Delete(other);
         }
 
         [Fact]
         public void BigEditorWndReplacesAllAndSaves()
         {
-            string file = Program("G0 X0\r\nG1 X5\r\n");
+            string file = Program("G0 X0\r\nG1 X5\r\n"), other = Program("N1 M30\r\n");
             Timer t = AnswerMessages();
             using (BigEditorWnd w = new BigEditorWnd())
             {
@@ -106,6 +128,7 @@ namespace Hmi.Tests
                 Pump(500);
                 w.Comment = file;
                 Pump(1500);
+                OpenLocked(w, other);
                 SoftkeyBar keys = Keys(w);
                 keys.PressKey(2); keys.PressKey(5);
                 ((Control)Field(w, "textBoxWhat")).Text = "X";
@@ -121,8 +144,10 @@ namespace Hmi.Tests
                 Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(file) & FileAttributes.ReadOnly);
             }
             t.Dispose();
+            Assert.Equal("N1 M30\r\n", File.ReadAllText(other));
             File.SetAttributes(file, FileAttributes.Normal);
             File.Delete(file);
+            File.Delete(other);
         }
 
         [Fact]
