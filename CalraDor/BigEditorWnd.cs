@@ -950,8 +950,7 @@ namespace CalraDor
 		/// <summary>
 		/// A replacement typed as the four characters \r\n becomes a real line break. If the
 		/// selection is not yet the search text, the method first finds it in the last direction
-		/// used; it then replaces it and moves to the next match, so replacing the last occurrence
-		/// returns false.
+		/// used; it then replaces it and moves to the next match, returning true if it replaced.
 		/// </summary>
 		private bool SearchReplace(string text, string newtext)
 		{
@@ -965,7 +964,8 @@ namespace CalraDor
 				if(velretorEditor.SelectedText != text)
 					return false;
 				velretorEditor.SelectedText = newtext;
-				return SearchNextPrev(text, searchPrev);
+				SearchNextPrev(text, searchPrev);
+				return true;
 			}
 			return false;
 		}

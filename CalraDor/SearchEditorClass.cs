@@ -223,8 +223,9 @@ namespace CalraDor
         }
 
         /// <summary>
-        /// This replaces the current match and then selects the next one, returning true only if
-        /// that next match exists. DoWork's all-mode loop depends on this result to continue.
+        /// This replaces the current match and then selects the next one, returning true if it
+        /// replaced. DoWork counts each true result, and its all-mode loop goes on until a call
+        /// finds no match to replace.
         /// </summary>
         private bool SearchReplace(string text, string newtext)
         {
@@ -249,7 +250,8 @@ namespace CalraDor
                     return false;
 
                 fEditor.Invoke(fEditor.SetSelectedText, newtext);
-                return SearchNextPrev(text, searchPrev);
+                SearchNextPrev(text, searchPrev);
+                return true;
             }            
             return false;
         }

@@ -21,8 +21,8 @@ namespace Hmi.Tests
             while (DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
         }
 
-        // answers the message boxes that the screens show with OK
-        static Timer AnswerMessages()
+        // answers the message boxes that the screens show with OK, noting their texts in shown
+        static Timer AnswerMessages(List<string> shown = null)
         {
             Timer t = new Timer();
             t.Interval = 100;
@@ -31,7 +31,10 @@ namespace Hmi.Tests
                 foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
                     if (f.GetType().Name == "MessageForm")
                         foreach (Control c in f.Controls)
+                        {
+                            if (c is Label && shown != null) shown.Add(c.Text);
                             if (c is Button && c.Text == "OK") { ((Button)c).PerformClick(); break; }
+                        }
             };
             t.Start();
             return t;
@@ -82,7 +85,8 @@ namespace Hmi.Tests
         public void EditorWndReplacesAllAndSaves()
         {
             string file = Program("N10 G1 X1\r\nN20 G1 X2\r\n"), other = Program("N1 M30\r\n");
-            Timer t = AnswerMessages();
+            List<string> shown = new List<string>();
+            Timer t = AnswerMessages(shown);
             using (EditorWnd w = new EditorWnd())
             {
                 w.SetSecurity(Config.SecurityLevel);
@@ -96,6 +100,12 @@ namespace Hmi.Tests
                 ((Control)Field(w, "textBoxWhereto")).Text = "G2";
                 keys.PressKey(3);                                    // Replace all
                 Pump(1500);
+                Assert.Contains(string.Format(NCTlib.Properties.ResourceMain.EditorChangeHappened, 2), shown);
+                ((Control)Field(w, "textBoxWhat")).Text = "X2";
+                ((Control)Field(w, "textBoxWhereto")).Text = "X3";
+                keys.PressKey(2);                                    // Replace, the last match
+                Pump(1500);
+                Assert.DoesNotContain(NCTlib.Properties.ResourceMain.EditorTextNotFound, shown);
                 keys.Back(); keys.Back(); keys.PressKey(4); keys.PressKey(0);   // Numbering, Renumber: the dialog takes the bar
                 RenumberForm r = (RenumberForm)keys.Menu.ThisForm;
                 ((Control)Field(r, "textBoxStart")).Text = "100";
@@ -104,7 +114,7 @@ namespace Hmi.Tests
                 Pump(1500);
                 Assert.Same(w.skeyAllMenu, keys.Menu);               // the editor's keys are back
                 keys.Back(); keys.PressKey(1); keys.PressKey(2);     // File, Save
-                Assert.Equal("N100 G2 X1\r\nN105 G2 X2\r\n", File.ReadAllText(file));
+                Assert.Equal("N100 G2 X1\r\nN105 G2 X3\r\n", File.ReadAllText(file));
                 SoftkeyBar operation = w.softkeyForm.operation;
                 operation.PressKey(0); operation.PressKey(1);        // Attributes, Read only
                 Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(file) & FileAttributes.ReadOnly);
@@ -120,7 +130,8 @@ namespace Hmi.Tests
         public void BigEditorWndReplacesAllAndSaves()
         {
             string file = Program("G0 X0\r\nG1 X5\r\n"), other = Program("N1 M30\r\n");
-            Timer t = AnswerMessages();
+            List<string> shown = new List<string>();
+            Timer t = AnswerMessages(shown);
             using (BigEditorWnd w = new BigEditorWnd())
             {
                 w.SetSecurity(Config.SecurityLevel);
@@ -131,14 +142,18 @@ namespace Hmi.Tests
                 OpenLocked(w, other);
                 SoftkeyBar keys = Keys(w);
                 keys.PressKey(2); keys.PressKey(5);
+                ((Control)Field(w, "textBoxWhat")).Text = "X5";
+                ((Control)Field(w, "textBoxWhereto")).Text = "X6";
+                keys.PressKey(2);                                    // Replace, the last match
+                Assert.DoesNotContain(NCTlib.Properties.ResourceMain.EditorTextNotFound, shown);
                 ((Control)Field(w, "textBoxWhat")).Text = "X";
                 ((Control)Field(w, "textBoxWhereto")).Text = "Y";
                 keys.PressKey(3);
                 keys.Back(); keys.Back(); keys.PressKey(1); keys.PressKey(2);
                 // the big editor saves on a worker thread
-                for (int i = 0; i < 50 && File.ReadAllText(file) != "G0 Y0\r\nG1 Y5\r\n"; i++)
+                for (int i = 0; i < 50 && File.ReadAllText(file) != "G0 Y0\r\nG1 Y6\r\n"; i++)
                     Pump(100);
-                Assert.Equal("G0 Y0\r\nG1 Y5\r\n", File.ReadAllText(file));
+                Assert.Equal("G0 Y0\r\nG1 Y6\r\n", File.ReadAllText(file));
                 SoftkeyBar operation = w.softkeyForm.operation;
                 operation.PressKey(0); operation.PressKey(1);        // Attributes, Read only
                 Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(file) & FileAttributes.ReadOnly);
