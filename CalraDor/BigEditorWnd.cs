@@ -970,8 +970,8 @@ namespace CalraDor
 			return false;
 		}
 		/// <summary>
-		/// Searching from one past the caret, or one before it when going back, skips the match
-		/// that is already selected.
+		/// Searches forward from the caret, or back from one before it; SearchReplace calls this
+		/// only when no match is selected, so a match at the caret is found.
 		/// </summary>
 		private bool SearchNextPrev(string text, bool directionBack)
 		{
@@ -980,7 +980,7 @@ namespace CalraDor
 			if(directionBack)
 				index = velretorEditor.IndexOfLast(text, velretorEditor.SelectionStart - 1);
 			else
-				index = velretorEditor.IndexOf(text, velretorEditor.SelectionStart + 1);
+				index = velretorEditor.IndexOf(text, velretorEditor.SelectionStart);
 			if(index != -1 )
 			{
 				velretorEditor.Select(index, text.Length);

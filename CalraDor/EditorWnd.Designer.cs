@@ -728,12 +728,12 @@ namespace CalraDor
         /// suche nach text beginnend mit start
         /// </summary>
         /// <param name="text">Text</param>
-        /// <param name="start">Beginn Startposition</param>
+        /// <param name="start">Beginn Startposition, unter -1 ab dem Cursor</param>
         /// <returns>Position des Textes oder -1 wenn nicht vorhanden</returns>
         public int PerformGetIndexof(string text, int start)
         {
             if (start < -1)
-                start = velretorEditor.SelectionStart + 1;
+                start = velretorEditor.SelectionStart;
             return velretorEditor.IndexOf(text, start);
         }
 

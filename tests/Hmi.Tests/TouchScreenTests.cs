@@ -84,7 +84,7 @@ namespace Hmi.Tests
         [Fact]
         public void EditorWndReplacesAllAndSaves()
         {
-            string file = Program("N10 G1 X1\r\nN20 G1 X2\r\n"), other = Program("N1 M30\r\n");
+            string file = Program("N10 G00 X1\r\nN20 G00 X2\r\n"), other = Program("N1 M30\r\n");
             List<string> shown = new List<string>();
             Timer t = AnswerMessages(shown);
             using (EditorWnd w = new EditorWnd())
@@ -96,11 +96,11 @@ namespace Hmi.Tests
                 OpenLocked(w, other);                                // the text, its name and its attributes stay the first file's
                 SoftkeyBar keys = Keys(w);
                 keys.PressKey(2); keys.PressKey(5);                  // Edit, Search: the search fields show
-                ((Control)Field(w, "textBoxWhat")).Text = "G1";
-                ((Control)Field(w, "textBoxWhereto")).Text = "G2";
-                keys.PressKey(3);                                    // Replace all
+                ((Control)Field(w, "textBoxWhat")).Text = "0";
+                ((Control)Field(w, "textBoxWhereto")).Text = "1";
+                keys.PressKey(3);                                    // Replace all from the caret, on a match at 0 and on ones side by side
                 Pump(1500);
-                Assert.Contains(string.Format(NCTlib.Properties.ResourceMain.EditorChangeHappened, 2), shown);
+                Assert.Contains(string.Format(NCTlib.Properties.ResourceMain.EditorChangeHappened, 6), shown);
                 ((Control)Field(w, "textBoxWhat")).Text = "X2";
                 ((Control)Field(w, "textBoxWhereto")).Text = "X3";
                 keys.PressKey(2);                                    // Replace, the last match
@@ -114,7 +114,7 @@ namespace Hmi.Tests
                 Pump(1500);
                 Assert.Same(w.skeyAllMenu, keys.Menu);               // the editor's keys are back
                 keys.Back(); keys.PressKey(1); keys.PressKey(2);     // File, Save
-                Assert.Equal("N100 G2 X1\r\nN105 G2 X3\r\n", File.ReadAllText(file));
+                Assert.Equal("N100 G11 X1\r\nN105 G11 X3\r\n", File.ReadAllText(file));
                 SoftkeyBar operation = w.softkeyForm.operation;
                 operation.PressKey(0); operation.PressKey(1);        // Attributes, Read only
                 Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(file) & FileAttributes.ReadOnly);
@@ -142,18 +142,18 @@ namespace Hmi.Tests
                 OpenLocked(w, other);
                 SoftkeyBar keys = Keys(w);
                 keys.PressKey(2); keys.PressKey(5);
-                ((Control)Field(w, "textBoxWhat")).Text = "X5";
-                ((Control)Field(w, "textBoxWhereto")).Text = "X6";
-                keys.PressKey(2);                                    // Replace, the last match
+                ((Control)Field(w, "textBoxWhat")).Text = "G0";
+                ((Control)Field(w, "textBoxWhereto")).Text = "G00";
+                keys.PressKey(2);                                    // Replace the only, so last, match, at the caret
                 Assert.DoesNotContain(NCTlib.Properties.ResourceMain.EditorTextNotFound, shown);
                 ((Control)Field(w, "textBoxWhat")).Text = "X";
                 ((Control)Field(w, "textBoxWhereto")).Text = "Y";
                 keys.PressKey(3);
                 keys.Back(); keys.Back(); keys.PressKey(1); keys.PressKey(2);
                 // the big editor saves on a worker thread
-                for (int i = 0; i < 50 && File.ReadAllText(file) != "G0 Y0\r\nG1 Y6\r\n"; i++)
+                for (int i = 0; i < 50 && File.ReadAllText(file) != "G00 Y0\r\nG1 Y5\r\n"; i++)
                     Pump(100);
-                Assert.Equal("G0 Y0\r\nG1 Y6\r\n", File.ReadAllText(file));
+                Assert.Equal("G00 Y0\r\nG1 Y5\r\n", File.ReadAllText(file));
                 SoftkeyBar operation = w.softkeyForm.operation;
                 operation.PressKey(0); operation.PressKey(1);        // Attributes, Read only
                 Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(file) & FileAttributes.ReadOnly);
