@@ -832,7 +832,7 @@ namespace CalraDor
 		/// <summary>
 		/// After a successful open, the four property checkmarks copy the file's attributes; an
 		/// empty path clears them and leaves bNoSaved false, so a new document can be saved
-		/// straight away.
+		/// straight away. A failed open sets Comment back to fileName, the file of the text shown.
 		/// </summary>
 		private void SetOpenFile()
 		{
@@ -856,6 +856,8 @@ namespace CalraDor
 					miPropHidden.Checked = false;
 				}
 			}
+			else
+				base.Comment = fileName;
 		}
 
 		/// <summary>
@@ -948,8 +950,7 @@ namespace CalraDor
 		/// <summary>
 		/// A replacement typed as the four characters \r\n becomes a real line break. If the
 		/// selection is not yet the search text, the method first finds it in the last direction
-		/// used; it then replaces it and moves to the next match, so replacing the last occurrence
-		/// returns false.
+		/// used; it then replaces it and moves to the next match, returning true if it replaced.
 		/// </summary>
 		private bool SearchReplace(string text, string newtext)
 		{
@@ -963,13 +964,14 @@ namespace CalraDor
 				if(velretorEditor.SelectedText != text)
 					return false;
 				velretorEditor.SelectedText = newtext;
-				return SearchNextPrev(text, searchPrev);
+				SearchNextPrev(text, searchPrev);
+				return true;
 			}
 			return false;
 		}
 		/// <summary>
-		/// Searching from one past the caret, or one before it when going back, skips the match
-		/// that is already selected.
+		/// Searches forward from the caret, or back from one before it; SearchReplace calls this
+		/// only when no match is selected, so a match at the caret is found.
 		/// </summary>
 		private bool SearchNextPrev(string text, bool directionBack)
 		{
@@ -978,7 +980,7 @@ namespace CalraDor
 			if(directionBack)
 				index = velretorEditor.IndexOfLast(text, velretorEditor.SelectionStart - 1);
 			else
-				index = velretorEditor.IndexOf(text, velretorEditor.SelectionStart + 1);
+				index = velretorEditor.IndexOf(text, velretorEditor.SelectionStart);
 			if(index != -1 )
 			{
 				velretorEditor.Select(index, text.Length);
@@ -1379,11 +1381,11 @@ namespace CalraDor
                     VELRETOREventClass.EventSetMsgFromCSharpFire(Index, 9, 125, ResourceMain.FileDialogOpen + ": '" + velretorOpenFileDialog.FileName + "'");
                     InitStartPos = 0;
                     // Setting Comment to a new path opens the file through the setter; the same
-                    // path is reopened directly. bNoSaved is set last so the freshly loaded text
-                    // does not count as changed.
-                    fileName = velretorOpenFileDialog.FileName;
-                    if (Comment != fileName)
-                        Comment = fileName;
+                    // path is reopened directly. fileName changes only if the open succeeds.
+                    // bNoSaved is set last so the freshly loaded text does not count as changed.
+                    string newfilename = velretorOpenFileDialog.FileName;
+                    if (Comment != newfilename)
+                        Comment = newfilename;
                     else
                         SetOpenFile();
                     bNoSaved = true;

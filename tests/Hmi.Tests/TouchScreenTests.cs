@@ -21,8 +21,8 @@ namespace Hmi.Tests
             while (DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
         }
 
-        // answers the message boxes that the screens show with OK
-        static Timer AnswerMessages()
+        // answers the message boxes that the screens show with OK, noting their texts in shown
+        static Timer AnswerMessages(List<string> shown = null)
         {
             Timer t = new Timer();
             t.Interval = 100;
@@ -31,7 +31,10 @@ namespace Hmi.Tests
                 foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
                     if (f.GetType().Name == "MessageForm")
                         foreach (Control c in f.Controls)
+                        {
+                            if (c is Label && shown != null) shown.Add(c.Text);
                             if (c is Button && c.Text == "OK") { ((Button)c).PerformClick(); break; }
+                        }
             };
             t.Start();
             return t;
@@ -51,6 +54,25 @@ namespace Hmi.Tests
             return file;
         }
 
+        // picks file in the window's Open dialog while another program holds it open, so the open fails
+        static void OpenLocked(VELRETORFormBase w, string file)
+        {
+            FileDialogOpenNew d = (FileDialogOpenNew)Field(w, "velretorOpenFileDialog");
+            d.InitialDirectory = Path.GetDirectoryName(file);
+            d.FileName = Path.GetFileName(file);
+            Timer t = new Timer();
+            t.Interval = 500;
+            t.Tick += delegate
+            {
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                    if (f is TouchOpenForm) { t.Stop(); f.DialogResult = DialogResult.OK; }
+            };
+            t.Start();
+            using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                Call(w, "miFileOpen_Command");
+            t.Dispose();
+        }
+
         // the host's soft-key bar showing the window's menu, as when the window is active
         static SoftkeyBar Keys(VELRETORFormBase w)
         {
@@ -62,20 +84,28 @@ namespace Hmi.Tests
         [Fact]
         public void EditorWndReplacesAllAndSaves()
         {
-            string file = Program("N10 G1 X1\r\nN20 G1 X2\r\n");
-            Timer t = AnswerMessages();
+            string file = Program("N10 G00 X1\r\nN20 G00 X2\r\n"), other = Program("N1 M30\r\n");
+            List<string> shown = new List<string>();
+            Timer t = AnswerMessages(shown);
             using (EditorWnd w = new EditorWnd())
             {
                 w.SetSecurity(Config.SecurityLevel);
                 w.Show();
                 Pump(300);
                 w.Comment = file;
+                OpenLocked(w, other);                                // the text, its name and its attributes stay the first file's
                 SoftkeyBar keys = Keys(w);
                 keys.PressKey(2); keys.PressKey(5);                  // Edit, Search: the search fields show
-                ((Control)Field(w, "textBoxWhat")).Text = "G1";
-                ((Control)Field(w, "textBoxWhereto")).Text = "G2";
-                keys.PressKey(3);                                    // Replace all
+                ((Control)Field(w, "textBoxWhat")).Text = "0";
+                ((Control)Field(w, "textBoxWhereto")).Text = "1";
+                keys.PressKey(3);                                    // Replace all from the caret, on a match at 0 and on ones side by side
                 Pump(1500);
+                Assert.Contains(string.Format(NCTlib.Properties.ResourceMain.EditorChangeHappened, 6), shown);
+                ((Control)Field(w, "textBoxWhat")).Text = "X2";
+                ((Control)Field(w, "textBoxWhereto")).Text = "X3";
+                keys.PressKey(2);                                    // Replace, the last match
+                Pump(1500);
+                Assert.DoesNotContain(NCTlib.Properties.ResourceMain.EditorTextNotFound, shown);
                 keys.Back(); keys.Back(); keys.PressKey(4); keys.PressKey(0);   // Numbering, Renumber: the dialog takes the bar
                 RenumberForm r = (RenumberForm)keys.Menu.ThisForm;
                 ((Control)Field(r, "textBoxStart")).Text = "100";
@@ -84,21 +114,24 @@ namespace Hmi.Tests
                 Pump(1500);
                 Assert.Same(w.skeyAllMenu, keys.Menu);               // the editor's keys are back
                 keys.Back(); keys.PressKey(1); keys.PressKey(2);     // File, Save
-                Assert.Equal("N100 G2 X1\r\nN105 G2 X2\r\n", File.ReadAllText(file));
+                Assert.Equal("N100 G11 X1\r\nN105 G11 X3\r\n", File.ReadAllText(file));
                 SoftkeyBar operation = w.softkeyForm.operation;
                 operation.PressKey(0); operation.PressKey(1);        // Attributes, Read only
                 Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(file) & FileAttributes.ReadOnly);
             }
             t.Dispose();
+            Assert.Equal("N1 M30\r\n", File.ReadAllText(other));
             File.SetAttributes(file, FileAttributes.Normal);
             File.Delete(file);
+            File.Delete(other);
         }
 
         [Fact]
         public void BigEditorWndReplacesAllAndSaves()
         {
-            string file = Program("G0 X0\r\nG1 X5\r\n");
-            Timer t = AnswerMessages();
+            string file = Program("G0 X0\r\nG1 X5\r\n"), other = Program("N1 M30\r\n");
+            List<string> shown = new List<string>();
+            Timer t = AnswerMessages(shown);
             using (BigEditorWnd w = new BigEditorWnd())
             {
                 w.SetSecurity(Config.SecurityLevel);
@@ -106,23 +139,30 @@ namespace Hmi.Tests
                 Pump(500);
                 w.Comment = file;
                 Pump(1500);
+                OpenLocked(w, other);
                 SoftkeyBar keys = Keys(w);
                 keys.PressKey(2); keys.PressKey(5);
+                ((Control)Field(w, "textBoxWhat")).Text = "G0";
+                ((Control)Field(w, "textBoxWhereto")).Text = "G00";
+                keys.PressKey(2);                                    // Replace the only, so last, match, at the caret
+                Assert.DoesNotContain(NCTlib.Properties.ResourceMain.EditorTextNotFound, shown);
                 ((Control)Field(w, "textBoxWhat")).Text = "X";
                 ((Control)Field(w, "textBoxWhereto")).Text = "Y";
                 keys.PressKey(3);
                 keys.Back(); keys.Back(); keys.PressKey(1); keys.PressKey(2);
                 // the big editor saves on a worker thread
-                for (int i = 0; i < 50 && File.ReadAllText(file) != "G0 Y0\r\nG1 Y5\r\n"; i++)
+                for (int i = 0; i < 50 && File.ReadAllText(file) != "G00 Y0\r\nG1 Y5\r\n"; i++)
                     Pump(100);
-                Assert.Equal("G0 Y0\r\nG1 Y5\r\n", File.ReadAllText(file));
+                Assert.Equal("G00 Y0\r\nG1 Y5\r\n", File.ReadAllText(file));
                 SoftkeyBar operation = w.softkeyForm.operation;
                 operation.PressKey(0); operation.PressKey(1);        // Attributes, Read only
                 Assert.Equal(FileAttributes.ReadOnly, File.GetAttributes(file) & FileAttributes.ReadOnly);
             }
             t.Dispose();
+            Assert.Equal("N1 M30\r\n", File.ReadAllText(other));
             File.SetAttributes(file, FileAttributes.Normal);
             File.Delete(file);
+            File.Delete(other);
         }
 
         [Fact]
