@@ -1282,22 +1282,20 @@ namespace MelbeDor {
       for (int x = 0; x < arraySizeX; x++) {
         for (int y = 0; y < arraySizeY; y++) {
           string name = br.ReadString();
-          if (x != 0 || y != 0) {
-            if (name != "NOP") {
-              Assembly asmb = Assembly.GetExecutingAssembly();
-              System.Type t = asmb.GetType(name);
-              try {
-                if (t == null) t = ((System.Reflection.Module)fPlcProgram.theCustomBuilder.mb).GetType(name);
-                LadderElement newle = CreateLadderElement(t);
-                if (newle != null) {
-                  newle.myIndex = new Point(x, y);
-                  newle.AddToTheMatrix();
-                  newle.Open(br);
-                }
-              } catch (Exception ex) {
-                VELRETORMessageBox.Show((PlcForm)PlcProgram.ParentForm, "(31) " + PLC_Language.Err31 + ex.Message);
-                return false;
+          if (name != "NOP") {
+            Assembly asmb = Assembly.GetExecutingAssembly();
+            System.Type t = asmb.GetType(name);
+            try {
+              if (t == null) t = ((System.Reflection.Module)fPlcProgram.theCustomBuilder.mb).GetType(name);
+              LadderElement newle = CreateLadderElement(t);
+              if (newle != null) {
+                newle.myIndex = new Point(x, y);
+                if (x != 0 || y != 0) newle.AddToTheMatrix(); // (0, 0) keeps the root; what its element saved is read past
+                newle.Open(br);
               }
+            } catch (Exception ex) {
+              VELRETORMessageBox.Show((PlcForm)PlcProgram.ParentForm, "(31) " + PLC_Language.Err31 + ex.Message);
+              return false;
             }
           }
         }

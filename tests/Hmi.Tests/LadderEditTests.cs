@@ -199,6 +199,13 @@ namespace Hmi.Tests
             form.SetTail(!first);
             form.theUndoEngine.PerformUndo();
             Assert.Equal(first, msg.Tail.Value);
+
+            Place(form, typeof(Rot), 1, 8);
+            LadderElement rot = ladder.Elements[1, 8];
+            string index = rot.ElemIndex;
+            form.SetIndex(rot, "0007");
+            form.theUndoEngine.PerformUndo();
+            Assert.Equal(index, rot.ElemIndex);
         }
 
         [Fact]
@@ -211,6 +218,20 @@ namespace Hmi.Tests
             try { form.InsertNewLine(1, true); } finally { t.Stop(); }
             Assert.Empty(messages);
             Assert.IsType<Right>(form.ActiveLadder.Elements[0, 1]);
+
+            // a saved first line deleted brings a saved line start (a Vertical) to (0, 0); the file reads back past it
+            string file = Path.Combine(Path.GetTempPath(), "ladtop_" + Guid.NewGuid().ToString("N") + ".plc");
+            Place(form, typeof(Opened), 1, 2);
+            for (int i = 0; i < 2; i++)
+            {
+                using (BinaryWriter bw = new BinaryWriter(File.Create(file)))
+                    form.PlcProgram.SaveAllLadder(false, bw, file);
+                if (i == 0) form.ActiveLadder.DeleteLine(new MelbeDor.Undo.ReadOnlyInfo<int, int>(0, 1));
+            }
+            t = Answer(messages);
+            try { form = new PCForm(new[] { file }); } finally { t.Stop(); }
+            Assert.Empty(messages);
+            Assert.IsType<Opened>(form.ActiveLadder.Elements[1, 1]);
         }
     }
 }
