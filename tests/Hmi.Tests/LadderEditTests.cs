@@ -220,14 +220,11 @@ namespace Hmi.Tests
             Assert.IsType<Right>(form.ActiveLadder.Elements[0, 1]);
 
             // a saved first line deleted brings a saved line start (a Vertical) to (0, 0); the file reads back past it
-            string file = Path.Combine(Path.GetTempPath(), "ladtop_" + Guid.NewGuid().ToString("N") + ".plc");
+            string file = PlcEditorTests.TempPlc("top.plc");
             Place(form, typeof(Opened), 1, 2);
-            for (int i = 0; i < 2; i++)
-            {
-                using (BinaryWriter bw = new BinaryWriter(File.Create(file)))
-                    form.PlcProgram.SaveAllLadder(false, bw, file);
-                if (i == 0) form.ActiveLadder.DeleteLine(new MelbeDor.Undo.ReadOnlyInfo<int, int>(0, 1));
-            }
+            PlcEditorTests.Save(form, file);
+            form.ActiveLadder.DeleteLine(new MelbeDor.Undo.ReadOnlyInfo<int, int>(0, 1));
+            PlcEditorTests.Save(form, file);
             t = Answer(messages);
             try { form = new PCForm(new[] { file }); } finally { t.Stop(); }
             Assert.Empty(messages);

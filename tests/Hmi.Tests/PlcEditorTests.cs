@@ -16,7 +16,7 @@ namespace Hmi.Tests
 {
     public class PlcEditorTests
     {
-        static string TempPlc(string name)
+        internal static string TempPlc(string name)
         {
             string dir = Path.Combine(Path.GetTempPath(), "plcedit_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -51,7 +51,7 @@ namespace Hmi.Tests
             return code;
         }
 
-        static void Save(PlcForm form, string file)
+        internal static void Save(PlcForm form, string file)
         {
             using (BinaryWriter bw = new BinaryWriter(File.Create(file)))
                 form.PlcProgram.SaveAllLadder(false, bw, file);
